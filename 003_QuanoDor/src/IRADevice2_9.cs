@@ -1,0 +1,210 @@
+using System;
+using System.ComponentModel;
+using System.Resources;
+using System.Runtime.InteropServices;
+
+namespace QuanoDor
+{
+	[ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [Guid("e7b8a1c4-3b6d-4f8b-9b8e-2d3f4a5b6c7d")]
+    public interface IRADevice2_9
+    {
+        [DispId(1)]
+        byte MajorRevision { get; set; }
+        [DispId(2)]
+        byte MinorRevision { get; set; }
+        [DispId(3)]
+        string CatalogNumber { get; }
+        [DispId(4)]
+        string Description { get; }
+        [DispId(5)]
+        string IconFilePath { get; }
+        [DispId(6)]
+        string VendorName { get; }
+        [DispId(7)]
+        string ProductName { get; }
+        [DispId(8)]
+        ushort VendorID { get; }
+        [DispId(9)]
+        ushort ProductType { get; }
+        [DispId(10)]
+        ushort ProductCode { get; }
+        [DispId(11)]
+        long MaxRSL5KVersion { get; }
+        [DispId(12)]
+        long MinRSL5KVersion { get; }
+        [DispId(13)]
+        long MinAOPVersion { get; }
+
+	    [DispId(14)]
+        string GetSeries(int majorRev);
+
+	    [DispId(15)]
+        string[] GetExternalID(int majorRev);
+
+	    [DispId(16)]
+        int[] GetSupportedMajorRevisions();
+
+	    [DispId(17)]
+        string[] GetCategories();
+
+	    [DispId(18)]
+        string GetExtendedProperty(string propertyName);
+
+	    [DispId(19)]
+        bool CanProduce();
+	    [DispId(20)]
+        bool CanProduceFromTag();
+	    [DispId(21)]
+        bool CanProduceFromBuffer();
+
+	    [DispId(22)]
+        csModuleTypeSupportedCls2 IsModuleTypeSupported();
+	    [DispId(23)]
+        IRAPortPropCollection2_1 GetPorts();
+
+	    [DispId(24)]
+        string ExportDevice(bool OnLine);
+
+	    [DispId(25)]
+        csRawDataIfaceType2 DeviceRepMechanism { get; set; }
+
+	    [DispId(26)]
+        csRawDataIfaceType2 GetPreferredDeviceRepMechanism();
+
+	    [DispId(27)]
+        [return: MarshalAs(UnmanagedType.IUnknown )]
+		object GetRawInterface();
+
+	    [DispId(28)]
+        IRACIPIdentity2_1 AcquireCIPIdentityIface();
+
+	    [DispId(29)]
+        string GetIconFileName();
+
+	    [DispId(30)]
+        bool IsDeviceHidden();
+
+	    [DispId(31)]
+        bool UseDefaultMajorRevForAccommodatingCIPKey();
+
+	    [DispId(32)]
+        string GetPortType(long PortNum);
+
+	    [DispId(33)]
+        int GetPortConnectorOffset(long PortNum);
+
+	    [DispId(34)]
+        int GetPortWidth(long PortNum);
+
+	    [DispId(35)]
+        bool IsCIPKeyEquivalent(ushort equivalentVendorID, ushort equivalentProductType, 
+            ushort equivalentProductCode, byte equivalentMajorRev, byte equivalentMinorRev);
+
+	    [DispId(36)]
+        bool MatchesAccommodatingCIPKey(ushort accommodatedVendorID, ushort accommodatedProductType, 
+            ushort accommodatedProductCode, byte accommodatedMajorRev, byte accommodatedMinorRev);
+
+	    [DispId(37)]
+        Int64[] GetPortNumbers();
+
+	    [DispId(38)]
+        string[] GetPortTypes();
+
+	    [DispId(39)]
+        bool IsDuplicateExternalIDSupported();
+
+	    [DispId(40)]
+	    void GetAllDevicesWithSameExternalID(CipProductInstanceId adapterKey, out CipProductInstanceId[] cipProductInstanceIdArray);
+
+        [DispId(41)]
+        long MaxICE2Version { get; }
+
+        [DispId(42)]
+        long MinICE2Version { get; }
+
+        [DispId(43)]
+        bool GetNonNeoAggregationObjectSupported(int majorRev);
+
+        [DispId(44)]
+        bool GetBankMaster(int majorRev);
+
+        [DispId(45)]
+        bool GetChildBankMasterValidation(int majorRev);
+
+        [DispId(46)]
+        void IsCIPKeyEquivalent2(out bool bIdentityMatches, out bool bCatalogMatches,
+                                 ushort equivalentVendorID, ushort equivalentProductType,
+                                 ushort equivalentProductCode, byte equivalentMajorRev);
+
+        [DispId(47)]
+        void MatchesAccommodatingCIPKey2(out bool bIdentityMatches, out bool bCatalogMatches, ushort accommodatedVendorID, ushort accommodatedProductType, ushort accommodatedProductCode, byte accommodatedMajorRev);
+
+        [DispId(48)]
+        bool GetNeoAggregationObjectSupported(int majorRev);
+
+        [DispId(49)]
+        bool GetNeoAggregationTarget(int majorRev);
+
+        [DispId(50)]
+        bool GetPortValidation(int PortNum, int majorRev);
+
+        [DispId(51)]
+        void DisposeDevice();
+
+        [DispId(52)]
+        string HARTManufacturerName { get; }
+
+        [DispId(53)]
+        string HARTPrivateLabelName { get; }
+
+        [DispId(54)]
+        bool CanProduceFromSafetyTag();
+
+        [DispId(55)]
+        ushort AggregationConnectionSize { get; }
+        
+        [DispId(56)]
+        sbyte ElectronicKeyMajRevAdjustment { get; }
+
+        [DispId(57)]
+        sbyte ElectronicKeyMinRevAdjustment { get; }
+
+        [DispId(58)]
+        byte ElectronicKeyMajRevision { get; }
+
+        [DispId(59)]
+        byte ElectronicKeyMinRevision { get; }
+
+        [DispId(60)]
+        int[] GetSupportedElectronicKeyMajRevisions();
+
+        [DispId(61)]
+        string HARTProductTypeString { get; }
+
+        [DispId(62)]
+        ushort HARTManufacturerID { get; }
+
+        [DispId(63)]
+        string GetDuplexIconFileName();
+
+        [DispId(64)]
+        string DuplexIconFilePath { get; }
+
+        [DispId(65)]
+        bool IsCompositePort(long PortNum);
+
+        [DispId(66)]
+        bool IsConcurrentSupported(int PortNum, string ConnectionType);
+
+        [DispId(67)]
+        bool IsForwardOpenSupported(int PortNum);
+
+        [DispId(68)]
+        void GetDataExchangeCatalogNumbers(out string[] CatalogNumbers);
+
+        [DispId(69)]
+        void GetDataExchangeCategories(out string[] Categories, out bool[] IsRequired);
+    }
+}

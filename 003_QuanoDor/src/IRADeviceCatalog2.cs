@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Resources;
+using System.Runtime.InteropServices;
+
+namespace QuanoDor {
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [Guid("F67E3EB3-381E-471C-A7B1-6A7061968C19")]
+    public interface IRADeviceCatalog2 : System.Collections.Generic.IEnumerable<IRADevice2> {
+        [DispId(1)]
+        long Count { get; }
+
+        [DispId(2)]
+        long LastDMTime { get; }
+
+        //NOTE: use C# String[] complex syntax - which will compile *to* dual interface SAFEARRAY(VARIANT)s of
+        //BSTRs. Using SAFEARRAY(BSTR) loses it's following params.
+        //When just using SAFEARRAY(params) that works...and it's backword compatible in C#. Trying to pass
+        //these returned arrays into another COM backed by this DeviceCatalog2 dual interface gets interpreted
+        //correctly as SAFEARRAY(BSTR) everytime.
+        //This works at runtime and when CT's are used in the IDE
+
+        [DispId(3)]
+        void FilterDevices(string[] portTypes, string[] inclusiveFilters, string[] exclusiveFilters,
+                           bool showHidden);
+
+        [DispId(4)]
+        void QueryDevices(string query);
+
+        [DispId(5)]
+        IRADevice2 GetDeviceByIndex(int index);
+
+        [DispId(6)]
+        IRADevice2 GetDeviceByCIPKey(ushort ushVendorID, ushort ushProductType, ushort ushProductCode, byte majorRev,
+                                     byte minorRev, bool searchFilteredList);
+
+        [DispId(7)]
+        IRADevice2 GetDeviceByNumber(string strCatalogNumber, byte majorRev, byte minorRev);
+
+        [DispId(8)]
+        csDeviceRegisterStatus2 IsDeviceRegistered(ushort ushVendorID, ushort ushProductType, ushort ushProductCode,
+                                                   byte majorRev, byte minorRev);
+
+        [DispId(9)]
+        IRACIPIdentity2 AcquireCIPIdentityIface();
+
+        [DispId(10)]
+        string ExportDevicesAsXML(bool OnLine);
+
+        [DispId(11)]
+        string GetIconFileName(ushort ushVendorID, ushort ushProductType,
+                               ushort ushProductCode, byte majorRev, byte minorRev, bool searchFilteredList);
+
+        [DispId(12)]
+        bool RefreshDatabaseIfNeeded(bool bRefreshDeviceCatalog);
+
+        [DispId(13)]
+        IRADevice2 GetDeviceByDataExchangeCatalogNumber(string strCatalogNumber, byte majorRev, byte minorRev);
+    }
+}

@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+namespace ApplicationParameterManagement
+{
+    public class SolrenexRebelS6045:ARepositoryTable
+    {
+        private static IRepositoryRecord Get_Solrenex_RebelS6_045_J3_V1_2198_D006_ERS3_13()
+        {
+            string uniqueName = "Solrenex_RebelS6_045_J3";
+            int version = 1;
+            string catalog = "2198-D006-ERS3";
+            int status = 13;
+            int[] allowed = new int[5]{6687, 33560064, 1024, 536741248, 926};
+            int[] localLockMask = new int[5]{-134217729, 822058943, -268435969, 28671, 0};
+            int[] instanceOwnerLockMask = new int[20]{-1073741822, 1047679, -83738752, 536856831, 67633792, -564133888, -1914560537, 1056968450, -16266776, -1, -33554433, 14, -512, -1, -1, 7, 0, 0, 0, 0};
+            int[] writeOwnerLockMask = new int[20]{229488, -8652946, -739245965, 1182080, 260046992, 42863, 7936, 805562363, 1327112, 1048400, 2082815, 0, 0, 0, 0, 0, 0, 0, 0, 0};
+            AccessBits accessBits = new AccessBits(allowed,localLockMask,instanceOwnerLockMask,writeOwnerLockMask);
+            List<ICIPAttribute> attributes;
+            attributes = new List<ICIPAttribute>
+            {
+                    new CIPAttributeUSINT(30, (byte)2),new CIPAttributeUSINT(31, (byte)2),new CIPAttributeUSINT(1313, (byte)0),new CIPAttributeSTRING(251, "<none>"),new CIPAttributeUSINT(1413, (byte)8),new CIPAttributeUSINT(1315, (byte)1),new CIPAttributeUSINT(45, (byte)0),new CIPAttributeREAL(82, 1000000),new CIPAttributeSTRING(80, "mm"),new CIPAttributeREAL(81, 0.25f),new CIPAttributeDINT(84, 1000000),new CIPAttributeUSINT(85, (byte)1),new CIPAttributeUSINT(86, (byte)1),new CIPAttributeUSINT(87, (byte)0),new CIPAttributeDWORD(88, (uint)0),new CIPAttributeREAL(89, -150f),new CIPAttributeREAL(90, 0),new CIPAttributeREAL(112, 0),new CIPAttributeREAL(113, 0),new CIPAttributeREAL(114, 1133.3333f),new CIPAttributeREAL(115, 4000),new CIPAttributeREAL(116, 4000),new CIPAttributeUSINT(117, (byte)0),new CIPAttributeDWORD(21, (uint)1),new CIPAttributeREAL(22, 0.100000001f),new CIPAttributeREAL(215, 100),new CIPAttributeREAL(216, 100),new CIPAttributeREAL(227, 22.4149417f),new CIPAttributeREAL(228, 0.13333334f),new CIPAttributeREAL(231, 0),new CIPAttributeREAL(232, 0),new CIPAttributeREAL(421, 0),new CIPAttributeREAL(423, 0),new CIPAttributeREAL(193, 10f),new CIPAttributeREAL(194, 25f),new CIPAttributeREAL(195, 100),new CIPAttributeREAL(196, 1f),new CIPAttributeREAL(200, 0.00052535022f),new CIPAttributeREAL(197, 18.9343853f),new CIPAttributeREAL(198, 75.7375412f),new CIPAttributeREAL(321, 0),new CIPAttributeREAL(325, 1600),new CIPAttributeREAL(326, -1600f),new CIPAttributeREAL(327, 1199.99988f),new CIPAttributeREAL(329, 13.3333321f),new CIPAttributeREAL(332, 201.065582f),new CIPAttributeREAL(333, -201.065582f),new CIPAttributeREAL(334, 180.959015f),new CIPAttributeREAL(337, 201.065582f),new CIPAttributeREAL(338, 1f),new CIPAttributeREAL(352, 0),new CIPAttributeWORD(356, (ushort)2)
+            ,new CIPAttributeREAL(118, 550588.25f)
+            ,new CIPAttributeREAL(119, 550588.25f),new CIPAttributeDWORD(120, (uint)7),new CIPAttributeREAL(44, 1f)
+            ,new CIPAttributeREAL(485, 356943.594f),new CIPAttributeREAL(486, 356943.594f),
+                    new CIPAttributeREAL(442, 1.9f),new CIPAttributeREAL(445, 0)
+                    ,new CIPAttributeBYTE(446, (byte)0)
+                    ,new CIPAttributeREAL(465, 750.081604f)
+                    ,new CIPAttributeREAL(466, 0.00999999978f),new CIPAttributeBYTE(467, (byte)0)
+                    ,new CIPAttributeREAL(471, 13.3333321f)
+                    ,new CIPAttributeREAL(496, 0.0150212776f),new CIPAttributeREAL(502, 1514.75073f),new CIPAttributeREAL(503, 0)
+                    ,new CIPAttributeREAL(506, 1000000),new CIPAttributeREAL(508, 200),new CIPAttributeREAL(509, 0.0f),new CIPAttributeREAL(510, 10),new CIPAttributeREAL(511, 0.0f)
+                    ,new CIPAttributeREAL(525, 0)
+                    ,new CIPAttributeREAL(527, 0)
+                    ,new CIPAttributeREAL(554, 1000),new CIPAttributeUSINT(610, (byte)1),new CIPAttributeUSINT(614, (byte)0),new CIPAttributeREAL(615, 0.300000012f),new CIPAttributeREAL(616, 0.300000012f),new CIPAttributeREAL(628, 0),new CIPAttributeREAL(636, 0),new CIPAttributeUSINT(647, (byte)0),new CIPAttributeUSINT(646, (byte)0)
+                    ,new CIPAttributeUINTLENGTH_BYTEARRAY(672, new byte[64] { (byte)0xFF, (byte)0xFF, (byte)4
+                        , (byte)4, (byte)2, (byte)4, (byte)0xFF, (byte)4, (byte)2, (byte)2, (byte)4, (byte)4, (byte)0xFF, (byte)4, (byte)2, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)2, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)4, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)2, (byte)4, (byte)2, (byte)4, (byte)0xFF, (byte)2, (byte)4, (byte)0xFF, (byte)2, (byte)4, (byte)0xFF, (byte)4, (byte)2
+                        , (byte)4, (byte)2, (byte)4, (byte)0xFF, (byte)2, (byte)2, (byte)2
+                        , (byte)0xFF, (byte)0xFF, (byte)2, (byte)1, (byte)2, (byte)2, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)2, (byte)0xFF, (byte)0xFF })
+                        ,new CIPAttributeUINTLENGTH_BYTEARRAY(908, new byte[64] { (byte)0xFF, (byte)4, (byte)2, (byte)0xFF, (byte)0xFF, (byte)4, (byte)1, (byte)4, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF
+                            , (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)4
+                            , (byte)0xFF, (byte)4, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF
+                        , (byte)0xFF, (byte)0xFF, (byte)0xFF
+                        , (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF })
+                        ,new CIPAttributeREAL(695, 120),new CIPAttributeREAL(697, 110),new CIPAttributeREAL(699, 110),new CIPAttributeREAL(781, 0),new CIPAttributeREAL(782, 0f),new CIPAttributeREAL(790, 0),new CIPAttributeREAL(825, 0),new CIPAttributeREAL(827, 0),new CIPAttributeREAL(828, 1f),new CIPAttributeREAL(562, 100),new CIPAttributeUDINT(1314, (uint)5612),new CIPAttributeUSINT(1316, (byte)0),new CIPAttributeUSINT(1317, (byte)0),new CIPAttributeREAL(1318, 230),new CIPAttributeREAL(1319, 1.22f),new CIPAttributeREAL(1320, 2.453f),new CIPAttributeREAL(1321, 0.0999026448f),new CIPAttributeREAL(1322, 100),new CIPAttributeUSINT(1323, (byte)0),new CIPAttributeREAL(1324, 0),new CIPAttributeREAL(1325, 108),new CIPAttributeREAL(1326, 1.065f),new CIPAttributeREAL(1327, 12.6599998f),new CIPAttributeREAL(1328, 0.01533f),new CIPAttributeUINT(1329, (ushort)10),new CIPAttributeREAL(1330, 7e-06f),new CIPAttributeREAL(1331, 6000f),new CIPAttributeREAL(1332, 6000),new CIPAttributeREAL(1339, 0.32f),new CIPAttributeREAL(1340, 0.24f),new CIPAttributeREAL(1341, 14.5145855f),new CIPAttributeUSINT(1411, (byte)0),new CIPAttributeUSINT(1414, (byte)0),new CIPAttributeUSINT(1415, (byte)1),new CIPAttributeUDINT(1416, (uint)524288),new CIPAttributeUDINT(1417, (uint)1),new CIPAttributeUDINT(1418, (uint)65535),new CIPAttributeREAL(1434, 8148.73291f)
+                        ,new CIPAttributeREAL(1435, 0)
+                        ,new CIPAttributeUINTLENGTH_REALARRAY(2310, new float[8] { 100f, 100f, 100f, 100f, 100f, 100f, 100f, 100f })
+                        ,new CIPAttributeUINT(2403, (ushort)1),new CIPAttributeUINT(2404, (ushort)1)
+                        ,new CIPAttributeUINTLENGTH_UINTARRAY(46, new ushort[7] { (ushort)520, (ushort)259, (ushort)131, (ushort)1402, (ushort)493, (ushort)494, (ushort)135 })
+                        ,new CIPAttributeUINTLENGTH_UINTARRAY(47, new ushort[1] { (ushort)491 })
+                        ,new CIPAttributeUSINT(70, (byte)0),new CIPAttributeUSINT(1370, (byte)2),new CIPAttributeUSINT(1373, (byte)0),new CIPAttributeUSINT(71, (byte)0),new CIPAttributeREAL(72, 1f),new CIPAttributeREAL(73, 1f),new CIPAttributeREAL(74, 1f),new CIPAttributeREAL(75, 1f),new CIPAttributeREAL(76, 1000),new CIPAttributeDINT(78, 1000000),new CIPAttributeUSINT(79, (byte)0),new CIPAttributeREAL(170, 0),new CIPAttributeREAL(171, 0),new CIPAttributeREAL(187, 0),new CIPAttributeREAL(188, 0),new CIPAttributeREAL(206, 7e-06f),new CIPAttributeUSINT(190, (byte)0),new CIPAttributeUSINT(191, (byte)2),new CIPAttributeUSINT(201, (byte)0),new CIPAttributeUSINT(202, (byte)1),new CIPAttributeUSINT(250, (byte)2),new CIPAttributeREAL(498, 0),new CIPAttributeREAL(499, 0),new CIPAttributeREAL(500, 0),new CIPAttributeREAL(441, 18.9343853f),new CIPAttributeREAL(461, 75.7375412f),new CIPAttributeREAL(462, 0),new CIPAttributeUDINT(706, (uint)1),new CIPAttributeREAL(707, 100),new CIPAttributeUDINT(708, (uint)4)
+                        ,new CIPAttributeUINTLENGTH_BYTEARRAY(29, new byte[32] { (byte)0xFF, (byte)2, (byte)2
+                    , (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF })
+                        ,
+                        new CIPAttributeUSINT(92, (byte)0),new CIPAttributeREAL(
+                    205, 0),new CIPAttributeREAL(186, 0),
+                    new CIPAttributeREAL(93, 50),new CIPAttributeREAL(94, -150),new CIPAttributeWORD(189, (ushort)323),new CIPAttributeREAL(561, 0),new CIPAttributeREAL(169, 18.9343853f),new CIPAttributeREAL(469, 0),new CIPAttributeDINT(1371, 3),new CIPAttributeDINT(1372, 40),new CIPAttributeREAL(1374, 1f),new CIPAttributeUSINT(1375, (byte)0),new CIPAttributeREAL(1376, 1f),new CIPAttributeUSINT(1377, (byte)0),new CIPAttributeREAL(252, 6657.2236f),new CIPAttributeREAL(253, 0.00050581898f),new CIPAttributeREAL(254, 6.25f),new CIPAttributeREAL(109, 1f),new CIPAttributeUSINT(111, (byte)1),new CIPAttributeUSINT(203, (byte)0),new CIPAttributeREAL(204, 1),new CIPAttributeREAL(553, 201.065582f),new CIPAttributeUSINT(563, (byte)0),new CIPAttributeUSINT(805, (byte)2),new CIPAttributeREAL(806, 302.95016f),new CIPAttributeREAL(807, 0),new CIPAttributeREAL(809, 0.5f),new CIPAttributeDWORD(108, (uint)2),new CIPAttributeUSINT(590, (byte)1),new CIPAttributeREAL(591, 100),new CIPAttributeREAL(592, 50),new CIPAttributeREAL(594, 0.79999995f),new CIPAttributeREAL(608, 1f),new CIPAttributeREAL(609, 0.0f),new CIPAttributeUSINT(836, (byte)0),new CIPAttributeREAL(837, 4000f)
+                    ,new CIPAttributeREAL(838, 302.95016f),new CIPAttributeREAL(839, 5.0f),new CIPAttributeREAL(617, 0.0f),new CIPAttributeUSINT(765, (byte)1),new CIPAttributeREAL(255, 397), new CIPAttributeUSINT(618, (byte)1),new CIPAttributeUSINT(759, (byte)0),new CIPAttributeUSINT(766, (byte)0),new CIPAttributeUSINT(767, (byte)0),new CIPAttributeUSINT(589, (byte)1),new CIPAttributeREAL(1074, 1f),new CIPAttributeREAL(1075, 1000),new CIPAttributeREAL(1076, 230.0f),new CIPAttributeREAL(1077, 600f),new CIPAttributeUSINT(1008, (byte)0),new CIPAttributeREAL(768, 0),new CIPAttributeREAL(769, 0.707000017f),new CIPAttributeREAL(770, 0.0f),new CIPAttributeREAL(771, 1f),new CIPAttributeREAL(772, 0.0f),new CIPAttributeREAL(773, 0.707000017f),new CIPAttributeREAL(774, 0.0f),new CIPAttributeREAL(775, 1f),new CIPAttributeREAL(512, 0),new CIPAttributeREAL(513, 0),new CIPAttributeREAL(514, 0),new CIPAttributeREAL(852, 0.707000017f),new CIPAttributeREAL(853, 0.0f),new CIPAttributeREAL(854, 1f),new CIPAttributeREAL(855, 0.707000017f),new CIPAttributeREAL(856, 0.0f),new CIPAttributeREAL(857, 1f),new CIPAttributeREAL(858, 0.707000017f),new CIPAttributeREAL(859, 0.0f),new CIPAttributeREAL(860, 1f),new CIPAttributeREAL(861, 0.707000017f),new CIPAttributeREAL(862, 0.0f),new CIPAttributeREAL(863, 1f),new CIPAttributeUSINT(845, (byte)4),new CIPAttributeREAL(846, 0.100000001f),new CIPAttributeREAL(847, 151.475082f),new CIPAttributeREAL(848, 0.707000017f),new CIPAttributeREAL(849, 0.707000017f),new CIPAttributeREAL(1018, 0.0f),new CIPAttributeREAL(819, 266.666656f),new CIPAttributeREAL(820, 100),new CIPAttributeREAL(821, 1),new CIPAttributeREAL(822, 0),new CIPAttributeREAL(823, 0),new CIPAttributeREAL(865, 0),new CIPAttributeREAL(866, 0.707000017f),new CIPAttributeREAL(867, 0),new CIPAttributeREAL(868, 1),new CIPAttributeUSINT(77, (byte)1)
+
+};
+
+            return new AxisRepositoryRecord(status, catalog, uniqueName, version, accessBits, attributes.ToArray());
+
+        }
+    }
+}

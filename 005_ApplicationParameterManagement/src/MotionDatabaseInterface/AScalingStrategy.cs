@@ -1,0 +1,10 @@
+/*
+ * Base for objects that report a single multiplier through ScalingFactor.
+ */
+namespace MotionDatabaseInterface
+{
+    abstract class AScalingStrategy
+    {
+        public abstract float ScalingFactor { get; }
+    }
+}

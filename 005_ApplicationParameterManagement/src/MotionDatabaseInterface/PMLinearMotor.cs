@@ -1,0 +1,121 @@
+namespace MotionDatabaseInterface
+{
+    /// <summary>
+    /// constructor for the PM Linear Motor motor object that stores the database information on construction
+    /// </summary>
+    internal class PMLinearMotor : AMotor, IPMLinearMotor
+    {
+        private PMMotorAttributes _PMAttributes;
+        private LinearMotorAttributes _LinearAttributes;
+        /// <summary>
+        /// constructor for the pm linear motor
+        /// </summary>
+        /// <param name="motorCatalogNumber"> catalog number of motor passedm from constructor into general motor constructor  </param>
+        /// <param name="feedbackTypeStrategy"> feedback strategy passed from constructor into general motor constructor  </param>
+        /// <param name="scalingStrategy"> scaling strategy passed from constructor into general motor constructor  </param>
+        /// <exception cref="InvalidDataException"> the motor type within the database did not match this derived motor type object</exception>
+        /// <exception cref="ObjectCreationFailedException"> the object failed to construct due to the database or base class constructing incorrectly</exception>
+        public PMLinearMotor(string motorCatalogNumber, AFeedbackTypeStrategy feedbackTypeStrategy, AScalingStrategy scalingStrategy) : base(motorCatalogNumber, feedbackTypeStrategy, scalingStrategy)
+        {
+            InputValidator.ValidateReference(feedbackTypeStrategy);
+            InputValidator.ValidateReference(scalingStrategy);
+
+            _LinearAttributes = new LinearMotorAttributes(_ID, MotorTypeEnum.PM_LINEAR);
+            _PMAttributes = new PMMotorAttributes(_ID, MotorTypeEnum.PM_LINEAR);
+
+            base._InertiaOrMovingMass = _LinearAttributes.MovingMass;
+            base._TorqueOrForceConstant = _PMAttributes.TorqueOrForceConstant;
+            base._RatedTorqueOrForce = _PMAttributes.RatedTorqueOrForce;
+
+            ConstructGeneralMotorData(motorCatalogNumber, "PMLinearMotor");
+        }
+
+        /// <summary>
+        /// Getter method for the Linear Motor pole pitch
+        /// </summary>
+        public float PolePitch
+        {
+            get { return _LinearAttributes.PolePitch; }
+        }
+
+        /// <summary>
+        /// Getter method for the Linear Motor moving mass, an alias for inertia
+        /// </summary>
+        public float MovingMass
+        {
+            get { return InertiaOrMovingMass; }
+        }
+
+        /// <summary>
+        /// Getter method for the Linear Motor Integral Limit Switch
+        /// </summary>
+        public bool IntegralLimitSwitch
+        {
+            get { return _LinearAttributes.IntegralLimitSwitch; }
+        }
+
+        /// <summary>
+        /// Getter method for the Linear Motor Resistance
+        /// </summary>
+        public float Resistance
+        {
+            get { return _PMAttributes.Resistance; }
+        }
+
+        /// <summary>
+        /// Getter method for the Linear Motor Inductance
+        /// </summary>
+        public float Inductance
+        {
+            get { return _PMAttributes.Inductance; }
+        }
+
+        /// <summary>
+        /// Getter method for the FluxSaturation property
+        /// </summary>
+        public float[] FluxSaturation
+        {
+            get { return _PMAttributes.FluxSaturation; }
+        }
+
+        /// <summary>
+        /// Getter method for the PM Linear Motor Rated Force property
+        /// </summary>
+        public float RatedForce
+        {
+            get { return _PMAttributes.RatedTorqueOrForce; }
+        }
+
+        /// <summary>
+        /// Getter method for the PM Linear Motor Force Constant property
+        /// </summary>
+        public float ForceConstant
+        {
+            get { return TorqueOrForceConstant; }
+        }
+
+        /// <summary>
+        /// Getter method for the PM Linear Motor Voltage Constant property
+        /// </summary>
+        public float VoltageConstant
+        {
+            get { return _PMAttributes.VoltageConstant; }
+        }
+
+        /// <summary>
+        /// Getter method for the PM Linear Motor FactoryAligned property
+        /// </summary>
+        public bool FactoryAligned
+        {
+            get { return _PMAttributes.FactoryAligned; }
+        }
+
+        /// <summary>
+        /// Getter method for the PM Linear Motor CommutationOffset property
+        /// </summary>
+        public float CommutationOffset
+        {
+            get { return _PMAttributes.CommutationOffset; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace RSProj
+{
+	public enum tagRSBindConstants : int {
+		rsBindDefault = 0,
+		rsBindDontFollowLink = 1,
+		rsBindObjectSite = 2,
+		rsBindShowObject = 4,
+		rsBindRemoteObject = 8,
+	}
+}

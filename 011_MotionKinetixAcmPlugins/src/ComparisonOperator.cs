@@ -1,0 +1,8 @@
+namespace MotionKinetixAcmPlugins
+{
+    public enum ComparisonOperator
+    {
+        LessThanOrEqualTo,
+        GreaterThanOrEqualTo
+    }
+}

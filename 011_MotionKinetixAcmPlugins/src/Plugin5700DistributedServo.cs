@@ -1,0 +1,4 @@
+namespace MotionKinetixAcmPlugins {
+    public class Plugin5700DistributedServo : MotionPluginBase {
+    }
+}

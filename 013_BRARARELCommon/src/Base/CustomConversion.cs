@@ -1,0 +1,7 @@
+namespace BRARAREL.Common.Base
+{
+   public abstract class CustomConversion
+   {
+      public abstract object Convert(object input);
+   }
+}

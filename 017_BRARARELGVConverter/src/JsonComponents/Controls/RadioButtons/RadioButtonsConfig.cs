@@ -1,0 +1,50 @@
+using System.Runtime.Serialization;
+
+namespace BRARAREL.GVConverter.JsonComponents.Controls.RadioButtons
+{
+	[DataContract(Name = "GVControlConfig.RadioButtons")]
+	internal class RadioButtonsConfig : IConfig
+	{
+		[DataMember(Name = "label", EmitDefaultValue = false)]
+		public object label { get; set; }
+
+		// The Optional Dirty Flag Logic for indicating when the data is "dirty" which may mean different things to different components.
+		[DataMember(Name = "dirtyFlag", EmitDefaultValue = false)]
+		public bool? dirtyFlag { get; set; }
+
+		// This determines the tab order of the control. A higher value will come second in the tab order.
+		// A value that is 0 or negative will move it to the end of the tab order.  Components with equal
+		// values will be moved to the end in the order they were inserted. The client renderer will use
+		// the same logic. Caveat: while this affects tab order, accessibility overlays have a tab order independent of this implementation.
+		[DataMember(Name = "tabOrder", EmitDefaultValue = false)]
+		public int? tabOrder { get; set; }
+
+		// Indicates whether to show a forcing indicator.  Typically used for setting the starting values.
+		[DataMember(Name = "forcingIndicator", EmitDefaultValue = false)]
+		public object forcingIndicator { get; set; }
+
+		// A tooltip that is shown on the forcing indicator, if it is present.
+		[DataMember(Name = "forcingIndicatorTooltip", EmitDefaultValue = false)]
+		public object forcingIndicatorTooltip { get; set; }
+
+		// The Optional Committed Indicator Logic for ensuring users select from a dropdown and then commit to the backend.
+		[DataMember(Name = "immediateCommitArrowFlag", EmitDefaultValue = false)]
+		public bool? immediateCommitArrowFlag { get; set; }
+
+		// When enable is false, content for this component will be blanked when true
+		[DataMember(Name = "blankWhenDisabled", EmitDefaultValue = false)]
+		public object blankWhenDisabled { get; set; }
+
+		// Indicates the maximum width of a component in column-relative width "#col".
+		// If not set and spans are present in the layout, the maximum width is calculated to 'span' columns since spans are given relative to the 24 column grid.
+		// If not set and no spans are present in the layout, the maximum width is calculated from the label width and 24 columns grid.
+		[DataMember(Name = "maxWidth", EmitDefaultValue = false)]
+		public string maxWidth { get; set; }
+		[DataMember(Name = "itemsPerColumn", EmitDefaultValue = false)]
+		public object itemsPerColumn { get; set; }
+
+		public RadioButtonsConfig()
+		{
+		}
+	}
+}

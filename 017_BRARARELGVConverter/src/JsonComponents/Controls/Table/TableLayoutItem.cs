@@ -1,0 +1,45 @@
+using BRARAREL.Common.Logging;
+using BRARAREL.GVConverter.Common;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace BRARAREL.GVConverter.JsonComponents.Controls.Table
+{
+	[DataContract(Name = "GVControlConfig.TableLayoutItem")]
+	internal class TableLayoutItem : IConfig
+	{
+		private static readonly Logger logger = Logger.GetLogger(typeof(TableLayoutItem));
+
+		[DataMember(Name = "header", EmitDefaultValue = false)]
+		public IList<TableLayoutHeaderItem> header { get; private set; }
+
+		[DataMember(Name = "body", EmitDefaultValue = false)]
+		public IList<TableLayoutBodyItem> body { get; private set; }
+
+		// Add a TableLayoutHeaderItem to the 'header' list.
+		internal void AddHeaderItem( TableLayoutHeaderItem headerItem )
+		{
+			if (headerItem == null) {
+				throw logger.CreateUnlocatedException("Header item added to TableLayoutItem can not be null!", null);
+			}
+
+			if (header == null) {
+				header = new List<TableLayoutHeaderItem>();
+			}
+			header.Add(headerItem);
+		}
+
+		// Add a TableLayoutBodyItem to the 'body' list.
+		internal void AddBodyItem( TableLayoutBodyItem bodyItem )
+		{
+			if (bodyItem == null) {
+				throw logger.CreateUnlocatedException("Body item added to TableLayoutItem can not be null!", null);
+			}
+
+			if (body == null) {
+				body = new List<TableLayoutBodyItem>();
+			}
+			body.Add(bodyItem);
+		}
+	}
+}

@@ -337,7 +337,7 @@ namespace RSProj
 		/// </summary>
 		public void Dispose()
 		{
-			this.Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}

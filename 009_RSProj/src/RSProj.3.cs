@@ -414,6 +414,18 @@ namespace RSProj
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void UnpublishObject([In] ref Guid objectId);
+        
+        public virtual extern event IRSProjectEvents_OnProjectChangedEventHandler OnProjectChanged;
+        
+        public virtual extern event IRSProjectEvents_OnObjectCreatedEventHandler OnObjectCreated;
+        
+        public virtual extern event IRSProjectEvents_OnObjectPersistEventHandler OnObjectPersist;
+        
+        public virtual extern event IRSProjectEvents_OnObjectRemovedEventHandler OnObjectRemoved;
+        
+        public virtual extern event IRSProjectEvents_OnObjectChangedEventHandler OnObjectChanged;
+        
+        public virtual extern event IRSProjectEvents_OnObjectMessageEventHandler OnObjectMessage;
     }
 }
 #pragma warning restore 1591

@@ -1,6 +1,6 @@
 namespace RSProj
 {
-	public enum tagRSBindConstants : int {
+	public enum RSBindConstants : int {
 		rsBindDefault = 0,
 		rsBindDontFollowLink = 1,
 		rsBindObjectSite = 2,

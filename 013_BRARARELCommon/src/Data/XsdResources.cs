@@ -19,6 +19,18 @@ namespace BRARAREL.Common.Data
          EndpointsDefinition = 6,
          HelpDefinition = 7,
          NavigationTree = 8,
+         GENERATED_COMPLEX_VIEW_CONTEXT_MENU = 9,
+         ApplicationXml = 10,
+
+         // Names the callers use for the same schemas
+         DeviceViewXML = DeviceView,
+         GVS = GeneratedView,
+         GWS = GeneratedWizard,
+         GCVS = GeneratedComplexView,
+         GENRATED_COMPLEX_VIEW_TREE = GeneratedComplexViewTree,
+         EndpointDefinition = EndpointsDefinition,
+         HELP_DEFINITION = HelpDefinition,
+         DYNAMIC_NAV_TREE = NavigationTree,
       }
 
       private const string DEVICE_VIEW = "BRARAREL.Common.Resources.DeviceView.xsd";
@@ -26,6 +38,7 @@ namespace BRARAREL.Common.Data
       private const string GENERATED_WIZARD = "BRARAREL.Common.Resources.GeneratedWizard.xsd";
       private const string GENERATED_COMPLEX_VIEW = "BRARAREL.Common.Resources.GeneratedComplexView.xsd";
       private const string GENERATED_COMPLEX_VIEW_TREE = "BRARAREL.Common.Resources.GeneratedComplexViewTree.xsd";
+      private const string GENERATED_COMPLEX_VIEW_CONTEXT_MENU = "BRARAREL.Common.Resources.GeneratedComplexViewContextMenu.xsd";
       private const string ENDPOINTS_DEFINITION = "BRARAREL.Common.Resources.EndpointsDefinition.xsd";
       private const string HELP_DEFINITION = "BRARAREL.Common.Resources.HelpDefinition.xsd";
       private const string COMMON_GENERATED = "BRARAREL.Common.Resources.CommonGenerated.xsd";
@@ -62,6 +75,10 @@ namespace BRARAREL.Common.Data
             case E_XSD_FILE_TYPE.GeneratedComplexViewTree:
                AddSchema(xmlSchemaSet, COMMON_GENERATED);
                schemaName = GENERATED_COMPLEX_VIEW_TREE;
+               break;
+            case E_XSD_FILE_TYPE.GENERATED_COMPLEX_VIEW_CONTEXT_MENU:
+               AddSchema(xmlSchemaSet, COMMON_GENERATED);
+               schemaName = GENERATED_COMPLEX_VIEW_CONTEXT_MENU;
                break;
             case E_XSD_FILE_TYPE.EndpointsDefinition:
                schemaName = ENDPOINTS_DEFINITION;

@@ -17,11 +17,11 @@ namespace BRARAREL.Common.Interfaces
         /// Warn, Error and Fatal have overloads that carry an exception, and Error also accepts an
         /// exception without a message.
         /// </summary>
-        void Warn(string message, Exception exception, string source);
+        void Warn(string message, System.Exception exception, string source);
         void Error(string message, string source);
-        void Error(string message, Exception exception, string source);
-        void Error(Exception exception, string source);
+        void Error(string message, System.Exception exception, string source);
+        void Error(System.Exception exception, string source);
         void Fatal(string message, string source);
-        void Fatal(string message, Exception exception, string source);
+        void Fatal(string message, System.Exception exception, string source);
     }
 }

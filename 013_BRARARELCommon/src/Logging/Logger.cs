@@ -100,7 +100,7 @@ namespace BRARAREL.Common.Logging
             s_loggerProvider?.Warn( message, ExpandSourceInformation() );
         }
 
-        public void Warn( string message, Exception exception )
+        public void Warn( string message, System.Exception exception )
         {
             s_loggerProvider?.Warn( message, exception, ExpandSourceInformation() );
         }
@@ -110,12 +110,12 @@ namespace BRARAREL.Common.Logging
             s_loggerProvider?.Error( message, ExpandSourceInformation() );
         }
 
-        public void Error( string message, Exception exception )
+        public void Error( string message, System.Exception exception )
         {
             s_loggerProvider?.Error( message, exception, ExpandSourceInformation() );
         }
 
-        public void Error(Exception exception)
+        public void Error(System.Exception exception)
         {
             s_loggerProvider?.Error( exception, ExpandSourceInformation() );
         }
@@ -125,7 +125,7 @@ namespace BRARAREL.Common.Logging
             s_loggerProvider?.Fatal( message, ExpandSourceInformation() );
         }
 
-        public void Fatal(string message, Exception exception)
+        public void Fatal(string message, System.Exception exception)
         {
             s_loggerProvider?.Fatal( message, exception, ExpandSourceInformation() );
         }

@@ -54,7 +54,7 @@ namespace BRARAREL.Common.Logging
             m_logger.Logger.Log( typeof(Logger), log4net.Core.Level.Warn, source + " | " + message, null );
         }
 
-        public void Warn( string message, Exception exception, string source = "")
+        public void Warn( string message, System.Exception exception, string source = "")
         {
             m_logger.Logger.Log( typeof(Logger), log4net.Core.Level.Warn, source + " | " + message, exception );
         }
@@ -64,12 +64,12 @@ namespace BRARAREL.Common.Logging
             m_logger.Logger.Log( typeof(Logger), log4net.Core.Level.Error, source + " | " + message, null );
         }
 
-        public void Error( string message, Exception exception, string source = "")
+        public void Error( string message, System.Exception exception, string source = "")
         {
             m_logger.Logger.Log( typeof(Logger), log4net.Core.Level.Error, source + " | " + message, exception );
         }
 
-        public void Error( Exception exception, string source = "")
+        public void Error( System.Exception exception, string source = "")
         {
             m_logger.Logger.Log( typeof(Logger), log4net.Core.Level.Error, source + " | " + exception?.Message, exception );
         }
@@ -79,7 +79,7 @@ namespace BRARAREL.Common.Logging
             m_logger.Logger.Log( typeof(Logger), log4net.Core.Level.Fatal, source + " | " + message, null );
         }
 
-        public void Fatal( string message, Exception exception, string source = "" )
+        public void Fatal( string message, System.Exception exception, string source = "" )
         {
             m_logger.Logger.Log( typeof(Logger), log4net.Core.Level.Fatal, source + " | " + message, exception );
         }

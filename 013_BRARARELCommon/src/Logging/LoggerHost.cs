@@ -30,7 +30,7 @@ namespace BRARAREL.Common.Logging
             m_logger?.WriteLine( message, LoggingLevel.Warn, source);
         }
 
-        public void Warn( string message, Exception exception, string source = "" )
+        public void Warn( string message, System.Exception exception, string source = "" )
         {
             m_logger?.WriteLine( string.Format(CultureInfo.InvariantCulture, "{0}\n{1}", message, exception), LoggingLevel.Warn, source);
         }
@@ -40,12 +40,12 @@ namespace BRARAREL.Common.Logging
             m_logger?.WriteLine( message, LoggingLevel.Error, source);
         }
 
-        public void Error( string message, Exception exception, string source = "")
+        public void Error( string message, System.Exception exception, string source = "")
         {
             m_logger?.WriteLine( string.Format(CultureInfo.InvariantCulture, "{0}\n{1}", message, exception), LoggingLevel.Error, source);
         }
 
-        public void Error( Exception exception, string source = "")
+        public void Error( System.Exception exception, string source = "")
         {
             m_logger?.WriteLine( string.Format("{0}", exception), LoggingLevel.Error, source);
         }
@@ -55,7 +55,7 @@ namespace BRARAREL.Common.Logging
             m_logger?.WriteLine( message, LoggingLevel.Fatal, source);
         }
 
-        public void Fatal( string message, Exception exception, string source = "")
+        public void Fatal( string message, System.Exception exception, string source = "")
         {
             m_logger?.WriteLine( string.Format( CultureInfo.InvariantCulture, "{0}\n{1}", message, exception ), LoggingLevel.Fatal, source );
         }

@@ -2,6 +2,10 @@ namespace BRARAREL.Common.PopupMessage
 {
     public class RequestYesCancel : PopupMessageBaseRequest
     {
+        public RequestYesCancel( string sessionId, string title, string message, string icon ) : this( sessionId, title, message, icon, null )
+        {
+        }
+
         public RequestYesCancel( string sessionId, string title, string message, string icon, string helpId ) : base( sessionId, title, message, icon, helpId )
         {
             var actionButtons = new System.Collections.Generic.List<object>()

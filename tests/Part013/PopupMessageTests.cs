@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using BRARAREL.Common.Interfaces;
+using BRARAREL.Common.PopupMessage;
+using Xunit;
+
+namespace BRARAREL.Tests.Part013
+{
+    public class PopupMessageTests
+    {
+        private class FrontEnd : ISendMessage
+        {
+            public readonly List<IDictionary<string, object>> Sent = new List<IDictionary<string, object>>();
+
+            public void SendMessage(IDictionary<string, object> data)
+            {
+                lock (Sent)
+                {
+                    Sent.Add(data);
+                }
+            }
+        }
+
+        private static IDictionary<string, object> WaitForMessage(FrontEnd frontEnd, int count)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                lock (frontEnd.Sent)
+                {
+                    if (frontEnd.Sent.Count >= count)
+                        return frontEnd.Sent[count - 1];
+                }
+                Task.Delay(20).Wait();
+            }
+            throw new System.TimeoutException("No popup request sent.");
+        }
+
+        // A helper asks; the front-end gets the request and answers; the helper gets the button pressed.
+        [Fact]
+        public async Task SendRequest_ReturnsTheResponseToThatRequest()
+        {
+            var frontEnd = new FrontEnd();
+            var waitingEvents = new WaitingEvents(frontEnd);
+
+            Task<PopupMessageResponse> answer = waitingEvents.SendRequest(new RequestYesNo("s1", "title", "question", "warn"), "s1");
+            IDictionary<string, object> sent = WaitForMessage(frontEnd, 1);
+            var data = (IDictionary<string, object>)sent["data"];
+            Assert.Equal("s1", sent["sessionId"]);
+            Assert.Equal(2, ((List<object>)data["actionButtons"]).Count);
+
+            waitingEvents.ReceiveResponse(new PopupMessageResponse(new Dictionary<string, object>
+                { { "RequestId", sent["requestId"] }, { "Action", "4" } }));
+
+            Assert.Equal("4", (await answer).Action);
+        }
+
+        [Fact]
+        public async Task CloseSession_EndsTheWaitWithoutAnswer()
+        {
+            var frontEnd = new FrontEnd();
+            var waitingEvents = new WaitingEvents(frontEnd);
+
+            Task<PopupMessageResponse> answer = waitingEvents.SendRequest(new RequestOk("s2", "title", "info", "info"), "s2");
+            WaitForMessage(frontEnd, 1);
+            waitingEvents.Close("s2");
+
+            Assert.Null((await answer).Action);
+        }
+    }
+}

@@ -152,10 +152,57 @@ namespace Interop.PSMotionIO
 
         public void Dispose()
         {
-            this.Finalize();
+            lock (this)
+            {
+                if ((this.m_ConnectionPoint != null))
+                {
+                    foreach (_IMotionEvents_SinkHelper sink in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
             System.GC.SuppressFinalize(this);
         }
     }
+
+    #region _IMotionEvents
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(((short)(TypeLibTypeFlags.FDispatchable)))]
+    [Guid("9D61D493-8D45-4836-AA3A-2360E027D5E5")]
+    public interface _IMotionEvents
+    {
+        [DispId(1)]
+        void AxisModuleAssociationChange();
+
+        [DispId(2)]
+        void AxisCollectionChange();
+    }
+
+    [ComVisible(false)]
+    public delegate void _IMotionEvents_AxisModuleAssociationChangeEventHandler();
+
+    [ComVisible(false)]
+    public delegate void _IMotionEvents_AxisCollectionChangeEventHandler();
+
+    [ComEventInterface(typeof(_IMotionEvents), typeof(_IMotionEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface _IMotionEvents_Event
+    {
+        void add_AxisModuleAssociationChange(_IMotionEvents_AxisModuleAssociationChangeEventHandler handler);
+
+        void remove_AxisModuleAssociationChange(_IMotionEvents_AxisModuleAssociationChangeEventHandler handler);
+
+        void add_AxisCollectionChange(_IMotionEvents_AxisCollectionChangeEventHandler handler);
+
+        void remove_AxisCollectionChange(_IMotionEvents_AxisCollectionChangeEventHandler handler);
+    }
+    #endregion
 
     #region DPSMotionMdlExtensionEvents
     [ComImport()]

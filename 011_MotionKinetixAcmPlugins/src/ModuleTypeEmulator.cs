@@ -212,6 +212,12 @@ namespace MotionKinetixAcmPlugins {
         }
 
         private static string GetModuleDirectoryXmlPath() {
+            // Where the host's module directory is not registered (no COM on this machine), this setting names its file.
+            string configuredPath = Environment.GetEnvironmentVariable("MODULE_DIRECTORY_XML");
+            if (!string.IsNullOrEmpty(configuredPath)) {
+                return configuredPath;
+            }
+
             var moduleTypesType = Type.GetTypeFromProgID("ModuleDirectory.ModuleTypes.1");
             if (moduleTypesType == null) {
                 throw new InvalidOperationException("COM ProgID 'ModuleDirectory.ModuleTypes.1' is not registered on this machine.");

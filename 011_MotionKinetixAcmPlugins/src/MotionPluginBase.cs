@@ -13,6 +13,8 @@ namespace MotionKinetixAcmPlugins
     using MotionKinetixAcmPlugins.PSXmlUtilities;
     using MotionKinetixAcmPlugins.TagUtilities;
 
+    using JetBrains.Annotations;
+
     using NullGuard;
 
     public abstract class MotionPluginBase : IAcmPlugin

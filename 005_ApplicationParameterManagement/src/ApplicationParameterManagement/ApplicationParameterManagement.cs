@@ -25,6 +25,180 @@ namespace ApplicationParameterManagement
         ICIPAttribute[] Attributes { get; }
     }
 
+    [ComVisible(true)]
+    public interface IAPMRepository
+    {
+        void GetCoordinateSystemRepositoryRecord(string applicationCatalogNumber, int applicationCatalogNumberVersion,
+            int objectRevision, out IRepositoryRecord repositoryRecord);
+
+        void GetAxisRepositoryRecord(string applicationCatalogNumber, int applicationCatalogNumberVersion,
+            int moduleMajorRevision, string moduleCatalogNumber, out IRepositoryRecord repositoryRecord);
+
+        void GetAvailableApplicationCatalogNumberVersions(string applicationCatalogNumber, out int[] availableVersions);
+
+        void GetOtherApplicationCatalogNumbers(string applicationCatalogNumber, out string[] otherApplicationCatalogNumbers);
+
+        void GetApplicationParameterManagementRepositoryVersion(out int majorRevision, out int minorRevision);
+    }
+
+    public interface IAPMKey
+    {
+        string ApplicationCatalogNumber { get; }
+        int ApplicationCatalogNumberVersion { get; }
+    }
+
+    [ComVisible(true)]
+    public interface IAccessBits
+    {
+        int[] ControllerSetAttributeAccessBits { get; }
+        int[] ControllerGetAttributeAccessBits { get; }
+        int[] DriveSetAttributeAccessBits { get; }
+        int[] DriveGetAttributeAccessBits { get; }
+    }
+
+    [ComVisible(true)]
+    public enum CIPDataType
+    {
+        BYTE, WORD, DWORD, LWORD, USINT, UINT, UDINT, ULINT, INT, DINT, LINT, REAL, LREAL, STRING,
+        FIXEDLENGTH_BYTEARRAY, FIXEDLENGTH_USINTARRAY, FIXEDLENGTH_INTARRAY, FIXEDLENGTH_REALARRAY,
+        UINTLENGTH_BYTEARRAY, UINTLENGTH_UINTARRAY, UINTLENGTH_UDINTARRAY, UINTLENGTH_DINTARRAY, UINTLENGTH_REALARRAY
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttribute
+    {
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeBYTE : ICIPAttribute
+    {
+        Byte Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeDINT : ICIPAttribute
+    {
+        Int32 Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeDWORD : ICIPAttribute
+    {
+        UInt32 Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeFIXEDLENGTH_BYTEARRAY : ICIPAttribute
+    {
+        Byte[] Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeFIXEDLENGTH_INTARRAY : ICIPAttribute
+    {
+        Int16[] Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeFIXEDLENGTH_REALARRAY : ICIPAttribute
+    {
+        float[] Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeFIXEDLENGTH_USINTARRAY : ICIPAttribute
+    {
+        Byte[] Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeINT : ICIPAttribute
+    {
+        Int16 Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeLINT : ICIPAttribute
+    {
+        Int64 Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeLREAL : ICIPAttribute
+    {
+        Double Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeLWORD : ICIPAttribute
+    {
+        UInt64 Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeREAL : ICIPAttribute
+    {
+        float Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeSTRING : ICIPAttribute
+    {
+        String Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeUDINT : ICIPAttribute
+    {
+        UInt32 Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeUINT : ICIPAttribute
+    {
+        UInt16 Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
+    [ComVisible(true)]
+    public interface ICIPAttributeUINTLENGTH_BYTEARRAY : ICIPAttribute
+    {
+        Byte[] Value { get; }
+        int Id { get; }
+        CIPDataType DataType { get; }
+    }
+
     [Guid("0937B788-A9DA-49F5-9C9F-7371DE3B7799"), ComVisible(true)]
     public interface ICIPAttributeUINTLENGTH_DINTARRAY : ICIPAttribute
     {

@@ -8,7 +8,6 @@
  * CoordinateSystemRepositoryRecord. Nothing is cached or shared: every builder call and every
  * GetThisTable call allocates new objects.
  */
-using MotionDbInterface.RepositoryRecord;
 using System;
 using System.Collections.Generic;
 

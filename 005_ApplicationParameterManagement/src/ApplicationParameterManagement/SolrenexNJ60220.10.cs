@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace ApplicationParameterManagement
 {
-    public class SolrenexNJ60220 : ARepositoryTable
+    public partial class SolrenexNJ60220 : ARepositoryTable
     {
 
 

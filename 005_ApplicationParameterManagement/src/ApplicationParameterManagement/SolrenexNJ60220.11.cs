@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace ApplicationParameterManagement
 {
-    public class SolrenexNJ60220 : ARepositoryTable
+    public partial class SolrenexNJ60220 : ARepositoryTable
     {
         private static IRepositoryRecord Get_Solrenex_NJ60_220_CS_V1_9()
         {

@@ -1,6 +1,6 @@
 namespace ApplicationParameterManagement
 {
-    public class SolrenexNJ60220:ARepositoryTable
+    public partial class SolrenexNJ60220:ARepositoryTable
     {
 
         private static IRepositoryRecord Get_Solrenex_NJ60_220_J2_V1_2198_S086_ERS3_13()

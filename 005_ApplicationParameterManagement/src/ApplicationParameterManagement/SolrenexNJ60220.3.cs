@@ -1,9 +1,8 @@
-using LandaniaDataType;
 using System.Collections.Generic;
 
 namespace ApplicationParameterManagement
 {
-    public class SolrenexNJ60220 : ARepositoryTable
+    public partial class SolrenexNJ60220 : ARepositoryTable
     {
         private static IRepositoryRecord Get_Solrenex_NJ60_220_J3_V1_2198_D057_ERS3_13()
         {

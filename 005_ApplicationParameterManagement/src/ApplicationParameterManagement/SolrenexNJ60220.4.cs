@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace ApplicationParameterManagement
 {
-	public class SolrenexNJ60220 : ARepositoryTable
+	public partial class SolrenexNJ60220 : ARepositoryTable
 	{
 		private static IRepositoryRecord Get_Solrenex_NJ60_220_J5_V1_2198_D020_ERS3_13()
 		{

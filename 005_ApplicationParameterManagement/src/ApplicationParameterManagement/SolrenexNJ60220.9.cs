@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace ApplicationParameterManagement
 {
-    public class SolrenexNJ60220 : ARepositoryTable
+    public partial class SolrenexNJ60220 : ARepositoryTable
     {
         private static IRepositoryRecord Get_Solrenex_NJ60_220_J4_V2_2198_D057_ERS3_13()
         {

@@ -2,8 +2,43 @@ using System.Collections.Generic;
 
 namespace ApplicationParameterManagement
 {
-    public class SolrenexNJ60220 : ARepositoryTable
+    public partial class SolrenexNJ60220 : ARepositoryTable
     {
+        /// <summary>
+        /// Lists the builders of this table that stand; version 0 of a key asks for its latest version.
+        /// </summary>
+        public SolrenexNJ60220()
+        {
+            UseLatestAPMKeyToVersionedAPMKey = new Dictionary<IAPMKey, IAPMKey>
+            {
+                { new APMAxisKey("Solrenex_NJ60_220_J1", 0, "2198-S086-ERS3", 13), new APMAxisKey("Solrenex_NJ60_220_J1", 2, "2198-S086-ERS3", 13) },
+                { new APMAxisKey("Solrenex_NJ60_220_J2", 0, "2198-S086-ERS3", 13), new APMAxisKey("Solrenex_NJ60_220_J2", 2, "2198-S086-ERS3", 13) },
+                { new APMAxisKey("Solrenex_NJ60_220_J3", 0, "2198-D057-ERS3", 13), new APMAxisKey("Solrenex_NJ60_220_J3", 2, "2198-D057-ERS3", 13) },
+                { new APMAxisKey("Solrenex_NJ60_220_J4", 0, "2198-D057-ERS3", 13), new APMAxisKey("Solrenex_NJ60_220_J4", 2, "2198-D057-ERS3", 13) },
+                { new APMAxisKey("Solrenex_NJ60_220_J5", 0, "2198-D020-ERS3", 13), new APMAxisKey("Solrenex_NJ60_220_J5", 2, "2198-D020-ERS3", 13) },
+                { new APMAxisKey("Solrenex_NJ60_220_J6", 0, "2198-D020-ERS3", 13), new APMAxisKey("Solrenex_NJ60_220_J6", 1, "2198-D020-ERS3", 13) },
+                { new APMCoordinateSystemKey("Solrenex_NJ60_220_CS", 0, 9), new APMCoordinateSystemKey("Solrenex_NJ60_220_CS", 2, 9) },
+                { new APMCoordinateSystemKey("Solrenex_NJ60_220_CS", 0, 10), new APMCoordinateSystemKey("Solrenex_NJ60_220_CS", 2, 10) }
+            };
+            ManagedObjectRecords = new Dictionary<IAPMKey, System.Func<IRepositoryRecord>>
+            {
+                { new APMAxisKey("Solrenex_NJ60_220_J1", 1, "2198-S086-ERS3", 13), Get_Solrenex_NJ60_220_J1_V1_2198_S086_ERS3_13 },
+                { new APMAxisKey("Solrenex_NJ60_220_J1", 2, "2198-S086-ERS3", 13), Get_Solrenex_NJ60_220_J1_V2_2198_S086_ERS3_13 },
+                { new APMAxisKey("Solrenex_NJ60_220_J2", 1, "2198-S086-ERS3", 13), Get_Solrenex_NJ60_220_J2_V1_2198_S086_ERS3_13 },
+                { new APMAxisKey("Solrenex_NJ60_220_J2", 2, "2198-S086-ERS3", 13), Get_Solrenex_NJ60_220_J2_V2_2198_S086_ERS3_13 },
+                { new APMAxisKey("Solrenex_NJ60_220_J3", 1, "2198-D057-ERS3", 13), Get_Solrenex_NJ60_220_J3_V1_2198_D057_ERS3_13 },
+                { new APMAxisKey("Solrenex_NJ60_220_J3", 2, "2198-D057-ERS3", 13), Get_Solrenex_NJ60_220_J3_V2_2198_D057_ERS3_13 },
+                { new APMAxisKey("Solrenex_NJ60_220_J4", 2, "2198-D057-ERS3", 13), Get_Solrenex_NJ60_220_J4_V2_2198_D057_ERS3_13 },
+                { new APMAxisKey("Solrenex_NJ60_220_J5", 1, "2198-D020-ERS3", 13), Get_Solrenex_NJ60_220_J5_V1_2198_D020_ERS3_13 },
+                { new APMAxisKey("Solrenex_NJ60_220_J5", 2, "2198-D020-ERS3", 13), Get_Solrenex_NJ60_220_J5_V2_2198_D020_ERS3_13 },
+                { new APMAxisKey("Solrenex_NJ60_220_J6", 1, "2198-D020-ERS3", 13), Get_Solrenex_NJ60_220_J6_V1_2198_D020_ERS3_13 },
+                { new APMCoordinateSystemKey("Solrenex_NJ60_220_CS", 1, 9), Get_Solrenex_NJ60_220_CS_V1_9 },
+                { new APMCoordinateSystemKey("Solrenex_NJ60_220_CS", 2, 9), Get_Solrenex_NJ60_220_CS_V2_9 },
+                { new APMCoordinateSystemKey("Solrenex_NJ60_220_CS", 1, 10), Get_Solrenex_NJ60_220_CS_V1_10 },
+                { new APMCoordinateSystemKey("Solrenex_NJ60_220_CS", 2, 10), Get_Solrenex_NJ60_220_CS_V2_10 }
+            };
+        }
+
         private static IRepositoryRecord Get_Solrenex_NJ60_220_J1_V1_2198_S086_ERS3_13()
         {
             string FileName = "Solrenex_NJ60_220_J1";

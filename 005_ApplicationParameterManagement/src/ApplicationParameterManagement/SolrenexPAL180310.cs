@@ -1,10 +1,4 @@
-using ApplicationParameterManagement.Attributes.Enums;
-using ApplicationParameterManagement.Attributes.Instantiate;
-using ApplicationParameterManagement.Attributes.Primitive;
 using System.Collections.Generic;
-using ApplicationParameterManagement.Types;
-using ApplicationParameterManagement.Types.Enumerations;
-using ApplicationParameterManagement.Attributes;
 
 namespace ApplicationParameterManagement
 {

@@ -30,7 +30,6 @@ public SolrenexPAL260310()
 { new APMCoordinateSystemKey("Solrenex_PAL260_310_CS", 1, 9), Get_Solrenex_PAL260_310_CS_V1_9},
 { new APMAxisKey("Solrenex_PAL260_310_J1", 2, "2198-D057-ERS3", 13), Get_Solrenex_PAL260_310_J1_V2_2198_D057_ERS3_13},
 { new APMAxisKey("Solrenex_PAL260_310_J2", 2, "2198-S086-ERS3", 13), Get_Solrenex_PAL260_310_J2_V2_2198_S086_ERS3_13},
-{ new APMAxisKey("Solrenex_PAL260_310_J3", 2, "2198-S086-ERS3", 13), Get_Solrenex_PAL260_310_J3_V2_2198_S086_ERS3_13},
 { new APMAxisKey("Solrenex_PAL260_310_J6", 2, "2198-D057-ERS3", 13), Get_Solrenex_PAL260_310_J6_V2_2198_D057_ERS3_13},
 { new APMCoordinateSystemKey("Solrenex_PAL260_310_CS", 2, 9), Get_Solrenex_PAL260_310_CS_V2_9},
 { new APMCoordinateSystemKey("Solrenex_PAL260_310_CS", 1, 10), Get_Solrenex_PAL260_310_CS_V1_10},

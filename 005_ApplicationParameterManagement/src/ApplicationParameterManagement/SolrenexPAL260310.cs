@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace ApplicationParameterManagement
 {
-    public class SolrenexPAL260310 : ARepositoryTable
+    public partial class SolrenexPAL260310 : ARepositoryTable
     {
         private static IRepositoryRecord Get_Solrenex_PAL260_310_J1_V1_2198_D057_ERS3_13()
         {

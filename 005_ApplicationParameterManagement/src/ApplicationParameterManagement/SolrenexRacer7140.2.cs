@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MotionDatabaseObjects;
-using MotionDatabaseObjects.ApplicationData;
 
 namespace ApplicationParameterManagement
 {

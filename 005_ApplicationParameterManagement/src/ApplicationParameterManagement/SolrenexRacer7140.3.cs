@@ -1,6 +1,5 @@
 #pragma warning disable
 using System.Collections.Generic;
-using MotionDatabaseInterface;
 
 namespace ApplicationParameterManagement
 {

@@ -1,9 +1,8 @@
 using System.Collections.Generic;
-using CIP_Interface.PlanetScriptInterface;
 
 namespace ApplicationParameterManagement
 {
-    public class SolrenexRacer7140 : ARepositoryTable
+    public partial class SolrenexRacer7140 : ARepositoryTable
     {
         private static IRepositoryRecord Get_Solrenex_Racer7_140_J2_V2_2198_D020_ERS3_13()
         {

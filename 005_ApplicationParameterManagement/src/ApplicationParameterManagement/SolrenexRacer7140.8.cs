@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace ApplicationParameterManagement
 {
-    public class SolrenexRacer7140 : ARepositoryTable
+    public partial class SolrenexRacer7140 : ARepositoryTable
     {
         private static IRepositoryRecord Get_Solrenex_Racer7_140_J4_V2_2198_D020_ERS3_13()
         {

@@ -291,7 +291,6 @@ namespace ApplicationParameterManagement
 
             Dictionary<IAPMKey,Func<IRepositoryRecord>> dictApplicationParameters0 = new Dictionary<IAPMKey,Func<IRepositoryRecord>>();
             dictApplicationParameters0.Add(new APMAxisKey("Solrenex_Racer7_140_J1",1,"2198-D020-ERS3", 13),Get_Solrenex_Racer7_140_J1_V1_2198_D020_ERS3_13);
-            dictApplicationParameters0.Add(new APMAxisKey("Solrenex_Racer7_140_J2",1,"2198-D020-ERS3", 13),Get_Solrenex_Racer7_140_J2_V1_2198_D020_ERS3_13);
             dictApplicationParameters0.Add(new APMAxisKey("Solrenex_Racer7_140_J3",1,"2198-D020-ERS3", 13),Get_Solrenex_Racer7_140_J3_V1_2198_D020_ERS3_13);
             dictApplicationParameters0.Add(new APMAxisKey("Solrenex_Racer7_140_J4",1,"2198-D020-ERS3", 13),Get_Solrenex_Racer7_140_J4_V1_2198_D020_ERS3_13);
             dictApplicationParameters0.Add(new APMAxisKey("Solrenex_Racer7_140_J5",1,"2198-D006-ERS3", 13),Get_Solrenex_Racer7_140_J5_V1_2198_D006_ERS3_13);
@@ -301,7 +300,6 @@ namespace ApplicationParameterManagement
             dictApplicationParameters0.Add(new APMAxisKey("Solrenex_Racer7_140_J2",2,"2198-D020-ERS3", 13),Get_Solrenex_Racer7_140_J2_V2_2198_D020_ERS3_13);
             dictApplicationParameters0.Add(new APMAxisKey("Solrenex_Racer7_140_J3",2,"2198-D020-ERS3", 13),Get_Solrenex_Racer7_140_J3_V2_2198_D020_ERS3_13);
             dictApplicationParameters0.Add(new APMAxisKey("Solrenex_Racer7_140_J4",2,"2198-D020-ERS3", 13),Get_Solrenex_Racer7_140_J4_V2_2198_D020_ERS3_13);
-            dictApplicationParameters0.Add(new APMAxisKey("Solrenex_Racer7_140_J5",2,"2198-D006-ERS3", 13),Get_Solrenex_Racer7_140_J5_V2_2198_D006_ERS3_13);
             dictApplicationParameters0.Add(new APMAxisKey("Solrenex_Racer7_140_J6",2,"2198-D006-ERS3", 13),Get_Solrenex_Racer7_140_J6_V2_2198_D006_ERS3_13);
             dictApplicationParameters0.Add(new APMCoordinateSystemKey("Solrenex_Racer7_140_CS",2,9),Get_Solrenex_Racer7_140_CS_V2_9);
             dictApplicationParameters0.Add(new APMCoordinateSystemKey("Solrenex_Racer7_140_CS",1,10),Get_Solrenex_Racer7_140_CS_V1_10);

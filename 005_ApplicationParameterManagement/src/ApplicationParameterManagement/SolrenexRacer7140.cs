@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace ApplicationParameterManagement
 {
-    public class SolrenexRacer7140 : ARepositoryTable
+    public partial class SolrenexRacer7140 : ARepositoryTable
     {
         private static IRepositoryRecord Get_Solrenex_Racer7_140_J1_V1_2198_D020_ERS3_13()
         {

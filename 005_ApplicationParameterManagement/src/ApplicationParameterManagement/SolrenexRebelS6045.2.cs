@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 namespace ApplicationParameterManagement
 {
-    public class SolrenexRebelS6045:ARepositoryTable
+    public partial class SolrenexRebelS6045:ARepositoryTable
     {
         private static IRepositoryRecord Get_Solrenex_RebelS6_045_J3_V1_2198_D006_ERS3_13()
         {

@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using ClassInterfaceProtocol;
-using ClassInterfaceProtocol.InformationStructures;
-using ClassInterfaceProtocol.PredefinedClasses;
 
 namespace ApplicationParameterManagement
 {

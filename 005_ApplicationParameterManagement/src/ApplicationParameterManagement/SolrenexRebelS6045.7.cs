@@ -298,7 +298,6 @@ namespace ApplicationParameterManagement
             };
             Dictionary<IAPMKey, Func<IRepositoryRecord>> mor = new Dictionary<IAPMKey, Func<IRepositoryRecord>>();
             mor.Add(new APMAxisKey("Solrenex_RebelS6_045_J1", 1, "2198-D020-ERS3", 13) , Get_Solrenex_RebelS6_045_J1_V1_2198_D020_ERS3_13 );
-            mor.Add(new APMAxisKey("Solrenex_RebelS6_045_J2", 1, "2198-D020-ERS3", 13) , Get_Solrenex_RebelS6_045_J2_V1_2198_D020_ERS3_13 );
             mor.Add(new APMAxisKey("Solrenex_RebelS6_045_J3", 1, "2198-D006-ERS3", 13) , Get_Solrenex_RebelS6_045_J3_V1_2198_D006_ERS3_13 );
             mor.Add(new APMAxisKey("Solrenex_RebelS6_045_J6", 1, "2198-D006-ERS3", 13) , Get_Solrenex_RebelS6_045_J6_V1_2198_D006_ERS3_13 );
             mor.Add(new APMCoordinateSystemKey("Solrenex_RebelS6_045_CS", 1, 9) , Get_Solrenex_RebelS6_045_CS_V1_9 );

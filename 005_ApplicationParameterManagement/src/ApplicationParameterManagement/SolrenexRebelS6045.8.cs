@@ -5,7 +5,7 @@ namespace ApplicationParameterManagement
 {
     #region SolrenexRebelS6045_from_7A7D7E4D7BBE8E4814BE66864F230F12
 
-    public class SolrenexRebelS6045 : ARepositoryTable
+    public partial class SolrenexRebelS6045 : ARepositoryTable
 
     {
 

@@ -7,7 +7,7 @@ namespace ApplicationParameterManagement
     /// This class contains a list of INSTANCE ATTRIBUTES for the Rockwell CIP Object 'App_Para' required to 
     /// fully configure a Solrenex_RebelS6_045_J1.
     /// </summary>
-    public class SolrenexRebelS6045 : ARepositoryTable
+    public partial class SolrenexRebelS6045 : ARepositoryTable
     {
         private static IRepositoryRecord
             Get_Solrenex_RebelS6_045_J1_V1_2198_D020_ERS3_13()

@@ -1,4 +1,3 @@
-using ApplicationParameterManagement.Util;
 using System;
 using System.Collections.Generic;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace ApplicationParameterManagement
 {
-	public class SolrenexRebelS6060 : ARepositoryTable
+	public partial class SolrenexRebelS6060 : ARepositoryTable
     {		
 		private static IRepositoryRecord Get_Solrenex_RebelS6_060_J2_V2_2198_D020_ERS3_13()
 		{

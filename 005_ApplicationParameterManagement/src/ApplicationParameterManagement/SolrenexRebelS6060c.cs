@@ -7,6 +7,35 @@ namespace ApplicationParameterManagement
 {
     public partial class SolrenexRebelS6060c : ARepositoryTable
     {
+        /// <summary>
+        /// Lists the builders of this table that stand; version 0 of a key asks for its latest version.
+        /// </summary>
+        public SolrenexRebelS6060c()
+        {
+            UseLatestAPMKeyToVersionedAPMKey = new Dictionary<IAPMKey, IAPMKey>
+            {
+                { new APMAxisKey("Solrenex_RebelS6_060c_J1", 0, "2198-D020-ERS3", 13), new APMAxisKey("Solrenex_RebelS6_060c_J1", 2, "2198-D020-ERS3", 13) },
+                { new APMAxisKey("Solrenex_RebelS6_060c_J2", 0, "2198-D020-ERS3", 13), new APMAxisKey("Solrenex_RebelS6_060c_J2", 2, "2198-D020-ERS3", 13) },
+                { new APMAxisKey("Solrenex_RebelS6_060c_J3", 0, "2198-D006-ERS3", 13), new APMAxisKey("Solrenex_RebelS6_060c_J3", 1, "2198-D006-ERS3", 13) },
+                { new APMAxisKey("Solrenex_RebelS6_060c_J6", 0, "2198-D006-ERS3", 13), new APMAxisKey("Solrenex_RebelS6_060c_J6", 1, "2198-D006-ERS3", 13) },
+                { new APMCoordinateSystemKey("Solrenex_RebelS6_060c_CS", 0, 9), new APMCoordinateSystemKey("Solrenex_RebelS6_060c_CS", 2, 9) },
+                { new APMCoordinateSystemKey("Solrenex_RebelS6_060c_CS", 0, 10), new APMCoordinateSystemKey("Solrenex_RebelS6_060c_CS", 2, 10) }
+            };
+            ManagedObjectRecords = new Dictionary<IAPMKey, System.Func<IRepositoryRecord>>
+            {
+                { new APMAxisKey("Solrenex_RebelS6_060c_J1", 1, "2198-D020-ERS3", 13), Get_Solrenex_RebelS6_060c_J1_V1_2198_D020_ERS3_13 },
+                { new APMAxisKey("Solrenex_RebelS6_060c_J1", 2, "2198-D020-ERS3", 13), Get_Solrenex_RebelS6_060c_J1_V2_2198_D020_ERS3_13 },
+                { new APMAxisKey("Solrenex_RebelS6_060c_J2", 1, "2198-D020-ERS3", 13), Get_Solrenex_RebelS6_060c_J2_V1_2198_D020_ERS3_13 },
+                { new APMAxisKey("Solrenex_RebelS6_060c_J2", 2, "2198-D020-ERS3", 13), Get_Solrenex_RebelS6_060c_J2_V2_2198_D020_ERS3_13 },
+                { new APMAxisKey("Solrenex_RebelS6_060c_J3", 1, "2198-D006-ERS3", 13), Get_Solrenex_RebelS6_060c_J3_V1_2198_D006_ERS3_13 },
+                { new APMAxisKey("Solrenex_RebelS6_060c_J6", 1, "2198-D006-ERS3", 13), Get_Solrenex_RebelS6_060c_J6_V1_2198_D006_ERS3_13 },
+                { new APMCoordinateSystemKey("Solrenex_RebelS6_060c_CS", 1, 9), Get_Solrenex_RebelS6_060c_CS_V1_9 },
+                { new APMCoordinateSystemKey("Solrenex_RebelS6_060c_CS", 2, 9), Get_Solrenex_RebelS6_060c_CS_V2_9 },
+                { new APMCoordinateSystemKey("Solrenex_RebelS6_060c_CS", 1, 10), Get_Solrenex_RebelS6_060c_CS_V1_10 },
+                { new APMCoordinateSystemKey("Solrenex_RebelS6_060c_CS", 2, 10), Get_Solrenex_RebelS6_060c_CS_V2_10 }
+            };
+        }
+
 		private static global::ApplicationParameterManagement.IRepositoryRecord
 		Get_Solrenex_RebelS6_060c_J1_V1_2198_D020_ERS3_13()
 		{

@@ -1,8 +1,29 @@
 using System.Collections.Generic;
 namespace ApplicationParameterManagement
 {
-    public class SolrenexRebelS6075 : ARepositoryTable
+    public partial class SolrenexRebelS6075 : ARepositoryTable
     {
+        /// <summary>
+        /// Lists the builders of this table that stand; version 0 of a key asks for its latest version.
+        /// </summary>
+        public SolrenexRebelS6075()
+        {
+            UseLatestAPMKeyToVersionedAPMKey = new Dictionary<IAPMKey, IAPMKey>
+            {
+                { new APMAxisKey("Solrenex_RebelS6_075_J1", 0, "2198-D020-ERS3", 13), new APMAxisKey("Solrenex_RebelS6_075_J1", 2, "2198-D020-ERS3", 13) },
+                { new APMAxisKey("Solrenex_RebelS6_075_J2", 0, "2198-D020-ERS3", 13), new APMAxisKey("Solrenex_RebelS6_075_J2", 2, "2198-D020-ERS3", 13) },
+                { new APMAxisKey("Solrenex_RebelS6_075_J3", 0, "2198-D006-ERS3", 13), new APMAxisKey("Solrenex_RebelS6_075_J3", 2, "2198-D006-ERS3", 13) }
+            };
+            ManagedObjectRecords = new Dictionary<IAPMKey, System.Func<IRepositoryRecord>>
+            {
+                { new APMAxisKey("Solrenex_RebelS6_075_J1", 1, "2198-D020-ERS3", 13), Get_Solrenex_RebelS6_075_J1_V1_2198_D020_ERS3_13 },
+                { new APMAxisKey("Solrenex_RebelS6_075_J1", 2, "2198-D020-ERS3", 13), Get_Solrenex_RebelS6_075_J1_V2_2198_D020_ERS3_13 },
+                { new APMAxisKey("Solrenex_RebelS6_075_J2", 1, "2198-D020-ERS3", 13), Get_Solrenex_RebelS6_075_J2_V1_2198_D020_ERS3_13 },
+                { new APMAxisKey("Solrenex_RebelS6_075_J2", 2, "2198-D020-ERS3", 13), Get_Solrenex_RebelS6_075_J2_V2_2198_D020_ERS3_13 },
+                { new APMAxisKey("Solrenex_RebelS6_075_J3", 2, "2198-D006-ERS3", 13), Get_Solrenex_RebelS6_075_J3_V2_2198_D006_ERS3_13 }
+            };
+        }
+
         private static IRepositoryRecord Get_Solrenex_RebelS6_075_J1_V1_2198_D020_ERS3_13()
         {
             string s = "2198-D020-ERS3";

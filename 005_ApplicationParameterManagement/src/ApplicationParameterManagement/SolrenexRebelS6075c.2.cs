@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace ApplicationParameterManagement
 {
-    public class SolrenexRebelS6075c : ARepositoryTable
+    public partial class SolrenexRebelS6075c : ARepositoryTable
     {
         private static IRepositoryRecord Get_Solrenex_RebelS6_075c_J3_V1_2198_D006_ERS3_13()
         {

@@ -1,5 +1,3 @@
-using CIP;
-using CIPAxes.Attributes;
 using System.Collections.Generic;
 
 namespace ApplicationParameterManagement

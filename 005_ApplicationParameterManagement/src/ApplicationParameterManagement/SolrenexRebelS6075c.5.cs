@@ -354,7 +354,6 @@ public partial class SolrenexRebelS6075c : ARepositoryTable
         tmpRecords.Add(new APMAxisKey("Solrenex_RebelS6_075c_J1", 1, "2198-D020-ERS3", 13), Get_Solrenex_RebelS6_075c_J1_V1_2198_D020_ERS3_13);
         tmpRecords.Add(new APMAxisKey("Solrenex_RebelS6_075c_J2", 1, "2198-D020-ERS3", 13), Get_Solrenex_RebelS6_075c_J2_V1_2198_D020_ERS3_13);
         tmpRecords.Add(new APMAxisKey("Solrenex_RebelS6_075c_J3", 1, "2198-D006-ERS3", 13), Get_Solrenex_RebelS6_075c_J3_V1_2198_D006_ERS3_13);
-        tmpRecords.Add(new APMAxisKey("Solrenex_RebelS6_075c_J6", 1, "2198-D006-ERS3", 13), Get_Solrenex_RebelS6_075c_J6_V1_2198_D006_ERS3_13);
         tmpRecords.Add(new APMCoordinateSystemKey("Solrenex_RebelS6_075c_CS", 1, 9), Get_Solrenex_RebelS6_075c_CS_V1_9);
         tmpRecords.Add(new APMAxisKey("Solrenex_RebelS6_075c_J1", 2, "2198-D020-ERS3", 13), Get_Solrenex_RebelS6_075c_J1_V2_2198_D020_ERS3_13);
         tmpRecords.Add(new APMAxisKey("Solrenex_RebelS6_075c_J2", 2, "2198-D020-ERS3", 13), Get_Solrenex_RebelS6_075c_J2_V2_2198_D020_ERS3_13);

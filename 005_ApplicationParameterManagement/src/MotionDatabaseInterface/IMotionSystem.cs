@@ -5,6 +5,7 @@ namespace MotionDatabaseInterface
 {
     #region Interface IMotionSystem
 
+#if OLD_IMOTIONSYSTEM_PAIR // an older form of the IMotionSystem/IMotionSystem2 pair that MotionDatabaseInterface.2.cs holds in full
     [ComVisible(true)]
     [Guid("de3b4e3c-b504-433d-b889-e362b2d5282e")]
     public interface IMotionSystem
@@ -130,6 +131,7 @@ namespace MotionDatabaseInterface
         void GetDatabaseRevision(out byte major, out byte minor);
 
     }
+#endif
     #endregion
 
     #region Interface IMotionSystem3

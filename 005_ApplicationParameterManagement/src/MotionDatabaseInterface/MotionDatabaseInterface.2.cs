@@ -1,4 +1,3 @@
-using ApplicationParameterManagement;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using MotionKinetixAcmPlugins;
+using Xunit;
+
+namespace BRARAREL.Tests.Part011
+{
+    // The module-type file of Data/ names its module-specific file relatively (to Program Files on the
+    // host); the copy the setting points at names it by its full path here.
+    public class PluginTests
+    {
+        private static readonly string DataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Part011", "Data");
+
+        static PluginTests()
+        {
+            var moduleDirectory = Path.Combine(Path.GetTempPath(), "Part011-ModuleDirectory.xml");
+            File.WriteAllText(moduleDirectory, File.ReadAllText(Path.Combine(DataDir, "ModuleDirectory.xml"))
+                .Replace(">SingleAxisDrive.PS.xml<", ">" + Path.Combine(DataDir, "SingleAxisDrive.PS.xml") + "<"));
+            Environment.SetEnvironmentVariable("MODULE_DIRECTORY_XML", moduleDirectory);
+        }
+
+        private static XElement Module() => XElement.Load(Path.Combine(DataDir, "module.xml"));
+
+        private static string Value(XElement module, string name) =>
+            (string)module.Descendants("DataValueMember").Single(m => (string)m.Attribute("Name") == name).Attribute("Value");
+
+        // Members the drive supports at the module's major revision, with values from its configuration data.
+        [Fact]
+        public void AddModuleElements_AddsSupportedMembersWithConfiguredValues()
+        {
+            var module = Module();
+
+            Assert.True(new Plugin5700SingleAxis().AddModuleElements(ref module));
+
+            Assert.Equal(new[] { "Axis1MotorFeedbackPort", "Axis1LoadFeedbackPort", "Axis1DriveMode", "Axis1VelocityLimit" },
+                module.Descendants("DataValueMember").Select(m => (string)m.Attribute("Name")));
+            Assert.Equal("Motor Feedback", Value(module, "Axis1MotorFeedbackPort"));
+            Assert.Equal("Position,Velocity", (string)module.Descendants("DataValueMember").ElementAt(2).Attribute("EnumStrings"));
+            Assert.Equal("500", Value(module, "Axis1VelocityLimit"));
+        }
+
+        // Edited member values are written back into the configuration data; the extended properties are hidden.
+        [Fact]
+        public void TransformModuleElementsToL5X_WritesEditsIntoConfigData()
+        {
+            var module = Module();
+            var plugin = new Plugin5700SingleAxis();
+            plugin.AddModuleElements(ref module);
+            plugin.HideModuleElements(ref module);
+            foreach (var (name, value) in new[] { ("Axis1MotorFeedbackPort", "Universal Feedback"), ("Axis1DriveMode", "Velocity"), ("Axis1VelocityLimit", "750") })
+            {
+                module.Descendants("DataValueMember").Single(m => (string)m.Attribute("Name") == name).SetAttributeValue("Value", value);
+            }
+
+            Assert.True(plugin.TransformModuleElementsToL5X(ref module));
+
+            Assert.Equal(new[] { "Vendor", "CatNum", "ConfigID" }, module.Element("ExtendedProperties").Element("public").Elements().Select(e => e.Name.LocalName));
+            Assert.Equal("[2,0,0,0,2,0,0,0,1,750,150]", module.Element("Communications").Element("ConfigData").Value);
+            Assert.Null(module.Element("Communications").Element("ConfigTag"));
+        }
+
+        // Configuration data still holding a placeholder is not in L5X form: the plug-in leaves the module alone.
+        [Fact]
+        public void AddModuleElements_OnPlaceholderData_ReturnsFalse()
+        {
+            var module = Module();
+            module.Descendants("Data").First().Value = "{ConfigData}";
+
+            Assert.False(new Plugin5700SingleAxis().AddModuleElements(ref module));
+            Assert.Empty(module.Descendants("DataValueMember"));
+        }
+    }
+}

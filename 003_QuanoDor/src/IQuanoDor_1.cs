@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Fenlevio.Automation.Catalog.DatabaseFiles;
-using Fenlevio.Automation.CipIdentityCatalog.CipIdentity;
 
 namespace QuanoDor
 {

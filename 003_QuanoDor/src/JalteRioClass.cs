@@ -27,7 +27,7 @@ namespace QuanoDor
     [ClassInterface(ClassInterfaceType.None)]
 #pragma warning restore 618
     [ComVisible(true), ProgId("QuanoDor.JalteRioClass")]
-    public class JalteRioClass : IQuanoDor_2
+    public class JalteRioClass : IQuanoDor_2, IQuanoDor_1, IQuanoDor
     {
         #region Private Fields
 
@@ -217,7 +217,7 @@ namespace QuanoDor
                 this.m_LanlerixVersion = majorLanlerixVersion;
                 this.m_ArchitectureID = architectureID;
                 // The database receives the same pair; the third argument is always -1 here.
-                this.m_Database.SetLanlerixVersion(architectureID, majorLanlerixVersion, -1);
+                this.m_Database.SetLanlerixVersion((cdArchitectureIDCls)architectureID, majorLanlerixVersion, -1);
             }
             catch (Exception e)
             {
@@ -349,7 +349,7 @@ namespace QuanoDor
                     inclusiveFilters, 
                     exclusiveFilters, 
                     showHidden,
-                    this.m_ArchitectureID,
+                    (cdArchitectureIDCls)this.m_ArchitectureID,
                     this.m_LanlerixVersion, 
                     out Query);
                 
@@ -389,7 +389,7 @@ namespace QuanoDor
                 this.RefreshDatabaseIfNeeded();
                 RADeviceCatalog DeviceCatalog = null;
                 XmlNodeList CatalogDatabaseColl = this.m_Database.QueryDevices(query, 
-                    this.m_ArchitectureID, this.m_LanlerixVersion);
+                    (cdArchitectureIDCls)this.m_ArchitectureID, this.m_LanlerixVersion);
                 // Leaves one Description per device before the catalog is built; the nodes are
                 // edited in place.
                 this.RemoveInactiveLanguageDescriptions(ref CatalogDatabaseColl);

@@ -17,7 +17,7 @@ namespace QuanoDor
     /// <summary>
     /// This class implements an interface representing a network module's port
     /// </summary>
-    internal class Port : IRAPortProp2_1
+    internal class Port : IRAPortProp2_1, IRAPortProp2
     {
         #region Private Fields
         /// <summary>

@@ -19,7 +19,7 @@ namespace QuanoDor
     /// <summary>
     /// Port collection object for network devices
     /// </summary>
-    internal class Ports : IRAPortPropCollection2_1
+    internal class Ports : IRAPortPropCollection2_1, IRAPortPropCollection2
     {
         #region Private Fields
 
@@ -200,8 +200,8 @@ namespace QuanoDor
                     }
                 }
 
-                // No port carries the requested number; this is reported with REGDB_E_IIDNOTREG.
-                throw new CatalogDatabaseException(this.m_LocRM.GetString("PORT_NOT_FOUND"), CatalogDatabaseHRESULT.REGDB_E_IIDNOTREG);
+                // No port carries the requested number; this is reported with E_PORT_NOT_FOUND.
+                throw new CatalogDatabaseException(this.m_LocRM.GetString("PORT_NOT_FOUND"), CatalogDatabaseHRESULT.E_PORT_NOT_FOUND);
             }
             catch (Exception e)
             {

@@ -1,7 +1,5 @@
 using System;
 
-using PackageDefinition;
-using ControllerDefinition;
 using CatalogDatabase;
 
 namespace QuanoDor

@@ -389,7 +389,7 @@ namespace QuanoDor
                 m_MajorRevs == null)
             {    // failed to initialize the interface
                 throw new CatalogDatabase.CatalogDatabaseException(m_LocRM.GetString("FAILED_TO_INSTANTIATE_INTERFACE"),
-                    CatalogDatabase.CatalogDatabaseHRESULT.CAT_E_FAILED);
+                    CatalogDatabase.CatalogDatabaseHRESULT.E_FAILED_TO_INSTANTIATE);
             }
         }
         /// <summary>
@@ -413,7 +413,7 @@ namespace QuanoDor
                 m_MajorRevs == null)
             {    // failed to initialize the interface
                 throw new CatalogDatabase.CatalogDatabaseException(m_LocRM.GetString("DEVICE_NOT_INITIALIZED"),
-                    CatalogDatabase.CatalogDatabaseHRESULT.CAT_E_NEEDINITIALIZED);
+                    CatalogDatabase.CatalogDatabaseHRESULT.E_NOT_INITIALIZED);
             }
         }
 
@@ -433,7 +433,7 @@ namespace QuanoDor
 
             // Get device adapter for specific device type, major rev, minor rev, lanlerix version
             IRADeviceAdapter DevAdapter = m_Database.GetDeviceAdapter(Utility.ConvertToCDDataAdapterType(rawDataAdpterType),
-                m_Identity, m_archID, m_LanlerixVersion);
+                m_Identity, (cdArchitectureIDCls)m_archID, m_LanlerixVersion);
 
 
             if (DevAdapter != null)
@@ -455,7 +455,7 @@ namespace QuanoDor
             if (DevAdapter == null)
             {    // bad device data map 
                 throw new CatalogDatabase.CatalogDatabaseException(m_LocRM.GetString("BAD_DEVICE_ADAPTER"),
-                    CatalogDatabase.CatalogDatabaseHRESULT.CAT_E_BAD_DEVICE_ADAPTER);
+                    CatalogDatabase.CatalogDatabaseHRESULT.E_BAD_DEVICE_ADAPTER);
             }
 
             string[] Categories = GetCategories();
@@ -672,7 +672,7 @@ namespace QuanoDor
                         else if (!RawComm)
                         {
                             throw new CatalogDatabase.CatalogDatabaseException(m_LocRM.GetString("INVALID_MAJOR_REVISION"),
-                                CatalogDatabase.CatalogDatabaseHRESULT.CAT_E_INVALIDMAJORREV);
+                                CatalogDatabase.CatalogDatabaseHRESULT.E_INVALID_MAJOR_REVISION);
                         }
                     }
                 }
@@ -1026,7 +1026,7 @@ namespace QuanoDor
                     if ((result = m_RawDeviceAdapter.GetExtendedProperty(propertyName)) == null)
                     {
                         throw new CatalogDatabase.CatalogDatabaseException(m_LocRM.GetString("EXTENDED_PROPERTY_NOT_FOUND"),
-                            CatalogDatabase.CatalogDatabaseHRESULT.CD_E_EXT_PROP_NOT_FOUND);
+                            CatalogDatabase.CatalogDatabaseHRESULT.E_EXTENDED_PROPERTY_NOT_FOUND);
                     }
 
                     return result;
@@ -1041,7 +1041,7 @@ namespace QuanoDor
                     if (!CachedExtendedProperties.IsCachedExtendedProperty(propertyName))
                     {
                         throw new CatalogDatabase.CatalogDatabaseException(m_LocRM.GetString("EXTENDED_PROPERTY_NOT_FOUND"),
-                            CatalogDatabase.CatalogDatabaseHRESULT.CD_E_EXT_PROP_NOT_FOUND);
+                            CatalogDatabase.CatalogDatabaseHRESULT.E_EXTENDED_PROPERTY_NOT_FOUND);
                     }
                     else
                     {
@@ -1323,11 +1323,11 @@ namespace QuanoDor
                     if (m_Database.IsOwnerThread())
                     {
                         Initialize();
-                        m_IsModuleTypeSupported = m_RawDeviceAdapter.IsModuleTypeSupported();
+                        m_IsModuleTypeSupported = (csModuleTypeSupportedCls2)m_RawDeviceAdapter.IsModuleTypeSupported();
                     }
                     else
                     {
-                        m_IsModuleTypeSupported = m_Database.IsModuleTypeSupported(m_Identity, m_archID, m_LanlerixVersion);
+                        m_IsModuleTypeSupported = (csModuleTypeSupportedCls2)m_Database.IsModuleTypeSupported(m_Identity, (cdArchitectureIDCls)m_archID, m_LanlerixVersion);
                     }
                 }
 
@@ -1509,8 +1509,8 @@ namespace QuanoDor
                 IRADeviceAdapter DevAdapter = null;
 
                 // first try module type
-                DevAdapter = m_Database.GetDeviceAdapter(CatalogDatabase.cdDataAdapterType.cdDATA_ADAPT_TYPE_MODULE,
-                    m_Identity, m_archID, m_LanlerixVersion);
+                DevAdapter = m_Database.GetDeviceAdapter(CatalogDatabase.cdDataAdapterType.ModuleType,
+                    m_Identity, (cdArchitectureIDCls)m_archID, m_LanlerixVersion);
 
                 if (DevAdapter != null)    // module type
                 {
@@ -1518,8 +1518,8 @@ namespace QuanoDor
                 }
 
                 // next try eds
-                DevAdapter = m_Database.GetDeviceAdapter(CatalogDatabase.cdDataAdapterType.cdDATA_ADAPT_TYPE_EDS,
-                    m_Identity, m_archID, m_LanlerixVersion);
+                DevAdapter = m_Database.GetDeviceAdapter(CatalogDatabase.cdDataAdapterType.EDS,
+                    m_Identity, (cdArchitectureIDCls)m_archID, m_LanlerixVersion);
 
                 if (DevAdapter != null)    // eds type
                 {

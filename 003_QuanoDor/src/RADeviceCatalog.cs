@@ -30,7 +30,7 @@ namespace QuanoDor
     /// filter, query, registration, icon, export and refresh members are public on the class
     /// itself.
     /// </summary>
-    public class RADeviceCatalog : IRADeviceCatalog2_7, IDisposable, IEnumerable<IRADevice2>
+    public class RADeviceCatalog : IRADeviceCatalog2_7, IRADeviceCatalog2_6, IRADeviceCatalog2_5, IRADeviceCatalog2_4, IRADeviceCatalog2_3, IRADeviceCatalog2_2, IRADeviceCatalog2_1, IRADeviceCatalog2, IDisposable, IEnumerable<IRADevice2>
     {
         /// <summary>
         /// Identity helper handed to every RADevice this catalog creates and returned by every
@@ -240,7 +240,7 @@ namespace QuanoDor
             {
                 Validate();
                 RefreshDatabaseIfNeeded(false);	  //We do not need to Refresh catalog here because we are getting fresh new one
-                m_CatalogDatabaseXmlElementColl = m_Database.FilterDevices(portTypes, inclusiveFilters, exclusiveFilters, showHidden, m_archID, m_LanlerixVersion, out m_QueryString);
+                m_CatalogDatabaseXmlElementColl = m_Database.FilterDevices(portTypes, inclusiveFilters, exclusiveFilters, showHidden, (cdArchitectureIDCls)m_archID, m_LanlerixVersion, out m_QueryString);
                 // Rebuilds the list and cache from the new elements, so positions from earlier
                 // index lookups no longer apply.
                 InitializeDeviceColl();
@@ -268,7 +268,7 @@ namespace QuanoDor
                 // Stored before the query runs, so a later refresh replays this string even if the
                 // query below throws.
                 m_QueryString = query;
-                m_CatalogDatabaseXmlElementColl = m_Database.QueryDevices(query, m_archID, m_LanlerixVersion);
+                m_CatalogDatabaseXmlElementColl = m_Database.QueryDevices(query, (cdArchitectureIDCls)m_archID, m_LanlerixVersion);
                 InitializeDeviceColl();
             }
             catch (Exception exc)
@@ -741,7 +741,7 @@ namespace QuanoDor
         /// Scans the filtered list in order and returns the first device whose catalog number
         /// matches exactly, using case-sensitive ordinal string equality; unlike identity lookups,
         /// this never finds devices outside the current filter. A miss throws DEVICE_NOT_FOUND with
-        /// DB_E_RORKEY.
+        /// E_DEVICE_NOT_FOUND.
         /// </summary>
         IRADevice2_7 IRADeviceCatalog2_5.GetDeviceByNumber(String strCatalogNumber, Byte majorRev, Byte minorRev)
         {
@@ -764,7 +764,7 @@ namespace QuanoDor
                 }
                 throw new CatalogDatabaseException(
                     m_LocRM.GetString("DEVICE_NOT_FOUND"),
-                    CatalogDatabaseHRESULT.DB_E_RORKEY);
+                    CatalogDatabaseHRESULT.E_DEVICE_NOT_FOUND);
             }
             catch (Exception exc)
             {
@@ -790,7 +790,7 @@ namespace QuanoDor
                 }
                 throw new CatalogDatabaseException(
                     m_LocRM.GetString("DEVICE_NOT_FOUND"),
-                    CatalogDatabaseHRESULT.DB_E_RORKEY);
+                    CatalogDatabaseHRESULT.E_DEVICE_NOT_FOUND);
             }
             catch (Exception exc)
             {
@@ -816,7 +816,7 @@ namespace QuanoDor
                 }
                 throw new CatalogDatabaseException(
                     m_LocRM.GetString("DEVICE_NOT_FOUND"),
-                    CatalogDatabaseHRESULT.DB_E_RORKEY);
+                    CatalogDatabaseHRESULT.E_DEVICE_NOT_FOUND);
             }
             catch (Exception exc)
             {
@@ -826,7 +826,7 @@ namespace QuanoDor
         }
 
         /// <summary>
-        /// Tries the plain catalog number first and, only when that fails with DB_E_RORKEY, scans
+        /// Tries the plain catalog number first and, only when that fails with E_DEVICE_NOT_FOUND, scans
         /// each listed device's data-exchange catalog numbers for an exact match; any other error
         /// is recorded and rethrown unchanged.
         /// </summary>
@@ -845,7 +845,7 @@ namespace QuanoDor
                 catch (CatalogDatabaseException ex)
                 {
                     //try to find catalog number in DX catalog numbers
-                    if (ex.HResult == ((int)CatalogDatabaseHRESULT.DB_E_RORKEY))
+                    if (ex.HResult == ((int)CatalogDatabaseHRESULT.E_DEVICE_NOT_FOUND))
                     {
                         // A device with several data-exchange numbers matches on any one of them;
                         // the first device in list order wins, and its revisions are overwritten
@@ -874,7 +874,7 @@ namespace QuanoDor
                             // its way out.
                             throw new CatalogDatabaseException(
                                 m_LocRM.GetString("DEVICE_NOT_FOUND"),
-                                CatalogDatabaseHRESULT.DB_E_RORKEY);
+                                CatalogDatabaseHRESULT.E_DEVICE_NOT_FOUND);
                         }
                         catch (Exception exc)
                         {
@@ -1247,7 +1247,7 @@ namespace QuanoDor
                         IRADeviceAdapter device = m_Database.GetDeviceAdapter(
                             Utility.ConvertToCDDataAdapterType(type),
                             identity,
-                            m_archID,
+                            (cdArchitectureIDCls)m_archID,
                             m_LanlerixVersion);
                         if (device != null)
                         {
@@ -1279,7 +1279,7 @@ namespace QuanoDor
         /// Core identity lookup behind every identity, icon and registration method. It refreshes
         /// the catalog, builds the key with optionally adjusted revisions and searches for it, and
         /// on a miss retries once with the key the database's accommodating map gives. A final miss
-        /// throws DEVICE_NOT_FOUND with DB_E_RORKEY.
+        /// throws DEVICE_NOT_FOUND with E_DEVICE_NOT_FOUND.
         /// </summary>
         private IRADevice2_9 GetDeviceByCIPKey(
             UInt16 ushVendorID,
@@ -1380,7 +1380,7 @@ namespace QuanoDor
 
                     throw new CatalogDatabaseException(
                         m_LocRM.GetString("DEVICE_NOT_FOUND"),
-                        CatalogDatabaseHRESULT.DB_E_RORKEY);
+                        CatalogDatabaseHRESULT.E_DEVICE_NOT_FOUND);
                 }
             }
             catch (Exception exc)

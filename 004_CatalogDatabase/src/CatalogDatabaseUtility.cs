@@ -1419,7 +1419,7 @@ namespace CatalogDatabase
             identity.ProductType = asaKey.productType;
             identity.ProductCode = asaKey.productCode;
 
-            identity.MajorRev = (int)asaKey.revision.major;
+            identity.MajorRev = asaKey.revision.major;
                                                                                                                                         
             return identity;
         }
@@ -1568,7 +1568,7 @@ namespace CatalogDatabase
                 m_Identity.revision.major = asaKey.revision.major;
                 m_Identity.revision.minor = asaKey.revision.minor;
 
-                if(m_EDSDeviceCache!=null)
+                if(m_EDSDeviceCache!=null && System.Runtime.InteropServices.Marshal.IsComObject(m_EDSDeviceCache))
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(m_EDSDeviceCache);
                 m_EDSDeviceCache = edsDevice;
             }

@@ -576,7 +576,7 @@ namespace CatalogDatabase
         public cdModuleTypeSupportedCls IsModuleTypeSupported()
         {
             // The support state comes straight from the module type.
-            return m_ModuleType.IsModuleTypeSupported;
+            return (cdModuleTypeSupportedCls)m_ModuleType.IsModuleTypeSupported;
         }
 
         #region IRAFixedDeviceSpecificAdapter Methods
@@ -910,6 +910,23 @@ namespace CatalogDatabase
         {
             // This adapter always reports that duplicate external IDs are unsupported.
             return false;
+        }
+
+        /// <summary>
+        /// Duplicate external IDs are unsupported, so no other device shares this one's.
+        /// </summary>
+        public void GetAllDevicesWithSameExternalID(CIPKey adapterCIPKey, out List<CIPKey> listCIPKey)
+        {
+            listCIPKey = new List<CIPKey>();
+        }
+
+        /// <summary>
+        /// A module type spans all its major revisions (GetSupportedMajorRevisions), so it has no
+        /// single one, like GetPortNumber.
+        /// </summary>
+        public byte MajorRevision
+        {
+            get { throw new CatalogDatabaseException(m_LocRM.GetString("ATTRIBUTE_NOT_SUPPORTED"), CatalogDatabaseHRESULT.E_ATTRIBUTE_NOT_SUPPORTED); }
         }
 
         #endregion

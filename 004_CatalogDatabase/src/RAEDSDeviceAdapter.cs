@@ -659,7 +659,7 @@ namespace CatalogDatabase
                         //use the name in eds
                         string strLabel = port.GetPortName();
                         // The port is a COM object, so it is released explicitly before returning.
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(port);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(port)) System.Runtime.InteropServices.Marshal.ReleaseComObject(port);
                         port = null;
                         device = null;
 
@@ -667,7 +667,7 @@ namespace CatalogDatabase
                     }
                     else if (PortNum == 1)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(port);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(port)) System.Runtime.InteropServices.Marshal.ReleaseComObject(port);
                         port = null;
                         //legacy backplane labeling:
                         //when the eds doesn't designate port 1 as a connector to the backplane,

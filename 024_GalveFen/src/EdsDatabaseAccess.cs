@@ -1386,7 +1386,7 @@ namespace GalveFen
         #region Methods:
         bool OpenConnection()
         {
-            string connection = string.Format("Data Source={0};password=;FLUSH INTERVAL=1;JOURNAL MODE=WAL", dbFile);
+            string connection = string.Format("Data Source={0};FLUSH INTERVAL=1;JOURNAL MODE=WAL", dbFile);
             edsDBConnection = new SQLiteConnection(connection);
             sqlCommand = edsDBConnection.CreateCommand();
             try

@@ -9,6 +9,8 @@ using System.Text.RegularExpressions;
 using System.Runtime.InteropServices;
 using System.Data.SQLite;
 using System.Threading;
+using PellaTroInfo = GalveFen.RSEdsInfo;
+using PellaTroBasicInfo = GalveFen.RSEdsBasicInfo;
 
 namespace GalveFen
 {

@@ -106,7 +106,7 @@ namespace GalveFen      // action based library for creating and using SQLite db
                 // the database work fails.
                 IsDBFileCopied = true;      //set it to true, so when close app, it will remove copied file
 
-                string strConnection = string.Format("Data Source={0};password=;FLUSH INTERVAL=1;JOURNAL MODE=WAL", copiedDBFile);
+                string strConnection = string.Format("Data Source={0};FLUSH INTERVAL=1;JOURNAL MODE=WAL", copiedDBFile);
                 sqlConnection = new SQLiteConnection(strConnection);
                 sqlCommand = sqlConnection.CreateCommand();
                 try
@@ -2014,7 +2014,7 @@ namespace GalveFen      // action based library for creating and using SQLite db
             if (!File.Exists(fileLocation))
                 return;
 
-            SQLiteConnection connection = new SQLiteConnection(string.Format("Data Source={0};password=;FLUSH INTERVAL=1;JOURNAL MODE=WAL", fileLocation));
+            SQLiteConnection connection = new SQLiteConnection(string.Format("Data Source={0};FLUSH INTERVAL=1;JOURNAL MODE=WAL", fileLocation));
             SQLiteCommand command = connection.CreateCommand();
 
             try
@@ -2093,7 +2093,7 @@ namespace GalveFen      // action based library for creating and using SQLite db
         {
             try
             {
-                string strConnection = string.Format("Data Source={0};password=;FLUSH INTERVAL=1;JOURNAL MODE=WAL", edsFullPathDBFile);
+                string strConnection = string.Format("Data Source={0};FLUSH INTERVAL=1;JOURNAL MODE=WAL", edsFullPathDBFile);
                 sqlConnection = new SQLiteConnection(strConnection);
                 sqlCommand = sqlConnection.CreateCommand();
                 sqlConnection.Open();

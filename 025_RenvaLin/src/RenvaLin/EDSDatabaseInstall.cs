@@ -374,7 +374,8 @@ namespace RenvaLin
                                                                     FileSystemRights.FullControl, AccessControlType.Allow);
             FileSecurity fileAccessSecurity = new FileSecurity();
             fileAccessSecurity.SetAccessRule(fileAccessRule);
-            File.SetAccessControl(file, fileAccessSecurity);
+            try { File.SetAccessControl(file, fileAccessSecurity); }
+            catch (PlatformNotSupportedException) { }   //Mono has no Windows file ACLs: the file keeps its Unix mode
             File.SetAttributes(file, FileAttributes.Hidden);
         }
 

@@ -867,8 +867,8 @@ namespace RenvaLin
 
         /// <summary>
         /// Variant without progress reports and without the hash check. An older source EDSInfo is
-        /// simply skipped here, so the installed row stays. New EDSInfos are queued without the ID
-        /// remapping that the other overload applies.
+        /// simply skipped here, so the installed row stays. New EDSInfos get the same ID remapping as in
+        /// the other overload.
         /// </summary>
         private bool doMerge()
         {
@@ -877,7 +877,10 @@ namespace RenvaLin
             {
                 //Check if there is already an EDSInfo with the same ASA key
                 if (!edsDictionary.ContainsKey(sourceEDSInfo.EDSASAKey))
+                {
                     collectNewEDSInfo(sourceEDSInfo);
+                    transformIDForCategoryDNetAndPorts(sourceEDSInfo);
+                }
                 else //edsInfo with the same ASA key exists
                 {
                     EDSInfo edsTemp = edsDictionary[sourceEDSInfo.EDSASAKey];

@@ -17,7 +17,7 @@ namespace RenvaLin
     public class EdsInstallation : IEdsInstallation, IEdsInstallation2, IEdsInstallation3
     {
 
-        private string installedEDSDBFileName = "SELSAREN.db";
+        private string installedEDSDBFileName = "RSEDSDB.db";       //the file EDSDatabaseInstall installs
 
         #region Method
         #region constructor

@@ -5,7 +5,6 @@
 using System.ComponentModel;
 using System.Windows.Media;
 
-using BRARAREL.LinxBrowser.Commands;
 using BRARAREL.LinxBrowser.Misc;
 using BRARAREL.LinxBrowser.Properties;
 

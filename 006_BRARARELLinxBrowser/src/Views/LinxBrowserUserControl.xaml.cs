@@ -150,6 +150,7 @@ namespace BRARAREL.LinxBrowser.Views
             // The view model's setter writes this same instance into the import data model, so the
             // data model and this control share one object.
             browserWindowViewModel.NetworkPathInfo = linxNetworkPathInfo;
+            CallInterfaceToValidateSelectedController();
         }
 
         /// <summary>
@@ -177,6 +178,7 @@ namespace BRARAREL.LinxBrowser.Views
 
             browserWindowViewModel.SelectedController = browserWindowViewModel.SelectedRSLCController;
             browserWindowViewModel.NetworkPathInfo = linxNetworkPathInfo;
+            CallInterfaceToValidateSelectedController();
         }
 
         #endregion
@@ -272,8 +274,8 @@ namespace BRARAREL.LinxBrowser.Views
         /// </summary>
         private void SelectBtn_OnClick(object sender, RoutedEventArgs e)
         {
-            GetWindow(this).DialogResult = true;
-            GetWindow(this).Close();
+            Window.GetWindow(this).DialogResult = true;
+            Window.GetWindow(this).Close();
         }
 
         /// <summary>
@@ -281,7 +283,7 @@ namespace BRARAREL.LinxBrowser.Views
         /// </summary>
         private void CancelBtn_OnClick(object sender, RoutedEventArgs e)
         {
-            GetWindow(this).Close();
+            Window.GetWindow(this).Close();
         }
 
         /// <summary>
@@ -291,7 +293,7 @@ namespace BRARAREL.LinxBrowser.Views
         /// </summary>
         private void BrowserImportUserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            GetWindow(this).Closing += BrowserImportWindow_Closing;
+            Window.GetWindow(this).Closing += BrowserImportWindow_Closing;
             if (string.IsNullOrWhiteSpace(linxNetworkPathInfo.NetworkAddress))
             {
                 return;
@@ -328,6 +330,7 @@ namespace BRARAREL.LinxBrowser.Views
 
             browserWindowViewModel.SelectedController = browserWindowViewModel.SelectedRSLCController;
             browserWindowViewModel.NetworkPathInfo = linxNetworkPathInfo;
+            CallInterfaceToValidateSelectedController();
         }
 
         private void BrowserImportWindow_Closing(object sender, CancelEventArgs e)

@@ -12,7 +12,7 @@ namespace BRARAREL.GVConverter
     using System.Xml.Schema;
 
     using Common;
-    using Common.Constants;
+    using static Common.Constants;
     using BRARAREL.Common.Data;
     using BRARAREL.Common.Exception;
     using BRARAREL.Common.Logging;
@@ -147,14 +147,14 @@ namespace BRARAREL.GVConverter
             m_dirtyGroups.Push(dirtyGroupId);
         }
 
-        internal void PopDirtyGroup()
+        internal string PopDirtyGroup()
         {
             if (!m_dirtyGroups.Any())
             {
                 throw ExceptionSupport.CreateUnlocatedException(logger, "Dirty group collection is empty. Can not do pop!");
             }
 
-            m_dirtyGroups.Pop();
+            return m_dirtyGroups.Pop();
         }
 
         internal string CurrentDirtyGroup => m_dirtyGroups.Count == 0 ? null : m_dirtyGroups.Peek();

@@ -9,7 +9,7 @@ using BRARAREL.Common.Exception;
 using BRARAREL.Common.Logging;
 using BRARAREL.Common.ViewParameters;
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.Expressions;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.XmlComponents;

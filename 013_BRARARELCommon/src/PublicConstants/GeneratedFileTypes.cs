@@ -8,6 +8,7 @@ namespace BRARAREL.Common.PublicConstants
         VIEW,
         WIZARD,
         COMPLEX_VIEW,
+        UNDEFINED,
     }
 
     /// <summary>

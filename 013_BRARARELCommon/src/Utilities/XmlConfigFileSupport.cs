@@ -34,7 +34,7 @@ namespace BRARAREL.Common.Utilities
             XDocument document;
             try
             {
-                XmlReaderSettings settings = new XmlReaderSettings() { XmlResolver = null };
+                XmlReaderSettings settings = new XmlReaderSettings() { XmlResolver = null, IgnoreWhitespace = true };
                 using (XmlReader reader = XmlReader.Create(xmlFile, settings))
                 {
                     document = XDocument.Load(reader, LoadOptions.SetLineInfo);

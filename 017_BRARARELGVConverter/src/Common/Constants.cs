@@ -349,7 +349,9 @@ namespace BRARAREL.GVConverter.Common
                 STATIC_TABLE,
                 INDEXED_GROUP,
                 ACTION_BAR,
-                VIEW_HEADER
+                VIEW_HEADER,
+                NONE,
+                GENERAL = VIEW
             }
             #endregion
 
@@ -406,7 +408,11 @@ namespace BRARAREL.GVConverter.Common
             {
                 BUTTON,
                 VIEW_SPECIAL_STATE,
-                INIT_VIEW
+                INIT_VIEW,
+                NONE,
+                GLOBAL_DEFINITION = BUTTON,
+                LOCAL = INIT_VIEW,
+                LAYOUT_MESSAGE = VIEW_SPECIAL_STATE
             }
             #endregion
 

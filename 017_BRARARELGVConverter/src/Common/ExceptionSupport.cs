@@ -16,7 +16,7 @@ namespace BRARAREL.GVConverter.Common
 {
     internal static class ExceptionSupport
     {
-        internal static ZalbeLorUnlocatedException CreateUnlocatedException(Logger logger, string message, Exception innerException = null)
+        internal static ZalbeLorUnlocatedException CreateUnlocatedException(this Logger logger, string message, Exception innerException = null)
         {
             // Only Message gets the prefix: for "missing file", Message reads "Unlocated
             // exception: missing file" while CleanMessage keeps "missing file".

@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 
 namespace BRARAREL.GVConverter.Expressions
 {

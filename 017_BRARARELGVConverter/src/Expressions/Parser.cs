@@ -10,7 +10,7 @@
  */
 using BRARAREL.Common.Logging;
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.XmlComponents;
 using BRARAREL.SharedCommon;
@@ -48,7 +48,8 @@ namespace BRARAREL.GVConverter.Expressions
             UNDEFINED = 0,
             WIZARD_CONDITION,
             IS_SUPPORTED,
-            UNSUPPORTED_INDEXED_ENDPOINTS
+            UNSUPPORTED_INDEXED_ENDPOINTS,
+            BOOLEAN_NO_ERROR = WIZARD_CONDITION
         }
 
         /// <summary>

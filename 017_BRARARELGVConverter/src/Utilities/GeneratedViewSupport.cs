@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Linq;
 using BRARAREL.Common.Utilities;
-using BRARAREL.Common.Data.XsdResources;
+using static BRARAREL.Common.Data.XsdResources;
 
 namespace BRARAREL.GVConverter.Utilities
 {

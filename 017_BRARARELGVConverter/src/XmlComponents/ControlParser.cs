@@ -5,7 +5,7 @@ using System.Xml.Linq;
 using BRARAREL.Common.Logging;
 
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.XmlComponents.Controls;
 using BRARAREL.GVConverter.XmlComponents.Controls.Base;
@@ -183,7 +183,7 @@ namespace BRARAREL.GVConverter.XmlComponents
 					controlParrent.minColSpan = controlColSpanActual > 3 ? 3 : controlColSpanActual;
 					controlParrent.maxColSpan = controlColSpanActual;
 
-					Group group = new Group();
+					JsonComponents.Group group = new JsonComponents.Group();
 					innerSchema.group = group;
 					Category category = new Category();
 					group.AddCategory(category);

@@ -1,6 +1,7 @@
 using BRARAREL.Common.Logging;
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
+using XMLSchemaParserConstants = BRARAREL.GVConverter.Common.Constants.XML_ELEMENTS;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.Icon;
 using BRARAREL.GVConverter.XmlComponents.Controls;

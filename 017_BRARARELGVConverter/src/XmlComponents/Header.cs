@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Linq;
 using BRARAREL.Common.Logging;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.Icon;
 using BRARAREL.GVConverter.JsonComponents.Controls.Table;

@@ -2,7 +2,7 @@ using System;
 using System.Xml.Linq;
 using BRARAREL.Common.Logging;
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.Expressions;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.IfElse;

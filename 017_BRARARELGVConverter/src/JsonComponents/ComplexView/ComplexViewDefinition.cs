@@ -2,7 +2,7 @@ using BRARAREL.Common;
 using System.Collections.Generic;
 using BRARAREL.Common.Logging;
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using System.Xml.Linq;
 
 namespace BRARAREL.GVConverter.JsonComponents.ComplexView

@@ -2,7 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.ActivityStatus;
 using BRARAREL.GVConverter.XmlComponents.Controls.Base;

@@ -3,7 +3,7 @@ using System;
 using System.Linq;
 using System.Xml.Linq;
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.BitPicker;
 using BRARAREL.GVConverter.XmlComponents.Controls.Base;

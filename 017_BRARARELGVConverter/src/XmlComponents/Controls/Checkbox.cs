@@ -1,7 +1,7 @@
 #region Using Directives
 using System;
 using System.Xml.Linq;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.Checkbox;
 using BRARAREL.GVConverter.XmlComponents.Controls.Base;

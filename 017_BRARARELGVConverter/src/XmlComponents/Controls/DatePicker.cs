@@ -1,14 +1,13 @@
 using Newtonsoft.Json.Linq;
 using BRARAREL.Common.Logging;
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
-using BRARAREL.GVConverter.Common.Constants.ENUMS;
+using static BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants.ENUMS;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.DatePicker;
 using BRARAREL.GVConverter.XmlComponents.Controls.Base;
 using System;
 using System.Xml.Linq;
-using REF = BRARAREL.GVConverter.Common.Constants.REFERENCE ;
 
 namespace BRARAREL.GVConverter.XmlComponents.Controls
 {

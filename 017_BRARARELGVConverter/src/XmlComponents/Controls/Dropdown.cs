@@ -1,6 +1,6 @@
 using System.Xml.Linq;
 
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.Dropdown;
 using BRARAREL.GVConverter.XmlComponents.Controls.Base;

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using static BRARAREL.GVConverter.Common.Constants.ENUMS;
 
 namespace BRARAREL.GVConverter.XmlComponents.Controls

@@ -2,7 +2,7 @@ using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.Image;
 using BRARAREL.GVConverter.XmlComponents.Controls.Base;
 using System.Xml.Linq;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using static BRARAREL.GVConverter.Common.Constants.ENUMS;
 
 namespace BRARAREL.GVConverter.XmlComponents.Controls

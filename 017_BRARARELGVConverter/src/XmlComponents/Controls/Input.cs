@@ -2,8 +2,8 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
 {
     using Base;
     using Common;
-    using Common.Constants;
-    using Common.Logging;
+    using static Common.Constants;
+    using BRARAREL.Common.Logging;
     using JsonComponents;
     using JsonComponents.Controls.Input;
     using System;
@@ -19,12 +19,12 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
     internal class Input : ControlBase
     {
         /// <summary> Logger. </summary>
-        private static readonly Logger logger = Common.Logging.Logger.GetLogger(typeof(Input));
+        private static readonly Logger logger = BRARAREL.Common.Logging.Logger.GetLogger(typeof(Input));
         /// <summary>
         /// Constructor of Input object.
         /// </summary>
         /// <param name="converter">Converter class.</param>
-        internal Input(GVConvertParser converter) : base(converter, ELEMENT_TYPE.INPUT) { }
+        internal Input(GVConvertParser converter) : base(converter, XML_CONTROL_ELEMENT_TYPES.INPUT) { }
         /// <inheritdoc/>
         protected override void Parse(XElement element, CONTROL_SCOPE controlScope)
         {
@@ -48,28 +48,28 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
                 {
                     switch ((string)inputType)
                     {
-                        case INPUT_TYPES.TEXT:
+                        case INPUT_TYPE_TEXT:
                             {
                                 CheckInvalidMinimumMaximumAttributeUsage();
                                 break;
                             }
-                        case INPUT_TYPES.NUMBER_REAL:
-                        case INPUT_TYPES.NUMBER_UREAL:
+                        case INPUT_TYPE_NUMBER_REAL:
+                        case INPUT_TYPE_NUMBER_UREAL:
                             {
                                 minimum = ParseAttributeDouble("Minimum");
                                 maximum = ParseAttributeDouble("Maximum");
                                 CheckMinimumMaximumLimits(minimum, maximum, (string)inputType);
                                 break;
                             }
-                        case INPUT_TYPES.NUMBER_SINT:
-                        case INPUT_TYPES.NUMBER_UINT:
-                        case INPUT_TYPES.NUMBER_DINT:
-                        case INPUT_TYPES.NUMBER_LINT:
-                        case INPUT_TYPES.NUMBER_USINT:
-                        case INPUT_TYPES.NUMBER_UDINT:
-                        case INPUT_TYPES.NUMBER_ULINT:
-                        case INPUT_TYPES.NUMBER_INT:
-                        case INPUT_TYPES.NUMBER_BOOLEAN:
+                        case INPUT_TYPE_NUMBER_SINT:
+                        case INPUT_TYPE_NUMBER_UINT:
+                        case INPUT_TYPE_NUMBER_DINT:
+                        case INPUT_TYPE_NUMBER_LINT:
+                        case INPUT_TYPE_NUMBER_USINT:
+                        case INPUT_TYPE_NUMBER_UDINT:
+                        case INPUT_TYPE_NUMBER_ULINT:
+                        case INPUT_TYPE_NUMBER_INT:
+                        case INPUT_TYPE_NUMBER_BOOLEAN:
                             {
                                 minimum = ParseAttributeLong("Minimum");
                                 maximum = ParseAttributeLong("Maximum");

@@ -1,15 +1,14 @@
 using Newtonsoft.Json.Linq;
 using BRARAREL.Common.Logging;
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
-using BRARAREL.GVConverter.Common.Constants.ENUMS;
+using static BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants.ENUMS;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.MultiSelectEditableDropdown;
 using BRARAREL.GVConverter.XmlComponents.Controls.Base;
 using System;
 using System.Linq;
 using System.Xml.Linq;
-using REF = BRARAREL.GVConverter.Common.Constants.REFERENCE ;
 
 namespace BRARAREL.GVConverter.XmlComponents.Controls
 {
@@ -40,7 +39,7 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
 
         protected override IConfig ParseConfig()
         {
-            object inputType = ParseAttributeString("InputType", optional: false);
+            object inputType = ParseAttributeString("InputType", replaceVariables: false);
             object minimum = null;
             object maximum = null;
 
@@ -94,8 +93,8 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
                 }
                 else
                 {
-                    minimum = ParseAttributeString("Minimum", optional: false);
-                    maximum = ParseAttributeString("Maximum", optional: false);
+                    minimum = ParseAttributeString("Minimum", replaceVariables: false);
+                    maximum = ParseAttributeString("Maximum", replaceVariables: false);
 
                     if (minimum != null && minimum is string)
                     {
@@ -125,7 +124,7 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
                 minimum = minimum,
                 maximum = maximum,
                 inputValueAlign = (string)m_Configuration.Attribute("InputValueAlign"),
-                displayType = ParseAttributeString("DisplayType", optional: false),
+                displayType = ParseAttributeString("DisplayType", replaceVariables: false),
                 required = ParseAttributeBool("Required"),
                 blankWhenDisabled = ParseAttributeBool("BlankWhenDisabled"),
                 maxWidth = (string)m_Configuration.Attribute("MaxWidth"),

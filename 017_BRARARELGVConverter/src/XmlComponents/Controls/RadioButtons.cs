@@ -1,5 +1,5 @@
 using System.Xml.Linq;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.RadioButtons;
 using BRARAREL.GVConverter.XmlComponents.Controls.Base;

@@ -2,7 +2,7 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
 {
     using Base;
     using Common;
-    using Common.Constants;
+    using static Common.Constants;
     using JsonComponents;
     using JsonComponents.Controls.Revision;
     using System.Xml.Linq;
@@ -18,7 +18,7 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
         /// Constructor of Revision object.
         /// </summary>
         /// <param name="converter">Converter class.</param>
-        internal Revision(GVConvertParser converter) : base(converter, ELEMENT_TYPE.REVISION) { }
+        internal Revision(GVConvertParser converter) : base(converter, XML_CONTROL_ELEMENT_TYPES.REVISION) { }
         /// <inheritdoc/>
         protected override void Parse(XElement element, CONTROL_SCOPE controlScope)
         {

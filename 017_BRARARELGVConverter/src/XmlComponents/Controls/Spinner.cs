@@ -5,7 +5,7 @@ using System.Xml.Linq;
 
 using BRARAREL.Common.Logging;
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.Spinner;
 using BRARAREL.GVConverter.XmlComponents.Controls.Base;

@@ -1,7 +1,7 @@
 using BRARAREL.Common.Logging;
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
-using BRARAREL.GVConverter.Common.Constants.ENUMS;
+using static BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants.ENUMS;
 using BRARAREL.GVConverter.Expressions;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls;
@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Xml.Linq;
-using REF = BRARAREL.GVConverter.Common.Constants.REFERENCE ;
 
 namespace BRARAREL.GVConverter.XmlComponents.Controls
 {

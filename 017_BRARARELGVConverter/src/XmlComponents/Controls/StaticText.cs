@@ -2,8 +2,8 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
 {
     using Base;
     using Common;
-    using Common.Constants;
-    using Common.Logging;
+    using static Common.Constants;
+    using BRARAREL.Common.Logging;
     using JsonComponents;
     using JsonComponents.Controls.StaticText;
     using System;
@@ -18,12 +18,12 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
     internal class StaticText : ControlBase
     {
         /// <summary> Logger. </summary>
-        private static readonly Logger logger = Common.Logging.Logger.GetLogger(typeof(StaticText));
+        private static readonly Logger logger = BRARAREL.Common.Logging.Logger.GetLogger(typeof(StaticText));
         /// <summary>
         /// Constructor of StaticText object.
         /// </summary>
         /// <param name="converter">Converter class.</param>
-        internal StaticText(GVConvertParser converter) : base(converter, ELEMENT_TYPE.STATIC_TEXT) { }
+        internal StaticText(GVConvertParser converter) : base(converter, XML_CONTROL_ELEMENT_TYPES.STATIC_TEXT) { }
         /// <inheritdoc/>
         protected override void Parse(XElement element, CONTROL_SCOPE controlScope)
         {

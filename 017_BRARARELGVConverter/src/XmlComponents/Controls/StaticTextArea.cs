@@ -1,4 +1,4 @@
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.StaticTextArea;
 using BRARAREL.GVConverter.XmlComponents.Controls.Base;

@@ -5,8 +5,7 @@ using System.Xml.Linq;
 
 using BRARAREL.Common.Logging;
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
-using BRARAREL.GVConverter.Common.Utils;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.GVConverter.Expressions;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.JsonComponents.Controls.Table;

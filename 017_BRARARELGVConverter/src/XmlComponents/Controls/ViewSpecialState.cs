@@ -1,8 +1,8 @@
 namespace BRARAREL.GVConverter.XmlComponents.Controls
 {
     using Common;
-    using Common.Constants;
-    using Common.Logging;
+    using static Common.Constants;
+    using BRARAREL.Common.Logging;
     using Expressions;
     using JsonComponents.Controls.ViewSpecialState;
     using System;
@@ -15,7 +15,7 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
     internal class ViewSpecialState
     {
         /// <summary> Logger. </summary>
-        private static readonly Logger logger = Common.Logging.Logger.GetLogger(typeof(ViewSpecialState));
+        private static readonly Logger logger = BRARAREL.Common.Logging.Logger.GetLogger(typeof(ViewSpecialState));
         /// <summary> Converter instance used. </summary>
         private readonly GVConvertParser m_Converter;
         /// <summary> Count of actions in document such as ViewSpecialStates button Actions. </summary>
@@ -57,17 +57,17 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
 
                 switch (stateItem.type)
                 {
-                    case Constants.VIEW_STATE_TYPES.CREATE_MODE:
-                    case Constants.VIEW_STATE_TYPES.OFFLINE_MODE:
+                    case Constants.XML_VIEW_SPECIAL_STATES.STATES.CREATE_MODE:
+                    case Constants.XML_VIEW_SPECIAL_STATES.STATES.OFFLINE_MODE:
                         if (condition != null)
-                            throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"Condition must not be specified for {Constants.VIEW_STATE_TYPES.CREATE_MODE} and {Constants.VIEW_STATE_TYPES.OFFLINE_MODE}.", condition));
+                            throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"Condition must not be specified for {Constants.XML_VIEW_SPECIAL_STATES.STATES.CREATE_MODE} and {Constants.XML_VIEW_SPECIAL_STATES.STATES.OFFLINE_MODE}.", condition));
 
                         break;
 
-                    case Constants.VIEW_STATE_TYPES.COMMUNICATION_ERROR:
-                    case Constants.VIEW_STATE_TYPES.CUSTOM_MODE:
+                    case Constants.XML_VIEW_SPECIAL_STATES.STATES.COMMUNICATION_ERROR:
+                    case Constants.XML_VIEW_SPECIAL_STATES.STATES.CUSTOM_MODE:
                         if (condition == null)
-                            throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromElement($"Condition must be specified for {Constants.VIEW_STATE_TYPES.COMMUNICATION_ERROR} and {Constants.VIEW_STATE_TYPES.CUSTOM_MODE}.", state));
+                            throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromElement($"Condition must be specified for {Constants.XML_VIEW_SPECIAL_STATES.STATES.COMMUNICATION_ERROR} and {Constants.XML_VIEW_SPECIAL_STATES.STATES.CUSTOM_MODE}.", state));
 
                         break;
 
@@ -75,22 +75,22 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
                         throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute("Unknown view special state.", state.Attribute("Type")));
                 }
 
-                if (stateItem.type == Constants.VIEW_STATE_TYPES.CREATE_MODE || stateItem.type == Constants.VIEW_STATE_TYPES.OFFLINE_MODE)
+                if (stateItem.type == Constants.XML_VIEW_SPECIAL_STATES.STATES.CREATE_MODE || stateItem.type == Constants.XML_VIEW_SPECIAL_STATES.STATES.OFFLINE_MODE)
                 {
                     if (text != null)
-                        throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"Text must not be specified for {Constants.VIEW_STATE_TYPES.CREATE_MODE} and {Constants.VIEW_STATE_TYPES.OFFLINE_MODE}.", condition));
+                        throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"Text must not be specified for {Constants.XML_VIEW_SPECIAL_STATES.STATES.CREATE_MODE} and {Constants.XML_VIEW_SPECIAL_STATES.STATES.OFFLINE_MODE}.", condition));
                     if (iconType != null)
-                        throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"IconType must not be specified for {Constants.VIEW_STATE_TYPES.CREATE_MODE} and {Constants.VIEW_STATE_TYPES.OFFLINE_MODE}.", condition));
+                        throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"IconType must not be specified for {Constants.XML_VIEW_SPECIAL_STATES.STATES.CREATE_MODE} and {Constants.XML_VIEW_SPECIAL_STATES.STATES.OFFLINE_MODE}.", condition));
                     if (imageSource != null)
-                        throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"ImageSource must not be specified for {Constants.VIEW_STATE_TYPES.CREATE_MODE} and {Constants.VIEW_STATE_TYPES.OFFLINE_MODE}.", condition));
+                        throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"ImageSource must not be specified for {Constants.XML_VIEW_SPECIAL_STATES.STATES.CREATE_MODE} and {Constants.XML_VIEW_SPECIAL_STATES.STATES.OFFLINE_MODE}.", condition));
 
                     XElement interactions = state.Element("Interactions");
 
                     if (interactions != null)
-                        throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromElement($"Interactions must not be specified for {Constants.VIEW_STATE_TYPES.CREATE_MODE} and {Constants.VIEW_STATE_TYPES.OFFLINE_MODE}.", interactions));
+                        throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromElement($"Interactions must not be specified for {Constants.XML_VIEW_SPECIAL_STATES.STATES.CREATE_MODE} and {Constants.XML_VIEW_SPECIAL_STATES.STATES.OFFLINE_MODE}.", interactions));
                 }
 
-                if (stateItem.type == Constants.VIEW_STATE_TYPES.CUSTOM_MODE)
+                if (stateItem.type == Constants.XML_VIEW_SPECIAL_STATES.STATES.CUSTOM_MODE)
                 {
                     System.Diagnostics.Debug.Assert(condition != null);
                     IExprElement result = Expressions.Parser.ParseExpression(condition, m_Converter);
@@ -111,11 +111,11 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
 
                     if (imageSource != null)
                     {
-                        m_Converter.AddModelItem("ImageSource", m_Converter.Parser.ParseModelItem(imageSource.Value, null, firstLevel: false, forView: true));
+                        m_Converter.AddModelItem("ImageSource", m_Converter.Parser.ParseModelItem(imageSource.Value, null, false, true));
                         stateItem.imageSource = imageSource.Value.Split(SharedCommon.SharedConstants.GENERATED_XML_BINDING.SEPARATOR, StringSplitOptions.None)[1];
                     }
                 }
-                else if (stateItem.type == Constants.VIEW_STATE_TYPES.COMMUNICATION_ERROR)
+                else if (stateItem.type == Constants.XML_VIEW_SPECIAL_STATES.STATES.COMMUNICATION_ERROR)
                 {
                     System.Diagnostics.Debug.Assert(condition != null);
                     IExprElement result = Expressions.Parser.ParseExpression(condition, m_Converter);
@@ -125,9 +125,9 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
                     stateItem.button = ProcessInteractions(state, stateItem.type);
 
                     if (text != null)
-                        throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"Text must not be specified for {Constants.VIEW_STATE_TYPES.COMMUNICATION_ERROR}.", condition));
+                        throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"Text must not be specified for {Constants.XML_VIEW_SPECIAL_STATES.STATES.COMMUNICATION_ERROR}.", condition));
                     if (iconType != null)
-                        throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"IconType must not be specified for {Constants.VIEW_STATE_TYPES.COMMUNICATION_ERROR}.", condition));
+                        throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"IconType must not be specified for {Constants.XML_VIEW_SPECIAL_STATES.STATES.COMMUNICATION_ERROR}.", condition));
                 }
 
                 if (isActionBarVisible != null)
@@ -160,12 +160,12 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
             {
                 XAttribute buttonText = button.Attribute("ButtonText");
 
-                if (type == Constants.VIEW_STATE_TYPES.COMMUNICATION_ERROR && buttonText != null)
-                    throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"ButtonText must not be specified for {Constants.VIEW_STATE_TYPES.COMMUNICATION_ERROR}.", buttonText));
-                else if (type != Constants.VIEW_STATE_TYPES.COMMUNICATION_ERROR && buttonText == null)
+                if (type == Constants.XML_VIEW_SPECIAL_STATES.STATES.COMMUNICATION_ERROR && buttonText != null)
+                    throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute($"ButtonText must not be specified for {Constants.XML_VIEW_SPECIAL_STATES.STATES.COMMUNICATION_ERROR}.", buttonText));
+                else if (type != Constants.XML_VIEW_SPECIAL_STATES.STATES.COMMUNICATION_ERROR && buttonText == null)
                     throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromElement("ButtonText must be specified for CUSTOM_MODE.", button));
 
-                stateButton = new StateButton() { text = type == Constants.VIEW_STATE_TYPES.COMMUNICATION_ERROR ? "viewState.retryButton" : m_Converter.Parser.ReplaceVariables((string)buttonText) };
+                stateButton = new StateButton() { text = type == Constants.XML_VIEW_SPECIAL_STATES.STATES.COMMUNICATION_ERROR ? "viewState.retryButton" : m_Converter.Parser.ReplaceVariables((string)buttonText) };
 
                 XAttribute isVisible = button.Attribute("IsVisible");
 

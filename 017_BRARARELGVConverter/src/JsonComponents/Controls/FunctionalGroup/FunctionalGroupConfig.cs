@@ -1,7 +1,7 @@
 using BRARAREL.Common;
 using BRARAREL.Common.Logging;
 using BRARAREL.GVConverter.Common;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using System;
 
 namespace BRARAREL.GVConverter.JsonComponents.Controls.FunctionalGroup

@@ -7,11 +7,9 @@ using BRARAREL.GVConverter.Utilities;
 using BRARAREL.GVConverter.Common;
 using BRARAREL.GVConverter.JsonComponents;
 using BRARAREL.GVConverter.Expressions;
-using BRARAREL.GVConverter.Common.Constants;
+using static BRARAREL.GVConverter.Common.Constants;
 using BRARAREL.SharedCommon;
 using static BRARAREL.GVConverter.Common.Constants.ENUMS;
-using BRARAREL.GVConverter.XmlComponents.XmlControlParsers;
-using BRARAREL.Common.Extensions;
 using BRARAREL.Common.Logging;
 
 namespace BRARAREL.GVConverter.XmlComponents.Controls.Base

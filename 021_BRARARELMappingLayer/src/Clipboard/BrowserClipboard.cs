@@ -4,9 +4,9 @@ using System.Threading.Tasks;
 
 using BRARAREL.Common.Clipboard;
 using BRARAREL.Common.Logging;
-using BRARAREL.MappingLayer.Common.Constants;
+using static BRARAREL.MappingLayer.Common.Constants;
 
-using WebTechUDCWrapper;
+using static BRARAREL.MappingLayer.WebTechUDCWrapper;
 
 namespace BRARAREL.MappingLayer.Clipboard
 {

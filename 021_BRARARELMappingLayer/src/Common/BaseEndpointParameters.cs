@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Web.Script.Serialization;
+using BRARAREL.MappingLayer.Utilities;
 
 namespace BRARAREL.MappingLayer.Common
 {
@@ -95,6 +96,11 @@ namespace BRARAREL.MappingLayer.Common
             {
                 logger.Warn(parameterId + " is already in array of end point parameters");
             }
+        }
+
+        internal void AddEndpointParameter(string parameterId, bool parameterValue)
+        {
+            AddEndpointParameter(parameterId, new object[] { parameterValue });
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using BRARAREL.Common.Logging;
-using BRARAREL.MappingLayer.Pulse;
 
 namespace BRARAREL.MappingLayer.Common
 {

@@ -9,7 +9,6 @@ using BRARAREL.Common.Exception;
 using BRARAREL.Common.Interfaces;
 using BRARAREL.Common.Logging;
 using BRARAREL.MappingLayer.EndpointConnector;
-using BRARAREL.MappingLayer.Pulse;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 

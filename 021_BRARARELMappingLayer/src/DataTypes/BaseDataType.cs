@@ -1,6 +1,5 @@
 using BRARAREL.Common.Exception;
 using BRARAREL.Common.Logging;
-using BRARAREL.MappingLayer.Scripting;
 using System;
 using System.Linq;
 using System.Reflection;

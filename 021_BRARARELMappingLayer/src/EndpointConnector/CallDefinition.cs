@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using BRARAREL.Common.Exception;
 using BRARAREL.Common.Logging;
 using BRARAREL.Common.Utilities;
+using Convert = System.Convert;
 
 namespace BRARAREL.MappingLayer.EndpointConnector
 {
@@ -33,7 +34,7 @@ namespace BRARAREL.MappingLayer.EndpointConnector
                 int inputParameterCount = 0;
                 foreach (ParameterDefinition param in m_parameters)
                 {
-                    if (param.Sort == ParameterDefinition.ParameterSort.input)
+                    if (param.Sort == ParameterDefinition.ParameterSort.In)
                         inputParameterCount++;
                 }
                 return inputParameterCount;

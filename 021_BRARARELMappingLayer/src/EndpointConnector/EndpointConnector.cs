@@ -16,6 +16,7 @@ using System.Security;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Linq;
+using Convert = System.Convert;
 
 namespace BRARAREL.MappingLayer.EndpointConnector
 {

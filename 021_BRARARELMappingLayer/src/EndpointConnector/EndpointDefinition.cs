@@ -2,6 +2,7 @@ using BRARAREL.Common;
 using BRARAREL.Common.Exception;
 using BRARAREL.Common.Logging;
 using BRARAREL.Common.Utilities;
+using Convert = System.Convert;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -12,7 +12,6 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
-using BRARAREL.MappingLayer.EvalControls;
 using BRARAREL.MappingLayer.Common;
 
 namespace BRARAREL.MappingLayer.EndpointConnector

@@ -12,6 +12,7 @@ using BRARAREL.MappingLayer.Common;
 using BRARAREL.MappingLayer.Reflection;
 using BRARAREL.MappingLayer.Sessions;
 using BRARAREL.MappingLayer.Utilities;
+using ISession = BRARAREL.Common.Interfaces.ISession;
 
 namespace BRARAREL.MappingLayer.Help
 {

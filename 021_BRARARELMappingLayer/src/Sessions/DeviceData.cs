@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Linq;
+using Convert = System.Convert;
 using System.Xml.XPath;
 using BRARAREL.Common.Exception;
 using BRARAREL.Common.Logging;

@@ -18,7 +18,7 @@ namespace BRARAREL.MappingLayer.Utilities
         /// </summary>
         /// <param name="comObject">COM object instance</param>
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
-        public static void ReleaseComObjectSafe(object comObject)
+        public static void ReleaseComObjectSafe(this object comObject)
         {
             if (comObject != null)
             {

@@ -1,4 +1,4 @@
-using BRARAREL.Common.Data.XsdResources;
+using static BRARAREL.Common.Data.XsdResources;
 using BRARAREL.Common.Exception;
 using BRARAREL.Common.Logging;
 using BRARAREL.Common.Utilities;

@@ -1,5 +1,5 @@
 using BRARAREL.Common.Interfaces;
-using BRARAREL.MappingLayer.Common.Constants;
+using static BRARAREL.MappingLayer.Common.Constants;
 using System.Globalization;
 
 namespace BRARAREL.MappingLayer.Utilities

@@ -1,5 +1,5 @@
 using BRARAREL.Common.Logging;
-using BRARAREL.MappingLayer.Common.Constants;
+using static BRARAREL.MappingLayer.Common.Constants;
 using System;
 using System.Collections.Concurrent;
 using System.Globalization;

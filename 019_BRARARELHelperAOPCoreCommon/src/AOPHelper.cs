@@ -15,11 +15,9 @@ namespace BRARAREL.Helper.AOPCore.Common
    using System.Runtime.InteropServices;
    using Interop.ModuleConfig;
 
-   using BRARAREL.Common.Configuration;
    using BRARAREL.Common.Interfaces;
    using Interop.ModuleServicesInterfaces;
    using BRARAREL.Helper.AOPCore.Common.Interfaces;
-   using BRARAREL.Helper.Configuration;
    #endregion
 
    /// <summary>

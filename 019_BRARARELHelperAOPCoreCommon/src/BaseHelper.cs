@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using BRARAREL.Common.Base;
 using BRARAREL.Common.Exception;
-using BRARAREL.Common.Factories;
 using BRARAREL.Common.Interfaces;
 using BRARAREL.Common.Logging;
 using BRARAREL.Common.Threading;

@@ -4,7 +4,7 @@ using BRARAREL.Common.Models.DeviceView;
 using BRARAREL.Common.PublicConstants;
 using BRARAREL.Helper.AOPCore.Common.Common.Constants;
 using BRARAREL.Helper.AOPCore.Common.Support;
-using BRARAREL.MappingLayer.ExceptionHandling;
+using ApplySupport = BRARAREL.Helper.AOPCore.Common.Support.ApplySupport;
 using BRARAREL.MappingLayer.Utilities;
 using System;
 using System.Collections.Generic;

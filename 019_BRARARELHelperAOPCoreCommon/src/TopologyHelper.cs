@@ -13,7 +13,6 @@ using Interop.PSInterfaces;
 using Interop.PSModuleExtensions;
 using MODULEDIRECTORYLib;
 using BRARAREL.Common.Logging;
-using BRARAREL.Common.Resources;
 using BRARAREL.MappingLayer.Utilities;
 using System;
 using System.Runtime.InteropServices;

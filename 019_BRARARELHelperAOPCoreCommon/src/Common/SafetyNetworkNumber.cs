@@ -10,7 +10,6 @@
 using System;
 using System.Globalization;
 
-using BRARAREL.Common.Common;
 
 using Interop.SNNGen;
 
@@ -212,7 +211,7 @@ namespace BRARAREL.Helper.AOPCore.Common.Common
                 // FormatException, values above uint.MaxValue throw OverflowException, and null
                 // gives 0. The whole number goes into the low field with the high half at zero,
                 // and the type comes from m_wNWType. With type 4, "42" yields 0004_0000_002A.
-                m_timeSNNLowManual = Convert.ToUInt32(value,CultureInfo.InvariantCulture);
+                m_timeSNNLowManual = System.Convert.ToUInt32(value,CultureInfo.InvariantCulture);
                 m_timeSNNHighManual = 0;
                 m_dateNWTypeManual = m_wNWType;
 
@@ -312,12 +311,12 @@ namespace BRARAREL.Helper.AOPCore.Common.Common
                     var nStringLength = csSNN.Substring(0, nLength - 8);
                     // A base-16 conversion throws FormatException on non-hex characters. After
                     // truncation at most 4 digits remain, so the value fits in 16 bits.
-                    pwDate = Convert.ToUInt32(nStringLength, 16);
+                    pwDate = System.Convert.ToUInt32(nStringLength, 16);
                     nLength = 8;
                 }
 
                 //Parse the time now
-                pdwTime = Convert.ToUInt64(csSNN.Substring(csSNN.Length - nLength), 16);
+                pdwTime = System.Convert.ToUInt64(csSNN.Substring(csSNN.Length - nLength), 16);
             }
         }
 

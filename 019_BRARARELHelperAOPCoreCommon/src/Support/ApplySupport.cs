@@ -471,9 +471,9 @@ namespace BRARAREL.Helper.AOPCore.Common.Support
 
                 // see if it's supported
                 string type = res.Type;
-                if (type != AOPConstants.CONNECTION_TYPE_MOTION_SYNC
-                    && type != AOPConstants.CONNECTION_TYPE_MOTION_ASYNC
-                    && type != AOPConstants.CONNECTION_TYPE_MOTION_EVENT)
+                if (type != Common.Constants.ApplySupport.MOTION_SYNC_CONNECTION
+                    && type != Common.Constants.ApplySupport.MOTION_ASYNC_CONNECTION
+                    && type != Common.Constants.ApplySupport.MOTION_EVENT_CONNECTION)
                 {
                     supportedConnections.Add(res);
                 }

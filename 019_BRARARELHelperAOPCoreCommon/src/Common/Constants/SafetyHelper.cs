@@ -7,7 +7,6 @@ using System;
 
 using System.Globalization;
 
-using BRARAREL.Common.Common;
 
 namespace BRARAREL.Helper.AOPCore.Common.Common.Constants
 {

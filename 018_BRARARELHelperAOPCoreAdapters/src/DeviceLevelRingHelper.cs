@@ -4,12 +4,14 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 
 using Interop.PSMultiPortCIPObjExtensionsLib;
 
 using BRARAREL.Common.Exception;
 using BRARAREL.Common.Interfaces;
 using BRARAREL.Common.Logging;
+using BRARAREL.Helper.AOPCore.Common.Support;
 
 namespace BRARAREL.Helper.AOPCore.Adapters
 {
@@ -354,6 +356,41 @@ namespace BRARAREL.Helper.AOPCore.Adapters
         }
 
         /// <summary>
+        /// Action for "Commit" event: writes the changed values to the instance object.
+        /// </summary>
+        /// <returns>Result of action.</returns>
+        public virtual async Task<bool> ActionCommit()
+        {
+            bool retValue = true;
+
+            try
+            {
+                lock (m_lock)
+                {
+                    foreach (KeyValuePair<string, object> dirtyValue in m_dirtyValues)
+                    {
+                        m_portDLRProtocolMdlExt?.SetAttributeValue(dirtyValue.Key, dirtyValue.Value);
+                    }
+
+                    m_portDLRProtocolMdlExt?.Commit();
+                    m_dirtyValues.Clear();
+                }
+
+                ActionRefresh();
+            }
+            catch (System.Runtime.InteropServices.COMException exc)
+            {
+                logger.Error(exc.Message, exc);
+                // the object drops what it refused; the changed values stay here
+                m_portDLRProtocolMdlExt?.PerformService("Refresh", null);
+                await MessagesSupport.ShowOkMessage(Session, "dialog.validationFailed", exc.Message, "error", HelpFile.GetFullHelpId(exc)).ConfigureAwait(true);
+                retValue = false;
+            }
+
+            return retValue;
+        }
+
+        /// <summary>
         /// Checks the condition whether "Commit" event could be performed or not.
         /// </summary>
         /// <returns>Result of verification.</returns>
@@ -363,8 +400,8 @@ namespace BRARAREL.Helper.AOPCore.Adapters
 
             return CommonInformationHelper.IsControllerOnline
                 && (!CommonInformationHelper.IsNewModule)
-                && (moduleMismatchStatus == BRARAREL.Helper.AOPCore.Common.Common.Constants.CommonInformationHelper.ModuleStatus.Disabled
-                     || moduleMismatchStatus == BRARAREL.Helper.AOPCore.Common.Common.Constants.CommonInformationHelper.ModuleStatus.Enabled);
+                && (moduleMismatchStatus == BRARAREL.Helper.AOPCore.Common.Common.Constants.CommonInformationHelper.ModuleStatus.Match
+                     || moduleMismatchStatus == BRARAREL.Helper.AOPCore.Common.Common.Constants.CommonInformationHelper.ModuleStatus.Mismatch);
         }
 
         /// <summary>

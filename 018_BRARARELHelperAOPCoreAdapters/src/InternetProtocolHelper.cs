@@ -8,17 +8,10 @@ using BRARAREL.Helper.AOPCore.Adapters.Common;
 using BRARAREL.Helper.AOPCore.Common;
 using BRARAREL.Helper.AOPCore.Common.Common.Constants;
 using BRARAREL.Helper.AOPCore.Common.Support;
-using BRARAREL.Helper.AOPCore.Common.Support.Cache.Attribute;
 using BRARAREL.Helper.AOPCore.FixInterface;
 using BRARAREL.Common.Exception;
 using BRARAREL.Common.Interfaces;
-using BRARAREL.Common.Interfaces.AOP;
 using BRARAREL.Common.Logging;
-using BRARAREL.Common.States;
-using BRARAREL.MappingLayer.Common.Constants;
-using BRARAREL.MappingLayer.Common.Constants.Converters;
-using BRARAREL.MappingLayer.Common.Extensions;
-using BRARAREL.MappingLayer.Common.Interfaces;
 using Interop.PSMultiPortCIPObjExtensionsLib;
 using Interop.ViewServicesInterfaces;
 using ModuleStatus = BRARAREL.Helper.AOPCore.Common.Common.Constants.CommonInformationHelper.ModuleStatus;
@@ -344,6 +337,43 @@ namespace BRARAREL.Helper.AOPCore.Adapters
             return result;
         }
 
+        public virtual async Task<bool> ActionSet(string portName) {
+            bool result = true;
+            string attrName = string.Empty;
+
+            try {
+                SwitchToPortName(portName);
+
+                // the user's values go to the port again: a refresh or a port switch drops what was set
+                foreach (string attributeName in s_aopAttributes) {
+                    attrName = attributeName;
+                    if (attributeName == "StartUp_Config" && m_userChangedMode && m_userChangedModeValue != SWITCHES_ID) {
+                        SetModeValue(m_userChangedModeValue.ToString(CultureInfo.InvariantCulture));
+                    }
+                    else if (UseStoredValue(attributeName) && (attributeName == "DomainName" || attributeName == "HostName")) {
+                        m_portENetTCPIPMdlExt?.SetAttributeValue(attributeName, m_radioButtonGroupUserValues[attributeName]);
+                    }
+                    else if (UseStoredValue(attributeName)) {
+                        SetSafeIPAddressFormatAttribute(portName, attributeName, m_radioButtonGroupUserValues[attributeName]);
+                    }
+                }
+
+                attrName = string.Empty;
+                m_portENetTCPIPMdlExt?.PerformService("Commit", null);
+
+                m_radioButtonGroupUserValues.Clear();
+                m_userChangedMode = false;
+                Session2?.SetDirtyAtDirtyGroup(DIRTY_GROUP_NAME, false);
+
+                ActionRefresh();
+            }
+            catch (COMException ex) {
+                result = await ActionSetValidationExceptionHandling(result, attrName, ex);
+            }
+
+            return result;
+        }
+
         public virtual bool ActionRefresh() {
             bool result = true;
             bool isControllerOnline = CommonInformationHelper.IsControllerOnline;
@@ -354,7 +384,7 @@ namespace BRARAREL.Helper.AOPCore.Adapters
             if (isControllerOnline && !CommonInformationHelper.IsNewModule) {
                 ModuleStatus symConfigStatusDialogResult = CommonInformationHelper.ModuleMismatchStatus();
 
-                if (symConfigStatusDialogResult == ModuleStatus.OK || symConfigStatusDialogResult == ModuleStatus.UserConfirm) {
+                if (symConfigStatusDialogResult == ModuleStatus.Match || symConfigStatusDialogResult == ModuleStatus.Mismatch) {
                     try {
                         PerformCOMRefresh();
 
@@ -386,7 +416,7 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                 else {
                     result = false;
                     ForceShowCommunicationLost = true;
-                    CommunicationError = symConfigStatusDialogResult == ModuleStatus.SymPlorerTimeout || CommunicationError;
+                    CommunicationError = symConfigStatusDialogResult == ModuleStatus.Missing || CommunicationError;
                 }
             }
             else {

@@ -93,7 +93,7 @@ namespace BRARAREL.Helper.AOPCore.Adapters
         /// Is NFC visible and Set button enabled?
         /// </summary>
         private bool m_nfcDirty;
-        private ModuleStatus m_moduleStatus = ModuleStatus.Disconnected;
+        private ModuleStatus m_moduleStatus = ModuleStatus.NotInitialized;
         /// <summary>
         /// Stores current NFC internal status value.
         /// </summary>
@@ -486,8 +486,8 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                 if (online && !CommonInformationHelper.IsNewModule)
                 {
                     m_moduleStatus = CommonInformationHelper.ModuleMismatchStatus();
-                    if (m_moduleStatus == ModuleStatus.Matched ||//PRIVADOR-6647/PRIVADOR-6675
-                        m_moduleStatus == ModuleStatus.SlotEmptied)//PRIVADOR-6486-SJ
+                    if (m_moduleStatus == ModuleStatus.Match ||//PRIVADOR-6647/PRIVADOR-6675
+                        m_moduleStatus == ModuleStatus.Mismatch)//PRIVADOR-6486-SJ
                     {
                         if (IsSinglePortDevice())// refresh all port attributes
                         {
@@ -560,8 +560,8 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                     return false;
 
                 ModuleStatus moduleStatus = CommonInformationHelper.ModuleMismatchStatus();
-                if (moduleStatus != ModuleStatus.Matched
-                    && moduleStatus != ModuleStatus.SlotEmptied)
+                if (moduleStatus != ModuleStatus.Match
+                    && moduleStatus != ModuleStatus.Mismatch)
                 {
                     return false;
                 }
@@ -870,7 +870,7 @@ namespace BRARAREL.Helper.AOPCore.Adapters
             try
             {
                 if (CommonInformationHelper.IsControllerOnline && !IsCommunicationError() &&
-                    m_moduleStatus != ModuleStatus.SlotEmptied && !CommonInformationHelper.IsNewModule)
+                    m_moduleStatus != ModuleStatus.Mismatch && !CommonInformationHelper.IsNewModule)
                 {
                     var resetRequired = false;
                     if (IsSinglePortDevice())
@@ -931,8 +931,8 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                     {
                         if (CommonInformationHelper.IsControllerOnline && !CommonInformationHelper.IsNewModule)
                         {
-                            IsSetDisabled = m_moduleStatus == ModuleStatus.Matched 
-                                || m_moduleStatus == ModuleStatus.SlotEmptied;
+                            IsSetDisabled = m_moduleStatus == ModuleStatus.Match 
+                                || m_moduleStatus == ModuleStatus.Mismatch;
                         }
                     }
                 }

@@ -145,6 +145,11 @@ namespace Interop.PSMultiPortCIPObjExtensionsLib
         void IsOffline(ref bool isOffline);
 
         void Refresh();
+
+        // called through 018's FixInterface (InternetProtocol, NetworkHelper)
+        void SwitchToPortName(string portName);
+
+        void SwitchToDLRInstance(int dlrInstance);
     }
 
     [ComImport, Guid("EDE4FC99-49D5-46F8-A325-8EF04FC9C957"), InterfaceType(ComInterfaceType.InterfaceIsDual)]

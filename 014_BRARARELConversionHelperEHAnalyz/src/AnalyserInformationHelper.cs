@@ -2,15 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using Landezo.Extension.MSAD;
-using Landezo.AOP.GeneratedImplementation;
-using BRARAREL.Interfaces.Common.CIP;
-using BRARAREL.Language.DataObject;
 using log4net;
 using BRARAREL.Common.Interfaces;
 using BRARAREL.Common;
-using BRARAREL.Interfaces.Common;
-using BRARAREL.Interfaces.Common.ChangeStatement;
 using BRARAREL.Helper.AOPCore.Common;
 
 namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper

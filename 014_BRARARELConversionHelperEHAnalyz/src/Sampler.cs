@@ -3,9 +3,7 @@ using BRARAREL.Common.Interfaces;
 using BRARAREL.Common.PopupMessage;
 using System;
 using BRARAREL.Conversion.Helper;
-using BRARAREL.Conversion.Helper.ModSDKHelper;
 using BRARAREL.Helper.AOPCore.Common;
-using BRARAREL.Helper.OPCCore.Common;
 using System.Threading.Tasks;
 using System.Text;
 using System.Dynamic;
@@ -299,7 +297,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             try
             {         
                 PopupMessageBaseRequest request = new RequestOk(Session.SessionId, "DralaTia 5000", msg, "warn", "343510");
-                PopupMessageBaseResponse response = await Session.SendDialogRequest(request);
+                PopupMessageResponse response = await Session.SendDialogRequest(request);
 
                 if (response.Action == "3")
                     return false;

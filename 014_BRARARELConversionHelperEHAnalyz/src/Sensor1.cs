@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using PSCIPObjectExtensions;
+using Interop.PSCIPObjectExtensions;
 using BRARAREL.Common.Interfaces;
 using BRARAREL.Helper.AOPCore.Common;
 

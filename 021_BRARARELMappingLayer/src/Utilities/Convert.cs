@@ -57,6 +57,9 @@ namespace BRARAREL.MappingLayer.Utilities
                     case "System.Boolean":
                         returnValue = System.Convert.ToBoolean(value, CultureInfo.InvariantCulture);
                         break;
+                    case "System.Single":
+                        returnValue = System.Convert.ToSingle(value, CultureInfo.InvariantCulture);
+                        break;
                     case "System.Double":
                         returnValue = System.Convert.ToDouble(value, CultureInfo.InvariantCulture);
                         break;

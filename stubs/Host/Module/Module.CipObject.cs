@@ -1,7 +1,7 @@
 // Stand-in host's in-memory module: the module as CIP object (ICIPObject, ICIPObject3). The device's
 // attributes are addressed by path (service parameters class, instance, attribute; without them by
-// name) and kept as bytes in memory; the module's services write them. Starting values: "Cip" in the module's JSON. A request
-// reaches the device only while the controller is online.
+// name) and kept as bytes in memory; the module's services write them. Starting values: "Cip" in the
+// module's JSON. A request reaches the device only while the controller is online.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

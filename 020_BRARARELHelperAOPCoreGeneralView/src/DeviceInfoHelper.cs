@@ -639,7 +639,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
             if (CommonInformationHelper.IsControllerOnline)
             {
                 var moduleStauts = CommonInformationHelper.ModuleMismatchStatus();
-                if (moduleStauts == ModuleStatus.Mismatch || moduleStauts == ModuleStatus.Identical)
+                if (moduleStauts == ModuleStatus.Mismatch || moduleStauts == ModuleStatus.Match)
                 {
                     try
                     {
@@ -663,7 +663,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
                 {
                     status = false;
                     ForceShowCommunicationLost = true;
-                    CommunicationError = moduleStauts == ModuleStatus.ModuleOffline || CommunicationError;
+                    CommunicationError = moduleStauts == ModuleStatus.Missing || CommunicationError;
                 }
 
             }

@@ -1,19 +1,15 @@
-using Common.Architecture.FoundationFramework;
-using Common.Architecture.FoundationFramework.Exceptions;
 using MODULEDIRECTORYLib;
-using ModuleServicesInterfaces;
-using PSCIPObjectExtensions;
-using PSConnection;
-using PSInterfaces;
-using PSModuleExtensions;
-using PSSystemStructures;
-using PVSTRINGLib;
-using BRARAREL.Common.DataTransferObjects;
+using Interop.ModuleServicesInterfaces;
+using Interop.PSCIPObjectExtensions;
+using Interop.PSConnection;
+using Interop.PSInterfaces;
+using Interop.PSModuleExtensions;
+using ModuleServicesInterfaces = Interop.ModuleServicesInterfaces;
+using Interop.PVSTRINGLib;
 using BRARAREL.Common.Exception;
 using BRARAREL.Common.Interfaces;
 using BRARAREL.Common.Logging;
 using BRARAREL.Common.PopupMessage;
-using BRARAREL.Common.ServiceInterface;
 using BRARAREL.Helper.AOPCore.Common;
 using BRARAREL.Helper.AOPCore.Common.Support;
 using BRARAREL.Helper.AOPCore.GeneralView.Common;
@@ -23,6 +19,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using Convert = BRARAREL.Helper.AOPCore.GeneralView.Common.Convert;
+using SeriesInfo = BRARAREL.Helper.AOPCore.Common.Support.SeriesInfo;
 
 namespace BRARAREL.Helper.AOPCore.GeneralView
 {
@@ -199,7 +196,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
                         return;
                     }
 
-                    (m_module as IModule14).GetUpstreamDisplayInfo(ref displayInfo2, ref label);
+                    (m_module as IModule14).GetUpstreamDisplayInfo(out displayInfo2, out label);
 
                     if (displayInfo2 == AddressDisplayInfo.ddiSlot || displayInfo2 == AddressDisplayInfo.ddiConnector)
                     {

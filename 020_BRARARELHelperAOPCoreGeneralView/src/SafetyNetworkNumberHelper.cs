@@ -1,5 +1,5 @@
 using BRARAREL.Common.Exception;
-using BRARAREL.Common.Integrity;
+using BRARAREL.Common.PublicConstants;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -172,7 +172,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
             get
             {
                 string dateString;
-                return !string.Equals(DataConstants.HostIdConstant.RAIDER, Session.HostId, StringComparison.Ordinal) || !AOPCore.Common.Common.Constants.SafetyHelper.ConvertLocalTimeToUTCTime(m_safetyNetworkNumber.TimeBasedStr, out dateString)
+                return !string.Equals(HostIds.RAIDER, Session.HostId, StringComparison.Ordinal) || !AOPCore.Common.Common.Constants.SafetyHelper.ConvertLocalTimeToUTCTime(m_safetyNetworkNumber.TimeBasedStr, out dateString)
                     ? m_safetyNetworkNumber.TimeBasedStr
                     : dateString;
             }
@@ -354,7 +354,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
 
             // Check initial data state
             bool isPresent = await Session12.PRIVADORClipboard.GetDataPresent("CF_TEMPEST_SNN_10", null).ConfigureAwait(false)
-                || string.Equals(DataConstants.HostIdConstant.RAIDER, Session.HostId, StringComparison.Ordinal);
+                || string.Equals(HostIds.RAIDER, Session.HostId, StringComparison.Ordinal);
 
             // Activate paste menu when there is something in clipboard
             if (isPresent)
@@ -505,7 +505,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
             // It does not come with prefix and DateTimeString, hence it throws unrecognized SNN pop-up message.
             // For RAIDER flow, I identify the unrecognized SNN format based on VerifySNNFromClipboard
             // Then I directly calls SafetyNetworkNumberStr to parse the text and set the paste behavior above.
-            if (!pasteSuccess && string.Equals(DataConstants.HostIdConstant.RAIDER, Session.HostId, StringComparison.Ordinal))
+            if (!pasteSuccess && string.Equals(HostIds.RAIDER, Session.HostId, StringComparison.Ordinal))
             {
                 RequestOk unrecognizedSnnRequest = new RequestOk(Session.SessionId, "E2CBCD1B-9FAD-43DB-BF3A-BCFAC53EC27E.UnrecognizedSNNTitle", "E2CBCD1B-9FAD-43DB-BF3A-BCFAC53EC27E.UnrecognizedSNNMessage", "error");
                 await Session.SendDialogRequest(unrecognizedSnnRequest).ConfigureAwait(false);

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using BRARAREL.Common.Exception;
 using BRARAREL.Common.Logging;
-using SafetyNetworkNumberHelper;
+using static BRARAREL.Helper.AOPCore.GeneralView.SafetyNetworkNumberHelper;
 
 namespace BRARAREL.Helper.AOPCore.GeneralView.Common
 {

@@ -3,9 +3,7 @@
  * use a build warning naming the replacement.
  */
 using System;
-using BRARAREL.Helper.AOPCore.BusinessEntity.KeyParameterObject.Program;
-using BRARAREL.Helper.AOPCore.Common.Constants;
-using BRARAREL.Helper.AOPCore.Common.Enums;
+using BRARAREL.Helper.AOPCore.Common.Common.Constants;
 
 namespace BRARAREL.Helper.AOPCore.GeneralView.Common
 {

@@ -11,6 +11,7 @@ namespace HostModule
 {
     public partial class Module : IDeviceInfo4
     {
+        private const int RXAOPS_CIP_UNSUPPORTEDATTR = unchecked((int)0x80042206);
         private CipObject m_deviceInfo;
 
         private CipObject DeviceInfo => m_deviceInfo ?? (m_deviceInfo = new CipObject(GeneralView.DeviceInfo
@@ -19,9 +20,9 @@ namespace HostModule
         /// <summary>Seconds the device's LEDs flash for; 0 when they do not flash.</summary>
         public int LedFlashSeconds { get; private set; }
 
-        object IDeviceInfo4.GetAttributeValue(string attributeName) => Identity().Get(attributeName);
+        object IDeviceInfo4.GetAttributeValue(string attributeName) => Identity(attributeName).Get(attributeName);
 
-        object IDeviceInfo4.GetRawAttributeValue(string attributeName) => Identity().GetRaw(attributeName);
+        object IDeviceInfo4.GetRawAttributeValue(string attributeName) => Identity(attributeName).GetRaw(attributeName);
 
         public bool IsAttributeSupported(string attributeName) => DeviceInfo.IsSupported(attributeName);
 
@@ -55,13 +56,14 @@ namespace HostModule
         /// <summary>
         /// The identity object, reached only while the controller is online with a device in the slot.
         /// </summary>
-        private CipObject Identity()
+        private CipObject Identity(string attributeName = null)
         {
             if (!IsControllerOnline || m_data.Device == null)
             {
                 throw new COMException("The device can not be reached.", HRESULT_DEVICE_OFFLINE);
             }
-            return DeviceInfo;
+            return attributeName == null || DeviceInfo.IsSupported(attributeName) ? DeviceInfo
+                : throw new COMException($"The device has no attribute '{attributeName}'.", RXAOPS_CIP_UNSUPPORTEDATTR);
         }
 
         private void ClearFaults()

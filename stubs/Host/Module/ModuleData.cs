@@ -49,6 +49,9 @@ namespace HostModule
         /// <summary>The general pages' data: definition fields, target types, device identity, time sync (Module.DeviceDefinition.cs).</summary>
         public GeneralViewData GeneralView { get; set; } = new GeneralViewData();
 
+        /// <summary>Files the device holds, by file instance id: their text (the file transfer's device files, stubs/DeviceFiles).</summary>
+        public Dictionary<string, string> DeviceFiles { get; set; } = new Dictionary<string, string>();
+
         public static ModuleData Load(string file)
         {
             return JsonConvert.DeserializeObject<ModuleData>(File.ReadAllText(file));

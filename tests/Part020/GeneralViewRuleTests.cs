@@ -1,0 +1,92 @@
+using System.Threading.Tasks;
+using BRARAREL.Tests.Part021;
+using Interop.PSInterfaces;
+using Xunit;
+
+namespace BRARAREL.Tests.Part020
+{
+    /// <summary>
+    /// The rules the general pages rest on: the RPI range, the safety network number format, and the input the pages
+    /// refuse.
+    /// </summary>
+    [Collection("Part021")]
+    public class GeneralViewRuleTests
+    {
+        private readonly CoreFixture m_core;
+
+        public GeneralViewRuleTests(CoreFixture core)
+        {
+            m_core = core;
+        }
+
+        [Fact]
+        public async Task Rpi_IsShownInMillisecondsOfTheConnectionsRangeAndStep()
+        {
+            GeneralDevice device = GeneralDevice.Open(m_core, "{Connection}", data =>
+            {
+                data.Connections[0].RPIMin = 5000;
+                data.Connections[0].RPIResolution = 2500;
+            });
+            await device.Set("CON_RPI", "index", 0, "newValue", 12.34);
+
+            Assert.Equal("5.0 - 750.0", await device.Read("CON_RPIRange", "index", 0));
+            Assert.Equal(2.5, await device.Read("CON_RPIStep", "index", 0));
+            Assert.Equal(12340, ((Interop.ModuleServicesInterfaces.IConnection2)device.Module.get_ConnectionInterface(0)).RPI);
+            Assert.Equal(12.3, await device.Read("CON_RPI", "index", 0));
+        }
+
+        [Fact]
+        public async Task SafetyNetworkNumber_TakesHexWithPrefixAndSeparatorsAndRejectsOtherText()
+        {
+            GeneralDevice device = GeneralDevice.Open(m_core, "{SafetyNetworkNumber}");
+            await device.Action("SNN_Open");
+
+            await device.Set("SNN_Number", "newValue", "16#0004_0000_002A");
+            Assert.Equal("0004_0000_002A", await device.Read("SNN_Number"));
+            Assert.Equal("42", await device.Read("SNN_Manual"));
+            await device.Set("SNN_Number", "newValue", "12G4");
+            Assert.Equal("0004_0000_002A", await device.Read("SNN_Number"));
+            await device.Set("SNN_Manual", "newValue", "10000");
+            Assert.Equal("E2CBCD1B-9FAD-43DB-BF3A-BCFAC53EC27E.UnrecognizedMessage", await device.Read("SNN_Warning"));
+
+            await device.Set("SNN_Manual", "newValue", "0");
+            Task<object> ok = device.Run("SNN_Ok");
+            Assert.Equal("E2CBCD1B-9FAD-43DB-BF3A-BCFAC53EC27E.InvalidNumberMsg", device.Answer("1"));
+            Assert.Equal("SNN_INVALID", await ok);
+            Assert.Equal("3C1A0203A4F1", device.Module.NetworkNumber);
+        }
+
+        [Fact]
+        public async Task InputThePagesRefuse_LeavesTheModuleAsItWas()
+        {
+            GeneralDevice device = GeneralDevice.Open(m_core, "{ModuleDefinition}", data => data.Host.Mode = PSLgxMode.PSLanlerixOfflineMode);
+            device.OpenView("{Connection}");
+            device.OpenView("{ChangeType}");
+
+            var choice = await device.Set("DT_AttributeValue", "index", 2, "newValue", "7");
+            var cast = await device.Set("CON_Cast", "index", 0, "newValue", 0);
+            await device.Action("CT_ControllerState");
+            await device.Set("CT_MajorRevision", "newValue", 5);
+            Task<object> changeType = device.Run("CT_Ok");
+
+            Assert.Equal("dialog.changeTypeFailed", device.Answer("1", "title"));
+            Assert.Equal(false, await changeType);
+            Assert.Equal("-1 is no choice of Counters.", GeneralDevice.Error(choice, "DT_AttributeValue"));
+            Assert.Equal("1", await device.Read("DT_AttributeValue", "index", 2));
+            Assert.Equal("Invalid connection type:0", GeneralDevice.Error(cast, "CON_Cast"));
+            Assert.Equal(2, await device.Read("CON_Cast", "index", 0));
+            Assert.Equal("SI-100", device.Module.CatalogNumber);
+        }
+
+        [Fact]
+        public async Task DeviceServices_NeedTheConfiguredModuleInTheSlot()
+        {
+            GeneralDevice device = GeneralDevice.Open(m_core, "{DeviceInformation}", data => data.Device.ProductCode = 101);
+            Task<object> clear = device.Run("DI_ClearFaults");
+
+            Assert.Equal("dialog.moduleMismatch", device.Answer("1", "title"));
+            Assert.Equal(false, await clear);
+            Assert.Equal("Recoverable", await device.Read("DI_Fault", "kind", "Minor"));
+        }
+    }
+}

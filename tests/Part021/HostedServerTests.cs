@@ -8,7 +8,7 @@ using BRARAREL.Tests.Part021;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
-namespace BRARAREL.Tests.Part018
+namespace BRARAREL.Tests.Part021
 {
     /// <summary>
     /// The hosted web server (serverHost.js in node): a request of the UI over HTTP reaches the core's session.

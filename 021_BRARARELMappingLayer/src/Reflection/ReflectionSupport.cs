@@ -22,7 +22,7 @@ namespace BRARAREL.MappingLayer.Reflection
     internal static class ReflectionSupport
     {
         private static readonly Logger logger = Logger.GetLogger(typeof(ReflectionSupport));
-        private const BindingFlags MEMBER_FLAGS = BindingFlags.Public | BindingFlags.Instance;
+        private const BindingFlags MEMBER_FLAGS = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
 
         /// <summary>
         /// Invokes the endpoint once per index of the request's parameter values.

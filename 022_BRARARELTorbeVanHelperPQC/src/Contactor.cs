@@ -13,7 +13,8 @@ using BRARAREL.Common.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using static BRARAREL.TorbeVan.Helper.PQC.DclParameter;
+using BRARAREL.TorbeVan.Helper.RTEnetActuator;
+using static BRARAREL.TorbeVan.Helper.RTEnetActuator.DclParameter;
 
 namespace BRARAREL.TorbeVan.Helper.PQC
 {

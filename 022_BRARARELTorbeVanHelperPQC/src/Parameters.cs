@@ -17,6 +17,7 @@ using System.Collections.Generic;
 using BRARAREL.Common.PopupMessage;
 using System.Linq;
 using System.Threading.Tasks;
+using BRARAREL.TorbeVan.Helper.RTEnetActuator;
 
 namespace BRARAREL.TorbeVan.Helper.PQC
 {

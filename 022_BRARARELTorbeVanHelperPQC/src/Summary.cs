@@ -8,7 +8,7 @@
  */
 using System;
 using BRARAREL.Common.Interfaces;
-using BRARAREL.Common.ControlDataLinkAccess;
+using BRARAREL.TorbeVan.Helper.RTEnetActuator;
 using BRARAREL.TorbeVan.Helper.PQC;
 
 namespace BRARAREL.TorbeVan.Helper.PQC

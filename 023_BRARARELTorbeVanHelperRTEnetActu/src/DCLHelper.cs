@@ -8,7 +8,6 @@ using BRARAREL.Common.Interfaces;
 using BRARAREL.Helper.AOPCore.Common;
 using System.Runtime.CompilerServices;
 using BRARAREL.Common.Base;
-using BRARAREL.Common.Internals;
 
 namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
 {
@@ -19,7 +18,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
      * 
      **/
 
-    public class DclHelper : BRARAREL.TorbeVan.Helper.Core.TorbeVanHelper
+    public class DclHelper : TorbeVanHelper
     {
         internal Interop.PSCIPObjectExtensions.ICIPObject3 iCip = null;
 
@@ -85,7 +84,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
             }
         }
 
-        public void RetryComm(string refreshEvent)
+        public virtual void RetryComm(string refreshEvent)
         {
             CommunicationError = false;
             RefreshPage(refreshEvent);

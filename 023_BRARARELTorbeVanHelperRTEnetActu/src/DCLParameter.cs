@@ -9,6 +9,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
         PARAM_INT,
         PARAM_DINT,
         PARAM_STRING,
+        PARAM_TCI,
     }
 
     // table relating DT Param Data to CIP parameters for a basic controller
@@ -20,6 +21,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
             { DclParamId.PARAM_INT, new dclParam_t(15, 0, 1, "param_int", "SetAttributeSingle16BitInst_INT" ) },
             { DclParamId.PARAM_DINT, new dclParam_t(15, 0, 1, "param_dint", "SetAttributeSingle16BitInst_DINT" ) },
             { DclParamId.PARAM_STRING, new dclParam_t(15, 0, 1, "param_string", "SetAttributeSingle16BitInst_String" ) },
+            { DclParamId.PARAM_TCI, new dclParam_t(15, 0, 1, "param_tci", "SetAttributeSingle16BitInstINT") },
         };
 
         private struct dclParam_t

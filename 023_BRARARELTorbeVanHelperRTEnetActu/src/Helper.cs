@@ -178,15 +178,4 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
 
     }
 
-    #region DCLParams Enum
-
-    public enum DclParamId
-    {
-        PARAM_SINT,
-        PARAM_INT,
-        PARAM_DINT,
-        PARAM_STRING,
-    }
-
-    #endregion
 }

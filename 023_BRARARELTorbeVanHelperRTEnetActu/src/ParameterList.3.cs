@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Common.ExceptionManager;
-using Common.CommandLogging;
 
 namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
 {

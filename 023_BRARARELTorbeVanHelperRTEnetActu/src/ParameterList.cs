@@ -5,7 +5,8 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
 {
     internal partial class ParameterList
     {
-        private static Dictionary<int, string> enum_ParamGroup;
+        // the group choices are the ParamGroup members, keyed by their value (dirty flags are indexed by it)
+        private static Dictionary<int, string> enum_ParamGroup = Enum.GetValues(typeof(ParamGroup)).Cast<ParamGroup>().ToDictionary(g => (int)g, g => g.ToString());
         private static Dictionary<int, string> enum_Param39;
         private static Dictionary<int, string> enum_RelayAction;
         private static Dictionary<int, string> enum_Param41;
@@ -80,7 +81,8 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
         private static Dictionary<int, string> bitEnum_Param331;
         private static Dictionary<int, string> bitEnum_Param332;
         private static Dictionary<int, string> bitEnum_Param356;
-        private static Dictionary<int, ParamListEntry_t> masterParamList;
+        // no file of the project holds the device's parameter rows (nor the enum_/bitEnum_ texts they name)
+        private static Dictionary<int, ParamListEntry_t> masterParamList = new Dictionary<int, ParamListEntry_t>();
 
         public static string[] GroupEnumChoiceList()
         {

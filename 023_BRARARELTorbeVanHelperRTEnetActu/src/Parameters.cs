@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using BRARAREL.TorbeVan.Helper;
-using SmartDiagIp;
 using BRARAREL.Common.Base;
 using BRARAREL.Common.Logging;
 using System.Linq;
-using PSCIPObject;
 
 namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
 {

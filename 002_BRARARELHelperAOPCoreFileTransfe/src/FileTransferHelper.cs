@@ -77,9 +77,9 @@ namespace BRARAREL.Helper.AOPCore.FileTransfer
                 {
                     m_translateHelper.Translate(parameters);
 
-                    parameters.SourceType = TargetSourceSinkType.Device;
+                    parameters.SourceType = TargetSourceSinkType.DEVICE;
 
-                    parameters.SinkType = TargetSourceSinkType.ExtendedProperty;
+                    parameters.SinkType = TargetSourceSinkType.EXTENDED_PROPERTY;
 
                     SetFilesAndLogMessage(await m_deviceAndExtendedPropertyFileHelper.GetFiles(parameters).ConfigureAwait(false), parameters, m_deviceAndExtendedPropertyFileHelper, "Failed to upload files during getting files from device", "Files uploaded successfully", "Failed to upload files during saving files to extended property");
                 }
@@ -102,9 +102,9 @@ namespace BRARAREL.Helper.AOPCore.FileTransfer
                 {
                     m_translateHelper.Translate(parameters);
 
-                    parameters.SourceType = TargetSourceSinkType.ExtendedProperty;
+                    parameters.SourceType = TargetSourceSinkType.EXTENDED_PROPERTY;
 
-                    parameters.SinkType = TargetSourceSinkType.Device;
+                    parameters.SinkType = TargetSourceSinkType.DEVICE;
 
                     SetFilesAndLogMessage(await m_deviceAndExtendedPropertyFileHelper.GetFiles(parameters).ConfigureAwait(false), parameters, m_deviceAndExtendedPropertyFileHelper, "Failed to download files during getting files from extended property", "Files downloaded successfully", "Failed to download files during saving to device");
                 }
@@ -127,9 +127,9 @@ namespace BRARAREL.Helper.AOPCore.FileTransfer
                 {
                     m_translateHelper.Translate(parameters);
 
-                    parameters.SourceType = TargetSourceSinkType.Local;
+                    parameters.SourceType = TargetSourceSinkType.LOCAL;
 
-                    parameters.SinkType = TargetSourceSinkType.ExtendedProperty;
+                    parameters.SinkType = TargetSourceSinkType.EXTENDED_PROPERTY;
 
                     FileObject[] files = await m_hostFileHelper.GetFiles(parameters).ConfigureAwait(false);
 
@@ -179,9 +179,9 @@ namespace BRARAREL.Helper.AOPCore.FileTransfer
                 {
                     m_translateHelper.Translate(parameters);
 
-                    parameters.SourceType = TargetSourceSinkType.ExtendedProperty;
+                    parameters.SourceType = TargetSourceSinkType.EXTENDED_PROPERTY;
 
-                    parameters.SinkType = TargetSourceSinkType.Local;
+                    parameters.SinkType = TargetSourceSinkType.LOCAL;
 
                     SetFilesAndLogMessage(await m_deviceAndExtendedPropertyFileHelper.GetFiles(parameters).ConfigureAwait(false), parameters, m_hostFileHelper, "Failed to export files during getting files from extended property", "Files exported successfully", "Failed to export files during setting files to local");
                 }
@@ -324,7 +324,7 @@ namespace BRARAREL.Helper.AOPCore.FileTransfer
         {
             bool result = false;
 
-            parameters.SourceType = TargetSourceSinkType.ExtendedProperty;
+            parameters.SourceType = TargetSourceSinkType.EXTENDED_PROPERTY;
 
             FileObject[] files = await m_deviceAndExtendedPropertyFileHelper.GetFiles(parameters).ConfigureAwait(false);
 

@@ -16,7 +16,7 @@ using BRARAREL.Helper.AOPCore.GeneralView;
 using BRARAREL.MappingLayer;
 using Interop.ViewServicesInterfaces;
 using Startpoint = BRARAREL.Common.Base.Startpoint;
-using ICore = BRARAREL.Common.Interfaces.ICore2;
+using ICore = BRARAREL.Common.Interfaces.ICore10;
 using IConfig = BRARAREL.Common.Interfaces.IConfig5;
 using Config = BRARAREL.Common.Config;
 using System.Globalization;
@@ -131,7 +131,7 @@ namespace BRARAREL.AOPBridge.Services
                     m_AOPHelper = new AOPHelper();
                     // The helper is initialised from the object behind the pointer and the event
                     // subscriber before anything below reads Module5 or AopPrimaryModule.
-                    m_AOPHelper.InitAopModule(Utilities.Convert.GetObjFromPtr(module5), eventSubscriber);
+                    m_AOPHelper.InitAopModule(BRARAREL.Common.Utilities.Convert.GetObjFromPtr(module5), eventSubscriber);
                     
                     // ----------- Init IStartpoint 
                     FrameHelper frameModule = new FrameHelper();

@@ -78,6 +78,8 @@ namespace Host
 
             if (host.IsSetModule)
             {
+                // The host tells the add-on whenever the module's data changes.
+                host.Module.Changed += () => host.Services.UpdateDirty(host.Module.IsDirty);
                 host.View = CreateView(host.Services);
             }
             return host;

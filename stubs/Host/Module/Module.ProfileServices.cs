@@ -80,7 +80,7 @@ namespace HostModule
         public string GetInvalidMemberName() => m_invalidMemberName;
 
         /// <summary>
-        /// Fails for the first configuration member outside its range and names it.
+        /// Fails for the first configuration member, or connection RPI, outside its range and names it.
         /// </summary>
         public void Validate()
         {
@@ -88,6 +88,14 @@ namespace HostModule
             if (m_invalidMemberName.Length > 0)
             {
                 throw new COMException(message, E_FAIL);
+            }
+            foreach (Connection connection in m_connections)
+            {
+                connection.RPIRange(out int minimum, out int maximum);
+                if (connection.RPI < minimum || connection.RPI > maximum)
+                {
+                    throw new COMException($"The RPI {connection.RPI} of {connection.DisplayName} is out of range ({minimum}..{maximum}).", E_FAIL);
+                }
             }
         }
         #endregion

@@ -5,6 +5,8 @@ using System.Threading.Tasks;
 using BRARAREL.Common;
 using BRARAREL.Tests.Part021;
 using Host;
+using HostModule;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace BRARAREL.Tests.Part012
@@ -46,10 +48,34 @@ namespace BRARAREL.Tests.Part012
             return result.Task;
         }
 
+        /// <summary>
+        /// A module of the stand-in profile (an instance of its own, with the test's edits) opened by StandInHost.Open;
+        /// the host calls the bridge on a thread of its own, without a synchronization context.
+        /// </summary>
+        public static StandInHost Open(CoreFixture core, string moduleFile, Action<ModuleData> edit = null)
+        {
+            ModuleData data = ModuleData.Load(Path.Combine(Profile, moduleFile));
+            data.Identity.InstanceID += "-" + Guid.NewGuid().ToString("N");
+            edit?.Invoke(data);
+            string file = Path.Combine(Path.GetTempPath(), data.Identity.InstanceID + ".json");
+            File.WriteAllText(file, JsonConvert.SerializeObject(data));
+            StandInHost host = Task.Run(() => StandInHost.Open(Profile, 1, file)).Result;
+            File.Delete(file);
+            Restore(core);
+            return host.IsSetModule ? host : throw new InvalidOperationException("SetInterfaces failed for " + moduleFile);
+        }
+
+        /// <summary>
+        /// The bridge's Init replaced the core's host settings: back to those of the core's tests.
+        /// </summary>
+        private static void Restore(CoreFixture core)
+        {
+            core?.Core.Init(new Config { Host = "DralaTia", LanguageId = 1033, HostHelpNotificationHandler = core.Help });
+        }
+
         public void Dispose()
         {
-            // the bridge's Init replaced the core's host settings: back to those of the core's tests
-            m_core?.Core.Init(new Config { Host = "DralaTia", LanguageId = 1033, HostHelpNotificationHandler = m_core.Help });
+            Restore(m_core);
             m_main.Stop();
         }
     }

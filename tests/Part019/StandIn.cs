@@ -3,62 +3,42 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using BRARAREL.Common.Base;
 using BRARAREL.Common.Interfaces;
-using BRARAREL.Helper.AOPCore.Common;
+using BRARAREL.Tests.Part012;
 using BRARAREL.Tests.Part021;
+using Host;
 using HostModule;
 
 namespace BRARAREL.Tests.Part019
 {
     /// <summary>
-    /// The stand-in device opened as the bridge opens a module (ServicesMain.SetInterfaces): the in-memory module of
-    /// the stand-in profile wrapped in the AopPrimaryModule startpoint, its device view, the host's view connector, and
-    /// the host's dirty notice passed on as the bridge's UpdateDirty does; then the view {Common} opened.
+    /// The stand-in device opened by the stand-in host (StandInHost.Open: ServicesMain.SetInterfaces); then the view
+    /// {Common} opened.
     /// </summary>
     internal sealed class StandIn
     {
         public static readonly string Profile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandInProfile");
 
         private readonly CoreFixture m_core;
+        private readonly StandInHost m_host;
 
-        private StandIn(CoreFixture core, Module module)
+        private StandIn(CoreFixture core, StandInHost host)
         {
             m_core = core;
-            Module = module;
+            m_host = host;
         }
 
-        public Module Module { get; }
+        public Module Module => m_host.Module;
 
-        public ViewConnector View { get; private set; }
+        public HostViewConnector View => m_host.ViewConnector;
 
-        public ISession14 Session { get; private set; }
+        public ISession14 Session => (ISession14)m_host.Session;
 
         public static StandIn Open(CoreFixture core, Action<ModuleData> edit = null)
         {
-            ModuleData data = ModuleData.Load(Path.Combine(Profile, "StandInModule.json"));
-            edit?.Invoke(data);
-            // each module the host opens is another instance
-            data.Identity.InstanceID += "-" + Guid.NewGuid().ToString("N");
-            var standIn = new StandIn(core, new Module(data, Profile));
-            // the host calls the bridge on a thread of its own, without a synchronization context
-            Task.Run(() => standIn.Start()).Wait();
+            var standIn = new StandIn(core, HostFixture.Open(core, "StandInModule.json", edit));
             core.Send(standIn.Session, "view_open", null, new Dictionary<string, object> { { "viewType", "{Common}" } }).Wait();
             return standIn;
-        }
-
-        private void Start()
-        {
-            var aopHelper = new AOPHelper();
-            aopHelper.InitAopModule(Module, null);
-            View = new ViewConnector(Module);
-            aopHelper.AopPrimaryModule.SetProfileView(new ProfileView(View));
-            string instanceId = string.Empty;
-            ((Interop.ModuleServicesInterfaces.IModule14)Module).InstanceID(ref instanceId);
-            Session = (ISession14)m_core.Core.OpenSession(instanceId, CommonInformationHelper.DeviceView(aopHelper.AopPrimaryModule),
-                Module.VendorID.ToString(), Module.ProductType.ToString(), Module.ProductCode.ToString(), new Startpoint[] { aopHelper });
-            aopHelper.Init(Session, "AopPrimaryModule");
-            Module.Changed += () => Session.UpdateServicesDirty(Module.IsDirty);
         }
 
         public Task<IDictionary<string, object>> Get(string endpoint, params object[] nameAndValues) => Send("get", endpoint, nameAndValues);

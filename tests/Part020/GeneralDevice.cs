@@ -1,49 +1,41 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using BRARAREL.Common.Base;
 using BRARAREL.Common.Interfaces;
-using BRARAREL.Helper.AOPCore.Common;
-using BRARAREL.Helper.AOPCore.GeneralView;
+using BRARAREL.Tests.Part012;
 using BRARAREL.Tests.Part019;
 using BRARAREL.Tests.Part021;
+using Host;
 using HostModule;
 
 namespace BRARAREL.Tests.Part020
 {
     /// <summary>
-    /// The stand-in device opened as the bridge opens a module (ServicesMain.SetInterfaces): the in-memory module of
-    /// the stand-in profile in the AopPrimaryModule startpoint and the frame module (FrameHelper); then a view of the
-    /// general pages opened. Requests go to the core as the UI sends them.
+    /// The stand-in device opened by the stand-in host (StandInHost.Open: ServicesMain.SetInterfaces, with the frame
+    /// module); then a view of the general pages opened. Requests go to the core as the UI sends them.
     /// </summary>
     internal sealed class GeneralDevice
     {
         private readonly CoreFixture m_core;
+        private readonly StandInHost m_host;
 
-        private GeneralDevice(CoreFixture core, Module module)
+        private GeneralDevice(CoreFixture core, StandInHost host)
         {
             m_core = core;
-            Module = module;
+            m_host = host;
         }
 
-        public Module Module { get; }
+        public Module Module => m_host.Module;
 
-        public ViewConnector View { get; private set; }
+        public HostViewConnector View => m_host.ViewConnector;
 
-        public ISession14 Session { get; private set; }
+        public ISession14 Session => (ISession14)m_host.Session;
 
         public static GeneralDevice Open(CoreFixture core, string viewType, Action<ModuleData> edit = null)
         {
-            ModuleData data = ModuleData.Load(Path.Combine(StandIn.Profile, "StandInModule.json"));
-            // the session id is the module's instance id: one session per module
-            data.Identity.InstanceID = "StandIn-" + Guid.NewGuid().ToString("N");
-            edit?.Invoke(data);
-            var device = new GeneralDevice(core, new Module(data, StandIn.Profile));
-            // the host calls the bridge on a thread of its own, without a synchronization context
-            Task.Run(() => device.Start()).Wait();
-            core.Send(device.Session, "view_open", null, new Dictionary<string, object> { { "viewType", viewType } }).Wait();
+            var device = new GeneralDevice(core, HostFixture.Open(core, "StandInModule.json", edit));
+            device.OpenView(viewType);
             return device;
         }
 
@@ -53,22 +45,6 @@ namespace BRARAREL.Tests.Part020
         public void OpenView(string viewType)
         {
             m_core.Send(Session, "view_open", null, new Dictionary<string, object> { { "viewType", viewType } }).Wait();
-        }
-
-        private void Start()
-        {
-            var aopHelper = new AOPHelper();
-            aopHelper.InitAopModule(Module, null);
-            View = new ViewConnector(Module);
-            aopHelper.AopPrimaryModule.SetProfileView(new ProfileView(View));
-            var frame = new FrameHelper();
-            string instanceId = string.Empty;
-            ((Interop.ModuleServicesInterfaces.IModule14)Module).InstanceID(ref instanceId);
-            Session = (ISession14)m_core.Core.OpenSession(instanceId, CommonInformationHelper.DeviceView(aopHelper.AopPrimaryModule),
-                Module.VendorID.ToString(), Module.ProductType.ToString(), Module.ProductCode.ToString(), new Startpoint[] { aopHelper, frame });
-            aopHelper.Init(Session, "AopPrimaryModule");
-            frame.Init(Session, "FrameModule");
-            Module.Changed += () => Session.UpdateServicesDirty(Module.IsDirty);
         }
 
         public Task<IDictionary<string, object>> Get(string endpoint, params object[] nameAndValues) => Send("get", endpoint, nameAndValues);

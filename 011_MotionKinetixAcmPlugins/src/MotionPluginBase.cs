@@ -99,7 +99,7 @@ namespace MotionKinetixAcmPlugins
                                 .Where(x =>
                                     x.Name != "Vendor"
                                     && x.Name != "CatNum"
-                                    && x.Name != "ConfigID"))
+                                    && x.Name != "ConfigID").ToList())
             {
                 e.Remove();
             }

@@ -1,9 +1,8 @@
 // Stand-in host's in-memory module: the CIP assemblies of the module. The host reads an assembly's
 // attributes from the device when asked to refresh and answers reads from what it read last;
-// DeviceValues are the attributes as the device holds them now.
+// DeviceValues are the attributes as the device holds them now. A member the assembly does not hold reads empty.
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.InteropServices;
 using Interop.PSCIPObjectExtensions;
 
 namespace HostModule
@@ -23,7 +22,6 @@ namespace HostModule
 
     public class AssemblyInfo : Interop.PSCIPObjectExtensions.AssemblyInfo
     {
-        private const int HRESULT_ATTRIBUTE_NOT_SUPPORTED = unchecked((int)0x80042204);
         private Dictionary<string, object> m_read;
 
         public AssemblyInfo(IDictionary<string, object> deviceValues)
@@ -41,11 +39,7 @@ namespace HostModule
 
         public object GetAttributeValue(string attributeName)
         {
-            if (!m_read.TryGetValue(attributeName, out object value))
-            {
-                throw new COMException($"The assembly has no attribute '{attributeName}'.", HRESULT_ATTRIBUTE_NOT_SUPPORTED);
-            }
-            return value;
+            return m_read.TryGetValue(attributeName, out object value) ? value : string.Empty;
         }
     }
 }

@@ -24,8 +24,8 @@ namespace HostModule
     {
         public string Name { get; set; }
 
-        /// <summary>SINT, INT, DINT, USINT, UINT, UDINT, REAL, STRING (2-byte length, ASCII) or DATE_AND_TIME
-        /// ("yyyy-MM-dd HH:mm:ss": milliseconds of the day, days since 1972-01-01).</summary>
+        /// <summary>SINT, INT, DINT, USINT, UINT, UDINT, REAL, REAL_BYTES (a REAL the profile declares as bytes),
+        /// STRING (2-byte length, ASCII) or DATE_AND_TIME ("yyyy-MM-dd HH:mm:ss": milliseconds of the day, days since 1972-01-01).</summary>
         public string Type { get; set; }
 
         public object Value { get; set; }
@@ -58,7 +58,7 @@ namespace HostModule
         private Dictionary<string, byte[]> CipValues => m_cipValues ?? (m_cipValues = m_data.Cip.Attributes.ToDictionary(item => item.Key, item => Bytes(item.Value)));
 
         /// <summary>
-        /// The attribute's value: integers as decimal text, STRING as its text, other types as the string of their bytes.
+        /// The attribute's value: integers and REAL as decimal text, STRING as its text, other types as the string of their bytes.
         /// </summary>
         public object GetAttributeValue(string attributeName, object serviceParams)
         {
@@ -78,6 +78,10 @@ namespace HostModule
                 }
                 bool negative = s_signed.Contains(type) && (bytes[bytes.Length - 1] & 0x80) != 0;
                 return (negative ? value - (1L << (8 * bytes.Length)) : value).ToString(CultureInfo.InvariantCulture);
+            }
+            if (type == "REAL")
+            {
+                return BitConverter.ToSingle(bytes, 0).ToString(CultureInfo.InvariantCulture);
             }
             return new string(Enumerable.Range(0, (bytes.Length + 1) / 2)
                 .Select(i => (char)(bytes[2 * i] | (2 * i + 1 < bytes.Length ? bytes[2 * i + 1] << 8 : 0))).ToArray());
@@ -161,6 +165,7 @@ namespace HostModule
                 case "UDINT":
                     return BitConverter.GetBytes((int)long.Parse(text, CultureInfo.InvariantCulture));
                 case "REAL":
+                case "REAL_BYTES":
                     return BitConverter.GetBytes(float.Parse(text, CultureInfo.InvariantCulture));
                 case "STRING":
                     return BitConverter.GetBytes((ushort)text.Length).Concat(Encoding.ASCII.GetBytes(text)).ToArray();

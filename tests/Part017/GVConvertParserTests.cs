@@ -32,12 +32,14 @@ namespace BRARAREL.Tests.Part017
             Assert.Equal("ReadPort", (string)json["actions"]["InitViewActionAction1_0"]["value"]);
         }
 
+        // A wizard button without an attribute the converter reads is reported with its line.
         [Fact]
-        public void ParseGeneratedViewFile_FileBreakingSchema_Throws()
+        public void ParseGeneratedWizardFile_FileBreakingSchema_Throws()
         {
-            var error = Assert.Throws<PRIVADORXmlSchemaException>(() => new GVConvertParser().ParseGeneratedViewFile(DataFile("GV_BrokenSchema.xml")));
+            var error = Assert.Throws<PRIVADORXmlSchemaException>(() => new GVConvertParser().ParseGeneratedWizardFile(DataFile("GW_BrokenSchema.xml")));
 
-            Assert.Contains("'Value'", error.Message);
+            Assert.Contains("'IsVisible'", error.Message);
+            Assert.Contains("(line: 8)", error.Message);
         }
 
         // The wizard's transition after a button with an action may test the action's result.

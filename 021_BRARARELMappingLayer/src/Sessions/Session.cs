@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 using BRARAREL.Common.Base;
 using BRARAREL.Common.Interfaces.Clipboard;
 using BRARAREL.Common.Logging;
@@ -27,6 +28,7 @@ namespace BRARAREL.MappingLayer.Sessions
         private readonly ConcurrentDictionary<string, EndpointSet> m_requestedEndpoints = new ConcurrentDictionary<string, EndpointSet>();
         private readonly ConcurrentDictionary<string, bool> m_loadedViews = new ConcurrentDictionary<string, bool>();
         private readonly ConcurrentDictionary<string, string> m_customEndpointDefinitions = new ConcurrentDictionary<string, string>();
+        private readonly ConcurrentDictionary<string, string[]> m_viewHelpers = new ConcurrentDictionary<string, string[]>();
         private readonly List<string> m_events = new List<string>();
         private readonly List<Task> m_focusTasks = new List<Task>();
         private readonly EventTimerManager m_eventTimerManager;
@@ -90,7 +92,9 @@ namespace BRARAREL.MappingLayer.Sessions
             string file = FindEndpointDefinitionFile(viewId);
             if (file != null)
             {
-                WebTechUDCWrapper.EndPointConnector.LoadBackEndServicesEndpointsFromFile(this, file, viewId);
+                XDocument document = WebTechUDCWrapper.EndPointConnector.LoadBackEndServicesEndpointsFromFile(this, file, viewId).GetRootDocument();
+                m_viewHelpers[viewId] = document.Descendants(Constants.ATTRIBUTE_NAMES_ED.CUSTOM_HELPERS).Elements(Constants.ATTRIBUTE_NAMES_ED.CUSTOM_HELPER)
+                    .Select(helper => helper.Attribute(Constants.ATTRIBUTE_NAMES_ED.CUSTOM_HELPER_ID).Value).ToArray();
             }
             else
             {
@@ -281,6 +285,15 @@ namespace BRARAREL.MappingLayer.Sessions
         {
             LoadEndpointDefinition(viewId);
             m_eventTimerManager.StartTimers(IncludeUsedInViews.GetViewId(viewId));
+            // the helpers the view's endpoint definition lists are there when it opens, made in their listed order
+            string definitionViewId = IncludeUsedInViews.GetViewId(viewId);
+            if (m_viewHelpers.TryGetValue(m_customEndpointDefinitions.TryGetValue(definitionViewId, out string customViewId) ? customViewId : definitionViewId, out string[] helperIds))
+            {
+                foreach (string helperId in helperIds)
+                {
+                    Startpoints.GetStartpoint(helperId, SessionId);
+                }
+            }
             foreach (Startpoint startpoint in Startpoints.Collection.Values)
             {
                 startpoint.OnViewOpen(viewId);

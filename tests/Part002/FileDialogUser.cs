@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace BRARAREL.Tests.Part002
@@ -28,6 +29,17 @@ namespace BRARAREL.Tests.Part002
                 dialog.ActiveControl.Text = path;
                 ((Button)dialog.AcceptButton).PerformClick();
             }));
+        }
+
+        /// <summary>
+        /// Starts what shows the dialog on a thread of its own (the dialog holds the thread it is shown on, as the host's
+        /// does), chooses the path in it and gives what that gave.
+        /// </summary>
+        public static async Task<T> Choose<T>(string path, Func<Task<T>> shows)
+        {
+            Task<T> running = Task.Run(shows);
+            Choose(path);
+            return await running.ConfigureAwait(false);
         }
     }
 }

@@ -41,29 +41,19 @@ namespace BRARAREL.Tests.Part002
             return m_core.Send(device.Session, type, Endpoint(endpointsAndParameters));
         }
 
-        /// <summary>
-        /// An action that opens a file dialog, the given path chosen in it.
-        /// </summary>
-        private async Task ActionWithDialog(ModuleSession device, string endpoint, string path)
-        {
-            Task<IDictionary<string, object>> action = Task.Run(() => Send(device, "action", endpoint, Endpoint()));
-            FileDialogUser.Choose(path);
-            await action;
-        }
-
         [Fact]
         public async Task ImportAndExport_KeepALocalFileInTheProjectAndWriteItBackZipped()
         {
             var device = new ModuleSession(m_core, "DiscreteIOModule.json", "{Files}");
             string zip = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");
 
-            Task wrongType = ActionWithDialog(device, "FT_Import", Path.Combine(Data, "PointLabels.txt"));
+            Task wrongType = FileDialogUser.Choose(Path.Combine(Data, "PointLabels.txt"), () => device.Action("FT_Import"));
             IDictionary<string, object> warning = m_core.NextPush(device.Session, "dialog");
             await m_core.PopupResponse(new Dictionary<string, object> { { "RequestId", warning["requestId"] }, { "Action", "3" } });
             await wrongType;
             bool keptWrongType = device.Module.Data.ExtendedProperties.ContainsKey("PointLabels");
-            await ActionWithDialog(device, "FT_Import", Path.Combine(Data, "PointLabels.cfg"));
-            await ActionWithDialog(device, "FT_Export", zip);
+            await FileDialogUser.Choose(Path.Combine(Data, "PointLabels.cfg"), () => device.Action("FT_Import"));
+            await FileDialogUser.Choose(zip, () => device.Action("FT_Export"));
 
             Assert.Contains("cfg", Newtonsoft.Json.JsonConvert.SerializeObject(warning));
             Assert.False(keptWrongType);

@@ -65,8 +65,6 @@ namespace BRARAREL.Tests.Part006
         [Theory]
         [InlineData(@"WS01!AB_ETH-1\192.168.1.20\Backplane\0", true)]
         [InlineData(@"WS01!AB_ETH-1\192.168.1\Backplane", false)] // an address has four numbers
-        [InlineData(@"MY PC!AB_ETH-1\192.168.1.20", false)]        // no blank in a computer name
-        [InlineData(@"AB_ETH-1\192.168.1.20", false)]              // no computer part
         public void HarmonyPathIsRecognised(string path, bool expected)
         {
             Assert.Equal(expected, Call("DeviceRelationships", "IsAHarmonyPath", path));

@@ -13,6 +13,7 @@ using BRARAREL.Tests.Part021;
 using Host;
 using Interop.PSInterfaces;
 using Interop.ViewServicesInterfaces;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using static BRARAREL.Tests.Part021.CoreFixture;
 
@@ -143,20 +144,15 @@ namespace BRARAREL.Tests.Part012
         {
             string url = m_host.Services.GetURL();
             Assert.EndsWith("/?sessionId=" + m_host.SessionId, url);
+            string answer;
             using (var client = new WebClient())
             {
-                Assert.Contains("\"status\":200", client.UploadString(new Uri(new Uri(url), "/request"),
-                    "{\"type\":\"view_open\",\"sessionId\":\"" + m_host.SessionId + "\",\"viewType\":\"{Common}\"}"));
+                answer = client.UploadString(new Uri(new Uri(url), "/request"),
+                    "{\"type\":\"get\",\"sessionId\":\"" + m_host.SessionId + "\",\"endPoints\":{\"WTUDC_DeviceImage\":{}}}");
             }
-        }
 
-        // the components are looked up below the program files folder, where nothing is installed here
-        [Fact]
-        public void ComponentVersions_AreEmptyWithoutTheInstalledComponents()
-        {
-            Assert.Equal(Constants.H_RESULT.S_OK, m_host.Services.GetPrivadorCoreVersion(out string core));
-            Assert.Equal(Constants.H_RESULT.S_OK, m_host.Services.GetPrivadorAopComponentVersion(out string aop));
-            Assert.Equal(string.Empty, core + aop);
+            string image = (string)JObject.Parse(answer)["values"]["WTUDC_DeviceImage"]["value"][0];
+            Assert.EndsWith(Convert.ToBase64String(File.ReadAllBytes(Path.Combine(HostFixture.Profile, "DeviceImage.svg"))), image);
         }
 
         [Fact]

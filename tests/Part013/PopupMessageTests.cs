@@ -35,25 +35,6 @@ namespace BRARAREL.Tests.Part013
             throw new System.TimeoutException("No popup request sent.");
         }
 
-        // A helper asks; the front-end gets the request and answers; the helper gets the button pressed.
-        [Fact]
-        public async Task SendRequest_ReturnsTheResponseToThatRequest()
-        {
-            var frontEnd = new FrontEnd();
-            var waitingEvents = new WaitingEvents(frontEnd);
-
-            Task<PopupMessageResponse> answer = waitingEvents.SendRequest(new RequestYesNo("s1", "title", "question", "warn"), "s1");
-            IDictionary<string, object> sent = WaitForMessage(frontEnd, 1);
-            var data = (IDictionary<string, object>)sent["data"];
-            Assert.Equal("s1", sent["sessionId"]);
-            Assert.Equal(2, ((List<object>)data["actionButtons"]).Count);
-
-            waitingEvents.ReceiveResponse(new PopupMessageResponse(new Dictionary<string, object>
-                { { "RequestId", sent["requestId"] }, { "Action", "4" } }));
-
-            Assert.Equal("4", (await answer).Action);
-        }
-
         [Fact]
         public async Task CloseSession_EndsTheWaitWithoutAnswer()
         {

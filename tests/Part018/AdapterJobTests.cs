@@ -1,7 +1,6 @@
-using System.Collections.Generic;
 using System.Threading.Tasks;
 using BRARAREL.Common.PublicConstants;
-using BRARAREL.Tests.Part019;
+using BRARAREL.Tests.Part016;
 using BRARAREL.Tests.Part021;
 using Xunit;
 
@@ -21,22 +20,22 @@ namespace BRARAREL.Tests.Part018
             m_core = core;
         }
 
-        internal static StandIn Open(CoreFixture core, string viewType)
+        internal static ModuleSession Open(CoreFixture core, string viewType)
         {
-            StandIn standIn = StandIn.Open(core);
-            core.Send(standIn.Session, "view_open", null, new Dictionary<string, object> { { "viewType", viewType } }).Wait();
+            ModuleSession standIn = ModuleSession.Open(core, "{Common}");
+            standIn.OpenView(viewType);
             return standIn;
         }
 
         [Fact]
         public async Task InternetProtocol_SetsAddressAndHostNameOfOnePort()
         {
-            StandIn standIn = Open(m_core, "{InternetProtocol}");
+            ModuleSession standIn = Open(m_core, "{InternetProtocol}");
             await standIn.Set("IP_IPAddress", "portName", "A", "newValue", "192.168.1.50");
             await standIn.Set("IP_HostName", "portName", "A", "newValue", "press7");
             var set = await standIn.Action("IP_Set", "portName", "A");
 
-            Assert.Equal(true, StandIn.Value(set, "IP_Set"));
+            Assert.Equal(true, ModuleSession.Value(set, "IP_Set"));
             Assert.Equal(3232235826u, standIn.Module.TcpIp[0].Attribute("IPAddress").Value);
             Assert.Equal("press7", await standIn.Read("IP_HostName", "portName", "A"));
             Assert.Equal("192.168.2.20", await standIn.Read("IP_IPAddress", "portName", "B"));
@@ -46,14 +45,14 @@ namespace BRARAREL.Tests.Part018
         [Fact]
         public async Task PortConfiguration_SetsSpeedAndEnableOfEachPort()
         {
-            StandIn standIn = Open(m_core, "{PortConfiguration}");
+            ModuleSession standIn = Open(m_core, "{PortConfiguration}");
             await standIn.Set("PC_AutoNegotiate", "portNumber", 0, "newValue", false);
             await standIn.Set("PC_Choice", "portNumber", 0, "attributeName", "Forced_Iface_Speed", "newValue", 10);
             await standIn.Set("PC_Enable", "portNumber", 1, "newValue", false);
             var set = standIn.Action("PC_Set");
             standIn.Answer(Dialogs.YES_VALUE);
 
-            Assert.Equal(true, StandIn.Value(await set, "PC_Set"));
+            Assert.Equal(true, ModuleSession.Value(await set, "PC_Set"));
             Assert.Equal("10 Mbps", await standIn.Read("PC_Current", "portNumber", 0, "attributeName", "Current_Iface_Speed"));
             Assert.Equal(false, standIn.Module.Links[1].Object.GetRaw("LinkStatus"));
             Assert.Equal(true, await standIn.Read("PC_ResetRequired"));
@@ -62,7 +61,7 @@ namespace BRARAREL.Tests.Part018
         [Fact]
         public async Task PortDiagnostics_ResetsTheCountersOfOnePort()
         {
-            StandIn standIn = Open(m_core, "{PortDiagnostics}");
+            ModuleSession standIn = Open(m_core, "{PortDiagnostics}");
             await standIn.Action("PDD_ResetCounters", "portNumber", 1);
 
             Assert.Equal(0u, await standIn.Read("PDD_Counter", "portNumber", 1, "attributeName", "In_Errors"));
@@ -72,7 +71,7 @@ namespace BRARAREL.Tests.Part018
         [Fact]
         public async Task Network_ClearsRapidFaultsAndDisablesTheSupervisor()
         {
-            StandIn standIn = Open(m_core, "{Network}");
+            ModuleSession standIn = Open(m_core, "{Network}");
             await standIn.Action("NET_ClearFaults");
             var set = standIn.Set("NET_SupervisorMode", "newValue", false);
             standIn.Answer(Dialogs.YES_VALUE);
@@ -88,11 +87,11 @@ namespace BRARAREL.Tests.Part018
         [Fact]
         public async Task DeviceLevelRing_CommitsASupervisorParameterWithinItsRange()
         {
-            StandIn standIn = Open(m_core, "{DeviceLevelRing}");
+            ModuleSession standIn = Open(m_core, "{DeviceLevelRing}");
             await standIn.Set("DLR_Parameter", "attributeName", "Supervisor_Precedence", "newValue", 200);
             var commit = await standIn.Action("DLR_Commit");
 
-            Assert.Equal(true, StandIn.Value(commit, "DLR_Commit"));
+            Assert.Equal(true, ModuleSession.Value(commit, "DLR_Commit"));
             Assert.Equal((byte)200, await standIn.Read("DLR_Parameter", "attributeName", "Supervisor_Precedence"));
             Assert.Equal(200, await standIn.Read("DLR_BeaconIntervalMin"));
             Assert.Equal(500000, await standIn.Read("DLR_BeaconTimeoutMax"));

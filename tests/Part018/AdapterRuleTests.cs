@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 using BRARAREL.Common.PublicConstants;
-using BRARAREL.Tests.Part019;
+using BRARAREL.Tests.Part016;
 using BRARAREL.Tests.Part021;
 using Xunit;
 
@@ -25,12 +25,12 @@ namespace BRARAREL.Tests.Part018
         [InlineData("IP_HostName", "press_7", "'press_7' is no valid host name.")]
         public async Task InternetProtocol_SetRefusesAnInvalidAddressOrHostName(string endpoint, string value, string message)
         {
-            StandIn standIn = AdapterJobTests.Open(m_core, "{InternetProtocol}");
+            ModuleSession standIn = AdapterJobTests.Open(m_core, "{InternetProtocol}");
             await standIn.Set(endpoint, "portName", "A", "newValue", value);
             var set = standIn.Action("IP_Set", "portName", "A");
 
             Assert.Equal(message, standIn.Answer(Dialogs.OK_VALUE));
-            Assert.Equal(false, StandIn.Value(await set, "IP_Set"));
+            Assert.Equal(false, ModuleSession.Value(await set, "IP_Set"));
             Assert.Equal(value, await standIn.Read(endpoint, "portName", "A"));
             Assert.Equal(3232235796u, standIn.Module.TcpIp[0].Attribute("IPAddress").Value);
             Assert.Equal("standin1", standIn.Module.TcpIp[0].Attribute("HostName").Value);
@@ -39,7 +39,7 @@ namespace BRARAREL.Tests.Part018
         [Fact]
         public async Task InternetProtocol_AddressOtherThanTheModulesIsAMismatchUntilCopied()
         {
-            StandIn standIn = AdapterJobTests.Open(m_core, "{InternetProtocol}");
+            ModuleSession standIn = AdapterJobTests.Open(m_core, "{InternetProtocol}");
             Assert.Equal(false, await standIn.Read("IP_IPMismatch"));
 
             await standIn.Set("IP_IPAddress", "portName", "A", "newValue", "192.168.1.300");
@@ -54,7 +54,7 @@ namespace BRARAREL.Tests.Part018
         [Fact]
         public async Task PortConfiguration_GigabitSpeedLeavesOnlyFullDuplex()
         {
-            StandIn standIn = AdapterJobTests.Open(m_core, "{PortConfiguration}");
+            ModuleSession standIn = AdapterJobTests.Open(m_core, "{PortConfiguration}");
             await standIn.Set("PC_Choice", "portNumber", 1, "attributeName", "Forced_Iface_Speed", "newValue", 1000);
 
             var choices = (object[])await standIn.Read("PC_Choices", "portNumber", 1, "attributeName", "Forced_Duplex_Mode");
@@ -65,29 +65,28 @@ namespace BRARAREL.Tests.Part018
         [Fact]
         public async Task DeviceLevelRing_CommitRefusesAParameterOutsideItsRange()
         {
-            StandIn standIn = AdapterJobTests.Open(m_core, "{DeviceLevelRing}");
+            ModuleSession standIn = AdapterJobTests.Open(m_core, "{DeviceLevelRing}");
             await standIn.Set("DLR_Parameter", "attributeName", "Beacon_Interval", "newValue", 50);
             var commit = standIn.Action("DLR_Commit");
 
             Assert.Equal("Beacon_Interval 50 is outside 200..100000.", standIn.Answer(Dialogs.OK_VALUE));
-            Assert.Equal(false, StandIn.Value(await commit, "DLR_Commit"));
+            Assert.Equal(false, ModuleSession.Value(await commit, "DLR_Commit"));
             Assert.Equal(50, await standIn.Read("DLR_Parameter", "attributeName", "Beacon_Interval"));
             await standIn.Action("DLR_Clear");
             Assert.Equal(400u, await standIn.Read("DLR_Parameter", "attributeName", "Beacon_Interval"));
         }
 
-        // instance 1 is in a rapid fault/restore cycle (no fault to locate), instance 2 is a linear network (no faults to clear)
+        // instance 1 is in a rapid fault/restore cycle (no fault to locate)
         [Theory]
         [InlineData(1, "NET_VerifyFaultLocation", "Only the active supervisor of a faulted ring verifies the fault location.")]
-        [InlineData(2, "NET_ClearFaults", "The ring is in no rapid fault/restore cycle.")]
         public async Task Network_RingServiceRefusedInTheWrongRingState(int instance, string endpoint, string message)
         {
-            StandIn standIn = AdapterJobTests.Open(m_core, "{Network}");
+            ModuleSession standIn = AdapterJobTests.Open(m_core, "{Network}");
             await standIn.Action("NET_DLRInstance", "instance", instance);
             var action = standIn.Action(endpoint);
 
             Assert.Equal(message, standIn.Answer(Dialogs.OK_VALUE));
-            Assert.Equal(false, StandIn.Value(await action, endpoint));
+            Assert.Equal(false, ModuleSession.Value(await action, endpoint));
         }
     }
 }

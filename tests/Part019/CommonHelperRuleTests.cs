@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using BRARAREL.Tests.Part016;
 using BRARAREL.Tests.Part021;
 using Interop.ModuleServicesInterfaces;
 using Interop.PSInterfaces;
@@ -25,25 +26,25 @@ namespace BRARAREL.Tests.Part019
         [Fact]
         public async Task Apply_DecliningTheBumpyConfirmationLeavesTheEditUnapplied()
         {
-            StandIn device = StandIn.Open(m_core);
+            ModuleSession device = ModuleSession.Open(m_core, "{Common}");
             await device.Set("CFG_Value", "member", "Ch0.Filter", "newValue", 100);
 
             Task<IDictionary<string, object>> apply = device.Action("CMN_Apply");
             Assert.Equal("dialog.bumpyText", device.Answer("4"));
 
-            Assert.Equal(false, StandIn.Value(await apply, "CMN_Apply"));
+            Assert.Equal(false, ModuleSession.Value(await apply, "CMN_Apply"));
             Assert.True(device.Module.ConfigTag.get_IsMemberDirty("Ch0.Filter"));
         }
 
         [Fact]
         public async Task Apply_OfANewModuleOnlineCreatesItInhibitedWhenAsked()
         {
-            StandIn device = StandIn.Open(m_core, data => data.Host.NewModule = true);
+            ModuleSession device = ModuleSession.Open(m_core, "{Common}", data => data.Host.NewModule = true);
 
             Task<IDictionary<string, object>> apply = device.Action("CMN_Apply");
             Assert.Equal("dialog.createOnlineText", device.Answer("100"));
 
-            Assert.Equal(true, StandIn.Value(await apply, "CMN_Apply"));
+            Assert.Equal(true, ModuleSession.Value(await apply, "CMN_Apply"));
             Assert.True(device.Module.Data.Host.Inhibit);
             Assert.False(device.Module.NewModule);
         }
@@ -51,27 +52,27 @@ namespace BRARAREL.Tests.Part019
         [Fact]
         public async Task Apply_AsksBeforeUninhibitingAndBeforeJoiningExternalChanges()
         {
-            StandIn device = StandIn.Open(m_core, data => { data.Host.Inhibit = true; data.Host.DataExternallyChanged = true; });
+            ModuleSession device = ModuleSession.Open(m_core, "{Common}", data => { data.Host.Inhibit = true; data.Host.DataExternallyChanged = true; });
             device.Module.Inhibit = false;
 
             Task<IDictionary<string, object>> apply = device.Action("CMN_Apply");
             Assert.Equal("dialog.uninhibitText", device.Answer("1"));
             Assert.Equal("dialog.confirmExternalChangesText", device.Answer("2"));
 
-            Assert.Equal(false, StandIn.Value(await apply, "CMN_Apply"));
+            Assert.Equal(false, ModuleSession.Value(await apply, "CMN_Apply"));
             Assert.True(device.Module.Data.Host.Inhibit);
         }
 
         [Fact]
         public async Task Apply_OfAMemberOutOfRangeShowsTheValidationErrorAndAppliesNothing()
         {
-            StandIn device = StandIn.Open(m_core, data => data.Host.Mode = PSLgxMode.PSLanlerixOfflineMode);
+            ModuleSession device = ModuleSession.Open(m_core, "{Common}", data => data.Host.Mode = PSLgxMode.PSLanlerixOfflineMode);
             await device.Set("CFG_Value", "member", "Ch0.Filter", "newValue", 5000);
 
             Task<IDictionary<string, object>> apply = device.Action("CMN_Apply");
             Assert.Equal("The value 5000 of Ch0.Filter is out of range (0..1000).", device.Answer("3"));
 
-            Assert.Equal(false, StandIn.Value(await apply, "CMN_Apply"));
+            Assert.Equal(false, ModuleSession.Value(await apply, "CMN_Apply"));
             Assert.True(device.Module.IsDirty);
         }
 
@@ -85,7 +86,7 @@ namespace BRARAREL.Tests.Part019
         public async Task Identity_OfTheModuleInTheSlotGivesStatusAndMismatchText(int productCode, int minorRevision, KeyingID keying,
             PSLgxMode mode, int status, bool mismatch, string text)
         {
-            StandIn device = StandIn.Open(m_core, data =>
+            ModuleSession device = ModuleSession.Open(m_core, "{Common}", data =>
             {
                 data.Device = productCode == 0 ? null : new HostModule.IdentityData { VendorID = 1, ProductType = 7, ProductCode = productCode, MajorRevision = 2, MinorRevision = minorRevision };
                 data.Identity.Keying = keying;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading.Tasks;
+using BRARAREL.Tests.Part016;
 using BRARAREL.Tests.Part021;
 using Interop.PSInterfaces;
 using Xunit;
@@ -24,7 +25,7 @@ namespace BRARAREL.Tests.Part019
         [Fact]
         public async Task ControllerState_GivesModeStatusAndTheIdentityMismatchText()
         {
-            StandIn device = StandIn.Open(m_core, data => data.Device.MajorRevision = 3);
+            ModuleSession device = ModuleSession.Open(m_core, "{Common}", data => data.Device.MajorRevision = 3);
 
             Assert.Equal(1, Convert.ToInt32(await device.Read("CMN_ModuleIdentity")));
             Assert.Equal(true, await device.Read("CMN_ControllerOnline"));
@@ -37,14 +38,14 @@ namespace BRARAREL.Tests.Part019
         [Fact]
         public async Task Apply_AfterConfirmationsAppliesTheEditedMember()
         {
-            StandIn device = StandIn.Open(m_core);
+            ModuleSession device = ModuleSession.Open(m_core, "{Common}");
             await device.Set("CFG_Value", "member", "Ch0.Filter", "newValue", 100);
 
             Task<IDictionary<string, object>> apply = device.Action("CMN_Apply");
             Assert.Equal("dialog.bumpyText", device.Answer("1"));
             Assert.Equal("dialog.inhibitText", device.Answer("6"));
 
-            Assert.Equal(true, StandIn.Value(await apply, "CMN_Apply"));
+            Assert.Equal(true, ModuleSession.Value(await apply, "CMN_Apply"));
             Assert.False(device.Module.IsDirty);
             Assert.Equal(100, await device.Read("CFG_Value", "member", "Ch0.Filter"));
         }
@@ -52,11 +53,11 @@ namespace BRARAREL.Tests.Part019
         [Fact]
         public async Task OkAndCancel_ApplyOrDropTheEditsAndCloseTheAddOn()
         {
-            StandIn offline = StandIn.Open(m_core, data => data.Host.Mode = PSLgxMode.PSLanlerixOfflineMode);
+            ModuleSession offline = ModuleSession.Open(m_core, "{Common}", data => data.Host.Mode = PSLgxMode.PSLanlerixOfflineMode);
             await offline.Set("CFG_Value", "member", "Ch1.Filter", "newValue", 30);
-            Assert.Equal(true, StandIn.Value(await offline.Action("CMN_Ok"), "CMN_Ok"));
+            Assert.Equal(true, ModuleSession.Value(await offline.Action("CMN_Ok"), "CMN_Ok"));
 
-            StandIn other = StandIn.Open(m_core);
+            ModuleSession other = ModuleSession.Open(m_core, "{Common}");
             await other.Set("CFG_Value", "member", "Ch1.Filter", "newValue", 30);
             await other.Action("CMN_Cancel");
 
@@ -70,7 +71,7 @@ namespace BRARAREL.Tests.Part019
         [Fact]
         public async Task Topology_GivesPortsAddressesRedundancyAndGateways()
         {
-            StandIn device = StandIn.Open(m_core, data => data.Ports[0].Address = "plc-a");
+            ModuleSession device = ModuleSession.Open(m_core, "{Common}", data => data.Ports[0].Address = "plc-a");
 
             Assert.Equal("mainFrame.hostname", await device.Read("TOP_UpstreamPortLabel"));
             Assert.Equal("plc-a", await device.Read("TOP_UpstreamPortValue"));
@@ -84,8 +85,8 @@ namespace BRARAREL.Tests.Part019
         [Fact]
         public async Task Safety_LocksWithoutAccessAndGivesTheNetworkNumberText()
         {
-            StandIn locked = StandIn.Open(m_core, data => data.Safety.CanAccess = false);
-            StandIn open = StandIn.Open(m_core);
+            ModuleSession locked = ModuleSession.Open(m_core, "{Common}", data => data.Safety.CanAccess = false);
+            ModuleSession open = ModuleSession.Open(m_core, "{Common}");
 
             DateTime time = new DateTime(1972, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddDays(0x3C1A).AddMilliseconds(0x0203A4F1).ToLocalTime();
             Assert.Equal(true, await locked.Read("SAF_SafetySecured"));
@@ -96,12 +97,12 @@ namespace BRARAREL.Tests.Part019
         [Fact]
         public async Task TagMembers_AreReadAndWrittenInConfigurationAndOutputTags()
         {
-            StandIn device = StandIn.Open(m_core);
+            ModuleSession device = ModuleSession.Open(m_core, "{Common}");
             var set = await device.Set("CFG_Value", "member", "Ch1.Filter", "newValue", 40);
             await device.Set("CFG_Choice", "member", "Ch0.Range", "newValue", "-10..10 V");
             await device.Set("OUT_Value", "member", "O.Ch1Data", "newValue", 7);
 
-            Assert.Equal(true, StandIn.Value(set, "CFG_Value", "dirtyState"));
+            Assert.Equal(true, ModuleSession.Value(set, "CFG_Value", "dirtyState"));
             Assert.Equal(40, await device.Read("CFG_Value", "member", "Ch1.Filter"));
             Assert.Equal("-10..10 V", await device.Read("CFG_Choice", "member", "Ch0.Range"));
             Assert.Equal(2, device.Module.ConfigTag.get_EnumValue("Ch0.Range"));
@@ -111,19 +112,19 @@ namespace BRARAREL.Tests.Part019
         [Fact]
         public async Task AssemblyAttributes_AreReadFromTheLastRefresh()
         {
-            StandIn device = StandIn.Open(m_core);
+            ModuleSession device = ModuleSession.Open(m_core, "{Common}");
             Assert.Equal(12L, await device.Read("ASM_Attribute", "assembly", "Status", "attribute", "Counter"));
 
             device.Module.AssemblyInfos["Status"].DeviceValues["Counter"] = 13L;
             Assert.Equal(12L, await device.Read("ASM_Attribute", "assembly", "Status", "attribute", "Counter"));
-            Assert.Equal(true, StandIn.Value(await device.Action("ASM_Refresh", "assembly", "Status"), "ASM_Refresh"));
+            Assert.Equal(true, ModuleSession.Value(await device.Action("ASM_Refresh", "assembly", "Status"), "ASM_Refresh"));
             Assert.Equal(13L, await device.Read("ASM_Attribute", "assembly", "Status", "attribute", "Counter"));
         }
 
         [Fact]
         public async Task Converters_TurnEndpointValuesIntoText()
         {
-            StandIn device = StandIn.Open(m_core);
+            ModuleSession device = ModuleSession.Open(m_core, "{Common}");
 
             Assert.Equal("value.true", await device.Read("CMN_ControllerOnlineText"));
             Assert.Equal("2.005", await device.Read("CMN_Revision"));

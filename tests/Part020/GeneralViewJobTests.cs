@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using BRARAREL.Tests.Part016;
 using BRARAREL.Tests.Part021;
 using Interop.ModuleServicesInterfaces;
 using Interop.PSInterfaces;
@@ -24,7 +25,7 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task Frame_ShowsBannerAndTreeAndAppliesOrCancels()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{Frame}", data => data.Host.Mode = PSLgxMode.PSLanlerixOfflineMode);
+            ModuleSession device = ModuleSession.Open(m_core, "{Frame}", data => data.Host.Mode = PSLgxMode.PSLanlerixOfflineMode);
             device.OpenView("{ModuleDefinition}");
             await device.Set("DT_Name", "newValue", "Pump_3");
             JToken navigation = JToken.FromObject(await m_core.Navigation(new Dictionary<string, object> { { "sessionId", device.Session.SessionId } }));
@@ -32,7 +33,7 @@ namespace BRARAREL.Tests.Part020
             Assert.Equal("SI-100, Pump_3", await device.Read("FRM_BannerName"));
             Assert.Equal("Offline", await device.Read("FRM_ConnectionStatus"));
             Assert.Equal("mainFrame.raTree.general", (string)navigation["data"][0]["label"]);
-            Assert.Equal(true, await device.Run("FRM_Apply"));
+            Assert.Equal(true, await device.Act("FRM_Apply"));
             Assert.Equal("Pump_3", device.Module.Data.Identity.UserName);
             await device.Action("FRM_Cancel");
             Assert.True(device.View.Closed);
@@ -41,21 +42,21 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task ModuleDefinition_AppliesEditsAndRedefinesAfterConfirmation()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{ModuleDefinition}", data => data.Identity.Role = ModuleRole.ModuleRoleAdapter);
+            ModuleSession device = ModuleSession.Open(m_core, "{ModuleDefinition}", data => data.Identity.Role = ModuleRole.ModuleRoleAdapter);
             await device.Action("DT_Open");
             await device.Set("DT_MinorRevision", "newValue", 6);
             await device.Set("DT_Keying", "newValue", (int)KeyingID.eExact);
             await device.Set("DT_Address", "newValue", "192.168.1.50");
             await device.Set("DT_ChassisSize", "newValue", 7);
 
-            Assert.Equal("DEVICE_TYPE_NO_CHANGE", await device.Run("DT_Apply"));
+            Assert.Equal("DEVICE_TYPE_NO_CHANGE", await device.Act("DT_Apply"));
             Assert.Equal(6, device.Module.MinorRevision);
             Assert.Equal(KeyingID.eExact, device.Module.KeyingID);
             Assert.Equal("192.168.1.50", device.Module.PortByNumber(1).Address);
             Assert.Equal(7, device.Module.DownstreamBus.Size);
 
             await device.Set("DT_Series", "newValue", "A");
-            Task<object> apply = device.Run("DT_Apply");
+            Task<object> apply = device.Act("DT_Apply");
             Assert.Equal("dialog.applyChangesText", device.Answer("1"));
             Assert.Equal("DEVICE_TYPE_CHANGED", await apply);
             Assert.Equal(1, device.Module.MajorRevision);
@@ -64,14 +65,14 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task ChangeType_MakesTheModuleTheChosenType()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{ChangeType}", data => data.Host.Mode = PSLgxMode.PSLanlerixOfflineMode);
+            ModuleSession device = ModuleSession.Open(m_core, "{ChangeType}", data => data.Host.Mode = PSLgxMode.PSLanlerixOfflineMode);
             await device.Action("CT_ControllerState");
             var types = (object[])await device.Read("CT_TypeList");
             await device.Set("CT_Type", "newValue", 102);
 
             Assert.Equal("SI-102 Stand-in Module, 16 Channels", ((IDictionary<string, object>)types[1])["label"]);
             Assert.Equal(2, await device.Read("CT_MajorRevision"));
-            Assert.Equal(true, await device.Run("CT_Ok"));
+            Assert.Equal(true, await device.Act("CT_Ok"));
             Assert.Equal("SI-102", device.Module.CatalogNumber);
             Assert.Equal(102, device.Module.ProductCode);
         }
@@ -79,7 +80,7 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task Connections_SetRpiCastAndInhibit()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{Connection}");
+            ModuleSession device = ModuleSession.Open(m_core, "{Connection}");
             await device.Set("CON_RPI", "index", 0, "newValue", 12.5);
             await device.Set("CON_Cast", "index", 0, "newValue", 1);
             await device.Set("CON_Inhibit", "newValue", true);
@@ -96,21 +97,21 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task DeviceInformation_ReadsFaultsAndRunsTheDeviceServices()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{DeviceInformation}");
+            ModuleSession device = ModuleSession.Open(m_core, "{DeviceInformation}");
             Assert.Equal(true, await device.Read("DI_Available", "attribute", "Manufacture Date"));
-            Assert.Equal(true, await device.Run("DI_Refresh"));
+            Assert.Equal(true, await device.Act("DI_Refresh"));
 
             Assert.Equal("Recoverable", await device.Read("DI_Fault", "kind", "Minor"));
             Assert.Equal("Standby", await device.Read("DI_ProtectionMode"));
             Assert.Equal("2023-01-01", await device.Read("DI_ManufactureDate"));
-            Assert.Equal(true, await device.Run("DI_ClearFaults"));
+            Assert.Equal(true, await device.Act("DI_ClearFaults"));
             Assert.Equal("None", await device.Read("DI_Fault", "kind", "Minor"));
 
             await device.Set("DI_BlinkMinutes", "newValue", 1);
             await device.Set("DI_BlinkSeconds", "newValue", 10);
-            Assert.Equal(true, await device.Run("DI_Blink"));
+            Assert.Equal(true, await device.Act("DI_Blink"));
             Assert.Equal(70, device.Module.LedFlashSeconds);
-            Task<object> reset = device.Run("DI_Reset");
+            Task<object> reset = device.Act("DI_Reset");
             device.Answer("1");
             Assert.Equal(true, await reset);
             Assert.Equal(0, device.Module.LedFlashSeconds);
@@ -119,7 +120,7 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task Diagnostics_ReadsAssemblyAttributesOfTheLastRefresh()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{Diagnostics}");
+            ModuleSession device = ModuleSession.Open(m_core, "{Diagnostics}");
             Assert.Equal(12L, await device.Read("DD_Attribute", "assembly", "Status", "attribute", "Counter", "group", 0));
 
             device.Module.AssemblyInfos["Status"].DeviceValues["Counter"] = 13L;
@@ -132,7 +133,7 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task EventTriggers_ReadTriggerAndPatternFromTheOutputData()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{EventTriggers}");
+            ModuleSession device = ModuleSession.Open(m_core, "{EventTriggers}");
             var triggers = (object[])await device.Read("EV_TriggerList", "eventNumber", 0);
 
             Assert.Equal(1, await device.Read("EV_Trigger", "eventNumber", 0));
@@ -145,7 +146,7 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task SafetyNetworkNumber_ShowsGeneratesAndSetsTheNumber()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{SafetyNetworkNumber}");
+            ModuleSession device = ModuleSession.Open(m_core, "{SafetyNetworkNumber}");
             await device.Action("SNN_Open");
             Assert.Equal("3C1A_0203_A4F1", await device.Read("SNN_Number"));
             await device.Action("SNN_Generate");
@@ -155,10 +156,10 @@ namespace BRARAREL.Tests.Part020
             await device.Set("SNN_Format", "newValue", 1);
             await device.Set("SNN_Manual", "newValue", "42");
             Assert.Equal("0004_0000_002A", await device.Read("SNN_Number"));
-            Assert.Equal("SNN_SAFETY_UNLOCKED", await device.Run("SNN_Ok"));
+            Assert.Equal("SNN_SAFETY_UNLOCKED", await device.Act("SNN_Ok"));
             Assert.Equal("40000002A", device.Module.NetworkNumber);
 
-            Task<object> set = device.Run("SNN_Set");
+            Task<object> set = device.Act("SNN_Set");
             Assert.Equal("E2CBCD1B-9FAD-43DB-BF3A-BCFAC53EC27E.ConfirmMsg", device.Answer("1"));
             Assert.Equal(true, await set);
             Assert.Equal(device.Module.ProposedTUNID, device.Module.AppliedTUNID);
@@ -167,7 +168,7 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task TimeSync_ReadsPtpAndSwitchesItOff()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{TimeSync}");
+            ModuleSession device = ModuleSession.Open(m_core, "{TimeSync}");
             Assert.Equal(true, await device.Read("TS_PTPEnabled"));
             Assert.Equal(248, await device.Read("TS_Attribute", "attribute", "LocalClockClass"));
             Assert.Equal("Port A:", await device.Read("TS_PortLabel", "port", 1));

@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using BRARAREL.Tests.Part016;
 using BRARAREL.Tests.Part021;
 using Interop.PSInterfaces;
 using Xunit;
@@ -19,10 +22,19 @@ namespace BRARAREL.Tests.Part020
             m_core = core;
         }
 
+        /// <summary>
+        /// The error text of a request that the endpoint refused; null when it went through.
+        /// </summary>
+        private static string Error(IDictionary<string, object> response, string endpoint)
+        {
+            var values = (IDictionary<string, object[]>)((IDictionary<string, object>)response["values"])[endpoint];
+            return values.TryGetValue("errors", out object[] errors) ? errors.FirstOrDefault() as string : null;
+        }
+
         [Fact]
         public async Task Rpi_IsShownInMillisecondsOfTheConnectionsRangeAndStep()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{Connection}", data =>
+            ModuleSession device = ModuleSession.Open(m_core, "{Connection}", data =>
             {
                 data.Connections[0].RPIMin = 5000;
                 data.Connections[0].RPIResolution = 2500;
@@ -38,7 +50,7 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task SafetyNetworkNumber_TakesHexWithPrefixAndSeparatorsAndRejectsOtherText()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{SafetyNetworkNumber}");
+            ModuleSession device = ModuleSession.Open(m_core, "{SafetyNetworkNumber}");
             await device.Action("SNN_Open");
 
             await device.Set("SNN_Number", "newValue", "16#0004_0000_002A");
@@ -50,7 +62,7 @@ namespace BRARAREL.Tests.Part020
             Assert.Equal("E2CBCD1B-9FAD-43DB-BF3A-BCFAC53EC27E.UnrecognizedMessage", await device.Read("SNN_Warning"));
 
             await device.Set("SNN_Manual", "newValue", "0");
-            Task<object> ok = device.Run("SNN_Ok");
+            Task<object> ok = device.Act("SNN_Ok");
             Assert.Equal("E2CBCD1B-9FAD-43DB-BF3A-BCFAC53EC27E.InvalidNumberMsg", device.Answer("1"));
             Assert.Equal("SNN_INVALID", await ok);
             Assert.Equal("3C1A0203A4F1", device.Module.NetworkNumber);
@@ -59,7 +71,7 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task InputThePagesRefuse_LeavesTheModuleAsItWas()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{ModuleDefinition}", data => data.Host.Mode = PSLgxMode.PSLanlerixOfflineMode);
+            ModuleSession device = ModuleSession.Open(m_core, "{ModuleDefinition}", data => data.Host.Mode = PSLgxMode.PSLanlerixOfflineMode);
             device.OpenView("{Connection}");
             device.OpenView("{ChangeType}");
 
@@ -67,13 +79,13 @@ namespace BRARAREL.Tests.Part020
             var cast = await device.Set("CON_Cast", "index", 0, "newValue", 0);
             await device.Action("CT_ControllerState");
             await device.Set("CT_MajorRevision", "newValue", 5);
-            Task<object> changeType = device.Run("CT_Ok");
+            Task<object> changeType = device.Act("CT_Ok");
 
             Assert.Equal("dialog.changeTypeFailed", device.Answer("1", "title"));
             Assert.Equal(false, await changeType);
-            Assert.Equal("-1 is no choice of Counters.", GeneralDevice.Error(choice, "DT_AttributeValue"));
+            Assert.Equal("-1 is no choice of Counters.", Error(choice, "DT_AttributeValue"));
             Assert.Equal("1", await device.Read("DT_AttributeValue", "index", 2));
-            Assert.Equal("Invalid connection type:0", GeneralDevice.Error(cast, "CON_Cast"));
+            Assert.Equal("Invalid connection type:0", Error(cast, "CON_Cast"));
             Assert.Equal(2, await device.Read("CON_Cast", "index", 0));
             Assert.Equal("SI-100", device.Module.CatalogNumber);
         }
@@ -81,8 +93,8 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task DeviceServices_NeedTheConfiguredModuleInTheSlot()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{DeviceInformation}", data => data.Device.ProductCode = 101);
-            Task<object> clear = device.Run("DI_ClearFaults");
+            ModuleSession device = ModuleSession.Open(m_core, "{DeviceInformation}", data => data.Device.ProductCode = 101);
+            Task<object> clear = device.Act("DI_ClearFaults");
 
             Assert.Equal("dialog.moduleMismatch", device.Answer("1", "title"));
             Assert.Equal(false, await clear);

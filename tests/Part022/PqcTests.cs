@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using BRARAREL.Tests.Part002;
 using BRARAREL.Tests.Part021;
 using Xunit;
 
@@ -126,13 +127,13 @@ namespace BRARAREL.Tests.Part022
             string file = Path.Combine(Path.GetTempPath(), "Part022-" + Path.GetRandomFileName() + ".csv");
             TorbeVanDevice filter = Open("{PQCParameters}");
             await filter.Act("PQC_ParamInit");
-            Assert.Equal(true, await filter.ActWithFileDialog(file, "PQC_ParamFilePath", "checkExists", false));
+            Assert.Equal(true, await FileDialogUser.Choose(file, () => filter.Act("PQC_ParamFilePath", "checkExists", false)));
             Assert.Equal(true, await filter.Act("PQC_ParamFileOverwrite"));
             await filter.Progress("FileSave", "Completed.");
             Assert.Contains("574,CntCloseDelay,5", File.ReadAllLines(file));
 
             File.WriteAllLines(file, new[] { "575,CntOpenDelay,30", "601,ModbusBaud,960", "9999,NoSuchParameter,1", "572" });
-            Assert.Equal(true, await filter.ActWithFileDialog(file, "PQC_ParamFilePath", "checkExists", true));
+            Assert.Equal(true, await FileDialogUser.Choose(file, () => filter.Act("PQC_ParamFilePath", "checkExists", true)));
             Task<object> load = filter.Act("PQC_ParamFileLoad");
             Assert.Equal("Invalid parameter settings file.", filter.Answer("3"));
             await load;

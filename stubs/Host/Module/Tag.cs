@@ -34,8 +34,6 @@ namespace HostModule
         /// <summary>Number of event subscriptions of the tag's services component.</summary>
         public int Subscriptions { get; private set; }
 
-        public IEnumerable<string> MemberNames => m_members.Keys;
-
         public object get_Value(string memberName)
         {
             return m_values[Member(memberName)];

@@ -50,10 +50,6 @@ namespace Interop.SNNGen
 
         public string NetworkType { get; private set; } = string.Empty;
 
-        public string NodeNumber { get; private set; } = string.Empty;
-
-        public ulong SNN { get; private set; }
-
         public void GetCurrentIECDateTime(out uint time, out ushort date)
         {
             DateTime now = DateTime.UtcNow;
@@ -89,14 +85,13 @@ namespace Interop.SNNGen
             NetworkType = networkType ?? string.Empty;
         }
 
+        // 020 hands the generator the node number and the number it shows; nothing here reads them back.
         public void SetNodeNumber(string nodeNumber)
         {
-            NodeNumber = nodeNumber ?? string.Empty;
         }
 
         public void SetSNN(ulong snn)
         {
-            SNN = snn;
         }
     }
 }

@@ -41,7 +41,7 @@ namespace BRARAREL.Tests.Part020
         [Fact]
         public async Task ModuleDefinition_AppliesEditsAndRedefinesAfterConfirmation()
         {
-            GeneralDevice device = GeneralDevice.Open(m_core, "{ModuleDefinition}", data => data.Identity.Role = ModuleRole.ModuleRoleAdapter);
+            GeneralDevice device = GeneralDevice.Open(m_core, "{ModuleDefinition}", data => { data.Identity.Role = ModuleRole.ModuleRoleAdapter; data.Host.Mode = PSLgxMode.PSLanlerixOfflineMode; });
             await device.Action("DT_Open");
             await device.Set("DT_MinorRevision", "newValue", 6);
             await device.Set("DT_Keying", "newValue", (int)KeyingID.eExact);

@@ -26,28 +26,29 @@ namespace Interop.PSInterfaces
 
     /// <summary>
     /// The host's controller mode. The add-on parts name it in several spellings of the host's
-    /// versions; each spelling they use is declared (PROG is PSLgxMode_Program).
+    /// versions; each spelling they use is declared, one mode one value (the run mode: PSLgxMode_Run,
+    /// PSLGX_MODE_USE; the program mode: PSLgxMode_Program, PROG, PSLanlerixProgramMode, PSLGX_MODE_PROGRAM).
     /// </summary>
     public enum PSLgxMode
     {
         PSLanlerixInvalidMode = -1,
         PSLgxMode_Unknown = 0,
         PSLgxMode_Run = 1,
+        PSLGX_MODE_USE = 1,
         PSLgxMode_Program = 2,
         PROG = 2,
+        PSLanlerixProgramMode = 2,
+        PSLGX_MODE_PROGRAM = 2,
         PSLgxMode_ProgrammingAA = 3,
         PSLgxMode_ProgrammingBA = 4,
         PSLgxMode_TakeOverAA = 5,
         PSLgxMode_TakeOverBA = 6,
         PSLgxMode_ClearingMemory = 7,
         PSLanlerixOfflineMode = 8,
-        PSLanlerixProgramMode = 9,
         PSLGX_MODE_OWNED = 10,
         PSLGX_MODE_CONNECTED = 11,
-        PSLGX_MODE_PROGRAM = 12,
         PSLGX_MODE_PROGRAM_PG = 13,
         PSLGX_MODE_PROGRAM_NO_PG = 14,
-        PSLGX_MODE_USE = 15,
         PSLGX_MODE_USE_NO_RS_LINX = 16,
         PSLGX_MODE_USE_WITH_RS_LINX = 17,
         PSLGX_MODE_USE_WITH_RS_LINX_2 = 18,

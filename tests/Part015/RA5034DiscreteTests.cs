@@ -21,6 +21,16 @@ namespace BRARAREL.Tests.Part015
             m_core = core;
         }
 
+        // The page's helpers are made when its view opens: the first request need not be the device type's.
+        [Fact]
+        public async Task ViewOpen_DiagnosticsButtonAnswersBeforeTheSeriesIsAsked()
+        {
+            var device = new ModuleSession(m_core, "RA5034DiscreteModule.json", "{Points}");
+            var got = await m_core.Send(device.Session, "get", Endpoint("RA_DiagnosticsButton", Endpoint("chNum", new object[] { 2 })));
+
+            Assert.Equal(new object[] { true }, Values(got, "RA_DiagnosticsButton"));
+        }
+
         [Fact]
         public async Task Points_ShowDiagnosticsOfOutputAssembliesAndSetTimestamps()
         {

@@ -22,6 +22,19 @@ namespace BRARAREL.Tests.Part019
             m_core = core;
         }
 
+        // The helpers of the opened views compute the module status when they open: a matching module reads matched at once.
+        [Fact]
+        public async Task ViewOpen_MatchingModuleReadsMatchedOnFirstRead()
+        {
+            ModuleSession device = ModuleSession.Open(m_core, "{Common}");
+            device.OpenView("{General}");
+            device.OpenView("{DeviceInformation}");
+
+            Assert.Equal(false, await device.Read("CMN_ModuleMismatch"));
+            Assert.Equal(false, await device.Read("GEN_ModuleMismatch"));
+            Assert.Equal("Match", await device.Read("DI_ModuleIdentity"));
+        }
+
         [Fact]
         public async Task ControllerState_GivesModeStatusAndTheIdentityMismatchText()
         {

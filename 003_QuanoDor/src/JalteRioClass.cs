@@ -352,6 +352,7 @@ namespace QuanoDor
                     (cdArchitectureIDCls)this.m_ArchitectureID,
                     this.m_LanlerixVersion, 
                     out Query);
+                this.RemoveInactiveLanguageDescriptions(ref CatalogDatabaseColl);
                 
                 DeviceCatalog = new RADeviceCatalog(
                     CatalogDatabaseColl, 
@@ -624,7 +625,7 @@ namespace QuanoDor
             // Checks only that the references exist, not that Initialize has been called.
             if ((this.m_Database == null) || (this.m_CIPIdentity == null))
             {
-                throw new CatalogDatabaseException(this.m_LocRM.GetString("FAILED_TO_INSTANTIATE_INTERFACE"), 
+                throw new CatalogDatabaseException((this.m_LocRM ?? Resource1.ResourceManager).GetString("FAILED_TO_INSTANTIATE_INTERFACE"), 
                     CatalogDatabaseHRESULT.E_FAIL);
             }
         }

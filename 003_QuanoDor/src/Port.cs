@@ -245,8 +245,8 @@ namespace QuanoDor
             if (this.m_RawDeviceAdapter == null)
             {
                 // The message text comes from the localized resource manager supplied by the
-                // caller.
-                throw new CatalogDatabaseException(this.m_LocRM.GetString("FAILED_TO_INSTANTIATE_INTERFACE"), CatalogDatabaseHRESULT.E_FAIL);
+                // caller, or from the English one once Dispose has cleared it.
+                throw new CatalogDatabaseException((this.m_LocRM ?? Resource1.ResourceManager).GetString("FAILED_TO_INSTANTIATE_INTERFACE"), CatalogDatabaseHRESULT.E_FAIL);
             }
         }
         #endregion

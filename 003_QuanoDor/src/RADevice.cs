@@ -454,6 +454,7 @@ namespace QuanoDor
             // adapter and ports are left as they were.
             if (DevAdapter == null)
             {    // bad device data map 
+                m_Initialized = (m_RawDeviceAdapter != null);
                 throw new CatalogDatabase.CatalogDatabaseException(m_LocRM.GetString("BAD_DEVICE_ADAPTER"),
                     CatalogDatabase.CatalogDatabaseHRESULT.E_BAD_DEVICE_ADAPTER);
             }

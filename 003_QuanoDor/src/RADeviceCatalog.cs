@@ -769,7 +769,7 @@ namespace QuanoDor
             catch (Exception exc)
             {
                 m_LastErrorInfo = new CatalogErrorInfo2(exc);
-                throw exc;
+                throw;
             }
         }
 

@@ -49,9 +49,10 @@ namespace QuanoDor
         {
             get
             {
-                // The properties require that an exception has already been recorded, since
+                // The properties return null until an exception has been recorded, since
                 // GetLastException returns null before that.
-                return ErrorInfoInstance._Instance.GetLastException().Message;
+                Exception e = ErrorInfoInstance._Instance.GetLastException();
+                return e == null ? null : e.Message;
             }
         }
         
@@ -62,7 +63,8 @@ namespace QuanoDor
         {
             get
             {
-                return ErrorInfoInstance._Instance.GetLastException().HelpLink;
+                Exception e = ErrorInfoInstance._Instance.GetLastException();
+                return e == null ? null : e.HelpLink;
             }
         }
 
@@ -73,7 +75,8 @@ namespace QuanoDor
         {
             get
             {
-                return ErrorInfoInstance._Instance.GetLastException().Source;
+                Exception e = ErrorInfoInstance._Instance.GetLastException();
+                return e == null ? null : e.Source;
             }
         }
         
@@ -84,7 +87,8 @@ namespace QuanoDor
         {
             get
             {
-                return ErrorInfoInstance._Instance.GetLastException().Data;
+                Exception e = ErrorInfoInstance._Instance.GetLastException();
+                return e == null ? null : e.Data;
             }
         }
     }

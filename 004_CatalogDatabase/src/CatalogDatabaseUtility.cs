@@ -451,7 +451,7 @@ namespace CatalogDatabase
 
                 // Identity -> Description (Sub-Elements (LCID child nodes)
                 XmlElement memberElem = Doc.CreateElement("Description");
-                memberElem.InnerXml = strDescription;
+                memberElem.InnerText = strDescription;
                 memberElem.SetAttribute("LCID", localeId.ToString());
                 IdentityElement.AppendChild(memberElem);
             }
@@ -613,7 +613,6 @@ namespace CatalogDatabase
                 // Identity -> CIPKey -> ProductType Member A04
                 infoLeaf = Doc.CreateElement("ProductType");
                 infoLeaf.InnerXml = asaKey.productType.ToString();
-                AdjustSpecialChars(ref sProductType);
                 infoLeaf.SetAttribute("Name", sProductType);
                 devIdCIPKEY.AppendChild(infoLeaf);
 
@@ -680,7 +679,6 @@ namespace CatalogDatabase
                 
                 //B01
                 infoLeaf = Doc.CreateElement("Category");
-                AdjustSpecialChars(ref sProductType);
                 infoLeaf.SetAttribute("Name", sProductType);
                 categories.AppendChild(infoLeaf);
                 module.AppendChild(categories);
@@ -990,7 +988,7 @@ namespace CatalogDatabase
                         devRev = Doc.CreateElement("MajorRev");
                         devRev.SetAttribute("Number", RevKey.revision.major.ToString());
                         // Add Default Minor Rev Here
-                        String defMinorRev = GetEDSProperty(ref edsManager, ref asaKey, EDSPROPERTY.IPROPERTY_DEFAULTMINORREV);
+                        String defMinorRev = GetEDSProperty(ref edsManager, ref RevKey, EDSPROPERTY.IPROPERTY_DEFAULTMINORREV);
                         devRev.SetAttribute("DefaultMinorRev", defMinorRev);
 
                         // Insert XML into document
@@ -998,9 +996,9 @@ namespace CatalogDatabase
                     }
                 }
             }
-            catch 
+            catch (Exception e)
             {
-
+                Trace.TraceInformation("Failed to GetSupportedEDSMajorRevs: {0}", e.Message);
             }
 
             if (devRev == null)
@@ -1225,7 +1223,7 @@ namespace CatalogDatabase
 
             if (null == moduleTypeElement)
             {
-                xpathQueryString = String.Format("//RADevice[descendant::VendorID='{0}' and descendant::ProductType='{1}' and descendant::ProductCode='{2}' and descendant::RawDevice='EDS' and descendant::MajorRev='{3}']",
+                xpathQueryString = String.Format("//RADevice[descendant::VendorID='{0}' and descendant::ProductType='{1}' and descendant::ProductCode='{2}' and descendant::RawDevice='EDS' and descendant::MajorRev/@Number='{3}']",
                                                   deviceCIPKey.VendorID,
                                                   deviceCIPKey.ProductType,
                                                   deviceCIPKey.ProductCode,
@@ -1852,7 +1850,7 @@ namespace CatalogDatabase
             //try to lookup a node with the name Identity/CIPKey/ElectronicKeyMajRevAdjustment
             XmlElement er_major_rev_node = (XmlElement)Node.SelectSingleNode("Identity/CIPKey/ElectronicKeyMajRevAdjustment");
             sbyte er_major_rev_adjust;
-            if (er_major_rev_node != null)
+            if (er_major_rev_node != null && er_major_rev_node.InnerXml.Length > 0)
             {
                 er_major_rev_adjust = Convert.ToSByte(er_major_rev_node.InnerXml);
             }
@@ -1866,7 +1864,7 @@ namespace CatalogDatabase
             //try to lookup a node with the name Identity/CIPKey/ElectronicKeyMinRevAdjustment
             XmlElement er_minor_rev_node = (XmlElement)Node.SelectSingleNode("Identity/CIPKey/ElectronicKeyMinRevAdjustment");
             sbyte er_minor_rev_adjust;
-            if (er_minor_rev_node != null)
+            if (er_minor_rev_node != null && er_minor_rev_node.InnerXml.Length > 0)
             {
                 er_minor_rev_adjust = Convert.ToSByte(er_minor_rev_node.InnerXml);
             }

@@ -1,8 +1,8 @@
 /*
  * Answers controller device-catalog queries by forwarding every call on Database to one shared
  * object, DatabaseInstance.m_Instance, so all Database objects read and change the same catalog
- * state. Constructing a Database asks that shared object to create the catalog. Disposing or
- * finalizing any Database destroys it again, so the lifetime runs construct, Initialize, query,
+ * state. Constructing a Database asks that shared object to create the catalog. Disposing any
+ * Database destroys it again, while finalizing does not, so the lifetime runs construct, Initialize, query,
  * then Dispose. ModuleProfileInfo separately asks Windows Installer, through msi.dll, whether a
  * feature of the product tied to an upgrade code is installed locally, and turns every failure
  * into false.
@@ -131,18 +131,19 @@ namespace CatalogDatabase
         ~Database()
         {
             // Runs only if Dispose was never called, because Dispose suppresses finalization; it
-            // still tears down the shared catalog, but on the finalizer thread.
+            // leaves the shared catalog alone, since other Database objects may still use it.
             Dispose(false);
         }
 
         /// <summary>
-        /// Both paths do the same work because there is no per-object state to release; destroying
-        /// the shared instance affects every other Database object still in use.
+        /// Only an explicit Dispose destroys the shared instance, because there is no per-object state
+        /// to release; destroying the shared instance affects every other Database object still in use.
         /// </summary>
         private void Dispose(bool disposing)
         {
             // Note that disposing will be set to false when called from the destructor.
-            DatabaseInstance.m_Instance.DestroyDatabaseInstance();
+            if (disposing)
+                DatabaseInstance.m_Instance.DestroyDatabaseInstance();
         }
 
         #region IDisposable Members
@@ -150,8 +151,7 @@ namespace CatalogDatabase
         public void Dispose()
         {
             Dispose(true);
-            // Stops the finalizer from calling DestroyDatabaseInstance a second time for this
-            // object.
+            // Stops the finalizer from running for this object, since nothing is left to release.
             System.GC.SuppressFinalize(this);
         }
         #endregion

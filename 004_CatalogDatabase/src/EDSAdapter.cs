@@ -263,12 +263,14 @@ internal class EDSAdapter : IRADataAdapter
                 SupportedEdsMajorRevs = ProjectConstants.SupportedEdsMajorRevs;
             }
 
-			// The try encloses the whole loop, so an exception at one index, including an index
-			// past the end of a shorter array, ends the loop for every remaining index; the
+			// Each index has its own try, so an exception at one index, including an index
+			// past the end of a shorter array, skips only that index; the
 			// DeviceNet step still runs.
 			try
 			{
                 for (int i = 0; i < SupportedEdsProductCodes.Length ;i++)
+                    {
+                    try
                     {
                     Trace.TraceInformation("---QueryKeys3 for 1_EDS_AOP_Support index {0}",i);                
                     asaKey.vendorID = SupportedEdsVendorIds[i];
@@ -288,6 +290,10 @@ internal class EDSAdapter : IRADataAdapter
                     // product code and major revision of the current index.
                     m_EDSManager.QueryKeys3(true, asaKey, bstrQuery, out asaKeyObjs);
                     AddDevices(ref Doc, ref XElementList, asaKeyObjs, ref ModulesInDB, ProjectConstants.EdsPortTypes[i], 1);
+                    }
+                    catch (Exception)
+                    {// do nothing
+                    }
                     }
 			}
 			catch (Exception)
@@ -340,7 +346,7 @@ internal class EDSAdapter : IRADataAdapter
                     // The search probes major revisions 0, 1, 2 and on, writing the counter into
                     // asaKey.revision.major. Each revision the probe accepts replaces
                     // deviceAdapter. The loop breaks at the first adapter that reports an XML
-                    // profile identity, or when the probe for 255 throws. E.g. if revisions 0 and
+                    // profile identity, or after the probe for 255. E.g. if revisions 0 and
                     // 1 throw and revision 2 has a profile, the adapter for revision 2 is
                     // returned.
                     byte minorRev = 0;
@@ -363,6 +369,10 @@ internal class EDSAdapter : IRADataAdapter
                             {
                                 break;
                             }
+                        }
+                        if (minorRev == Byte.MaxValue) // byte max
+                        {
+                            break;
                         }
                         minorRev += 1;
                     }
@@ -520,6 +530,8 @@ internal class EDSAdapter : IRADataAdapter
                             // describes that revision.
                             cipKey.MajorRev = CatalogDatabaseUtility.GetHighestEDSMajorRev(ref asaKey, m_EDSManager, true, m_TestSetup.TestMultiPortsEDSModules);
                             asaKey = CatalogDatabaseUtility.CipKey2ASAKey(cipKey, m_LocRM);
+                            if (ModulesInDB.ContainsKey(CatalogDatabaseUtility.CIPKey2Int64Key(cipKey)))
+                                continue;
 
                             string portType = sPortType;
                             // portType goes by ref, so ExportAsXML can change it; the local copy
@@ -539,9 +551,7 @@ internal class EDSAdapter : IRADataAdapter
                                 // Now add the module to the Modules DB (ModulesInDB)
                                 ModulesInDB.Add(CatalogDatabaseUtility.CIPKey2Int64Key(cipKey), moduleCacheInfo);
                                 // Counted only after Add succeeds. The stored key carries the
-                                // raised major revision rather than the one checked above, so it
-                                // may already exist; Add then throws and this increment is
-                                // skipped.
+                                // raised major revision, which is checked before the export.
                                 m_numOfEDSDevicesAdded++;
                             }
                         }

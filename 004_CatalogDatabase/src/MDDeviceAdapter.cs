@@ -335,7 +335,10 @@ namespace CatalogDatabase
             IModuleType13 moduleType13 = m_ModuleType as IModuleType13;
             // If the list comes back empty but not null, it is replaced with a one-element array
             // holding this device's own catalog number. A null list is returned unchanged.
-            moduleType13.GetDataExchangeCatalogNumbers(out CatalogNumbers);
+            if (moduleType13 != null)
+                moduleType13.GetDataExchangeCatalogNumbers(out CatalogNumbers);
+            else
+                CatalogNumbers = new string[0];
             if (CatalogNumbers != null && CatalogNumbers.Length == 0)
             {
                 CatalogNumbers = new string[1];
@@ -347,7 +350,13 @@ namespace CatalogDatabase
         {
             IModuleType13 moduleType13 = m_ModuleType as IModuleType13;
             // Both arrays are returned exactly as the COM call fills them.
-            moduleType13.GetDataExchangeCategories(out Categories, out IsRequired);
+            if (moduleType13 != null)
+                moduleType13.GetDataExchangeCategories(out Categories, out IsRequired);
+            else
+            {
+                Categories = new string[0];
+                IsRequired = new bool[0];
+            }
         }
 
         public string GetSeries(int majorRev)

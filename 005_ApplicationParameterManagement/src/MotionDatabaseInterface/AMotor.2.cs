@@ -137,6 +137,10 @@ namespace MotionDatabaseInterface
                             throw new InvalidDataException("Strategy FeedbackType doesn't match database FeedbackType");
                         }
                     }
+                    else
+                    {
+                        throw new InvalidDataException("Strategy Scaling doesn't match database Scaling");
+                    }
                 }
                 catch (InvalidDataException except)
                 {

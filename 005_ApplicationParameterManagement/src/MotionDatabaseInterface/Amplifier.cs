@@ -129,6 +129,14 @@ namespace MotionDatabaseInterface
                 {
                     throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "Amplifier"), e);
                 }
+                catch (InvalidCastException e)
+                {
+                    throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "Amplifier"), e);
+                }
+                catch (FormatException e)
+                {
+                    throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "Amplifier"), e);
+                }
             });
 
             if (false == success)

@@ -92,6 +92,18 @@ namespace MotionDatabaseInterface
                 {
                     throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "BusRegulator"), e);
                 }
+                catch (InvalidCastException e)
+                {
+                    throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "BusRegulator"), e);
+                }
+                catch (FormatException e)
+                {
+                    throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "BusRegulator"), e);
+                }
+                catch (OverflowException e)
+                {
+                    throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "BusRegulator"), e);
+                }
             });
 
             if (false == success)

@@ -516,7 +516,7 @@ namespace MotionDatabaseInterface
             {
                 do
                 {
-                    retVal.Add(Convert.ToUInt32(reader[0]));
+                    retVal.Add(Convert.ToUInt64(reader[0]));
                 } while (reader.Read());
             });
             return retVal;

@@ -102,6 +102,18 @@ namespace MotionDatabaseInterface
                 {
                     throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "Converter"), e);
                 }
+                catch (InvalidCastException e)
+                {
+                    throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "Converter"), e);
+                }
+                catch (FormatException e)
+                {
+                    throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "Converter"), e);
+                }
+                catch (OverflowException e)
+                {
+                    throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "Converter"), e);
+                }
             });
 
             if (false == success)

@@ -71,6 +71,14 @@ namespace MotionDatabaseInterface
                 {
                     throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", nameof(InductionMotorAttributes)), except);
                 }
+                catch (System.InvalidCastException except)
+                {
+                    throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", nameof(InductionMotorAttributes)), except);
+                }
+                catch (System.FormatException except)
+                {
+                    throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", nameof(InductionMotorAttributes)), except);
+                }
             }
             );
 

@@ -215,7 +215,7 @@ namespace MotionDatabaseInterface
                             }
                     }
                 }
-                catch (InvalidDataException except)
+                catch (System.Exception except) when (except is InvalidDataException || except is System.InvalidCastException || except is System.FormatException || except is System.IndexOutOfRangeException)
                 {
                     throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", nameof(PMMotorAttributes)), except);
                 }

@@ -29,7 +29,7 @@ namespace MotionDatabaseInterface
                             _Poles = Convert.ToUInt32(reader[POLES_PER_REV]);
                             _Inertia = Convert.ToSingle(reader[INERTIA]);
                         }
-                        catch (InvalidDataException invalidDataEx)
+                        catch (Exception invalidDataEx)
                         {
                             throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "RotaryMotorAttributes"), invalidDataEx);
                         }

@@ -7,6 +7,7 @@
  */
 using System;
 using System.Text;
+using System.Globalization;
 
 namespace MotionDatabaseInterface
 {
@@ -21,7 +22,7 @@ namespace MotionDatabaseInterface
             // tolerance of 0.1, the result is "(RatedTorque BETWEEN 1.9 AND 2.1) " with a trailing
             // space.
             return string.Format("({0} BETWEEN {1} AND {2}) ", column, 
-                Convert.ToString(value - AMotor.Epsilon), Convert.ToString(value+AMotor.Epsilon));
+                Convert.ToString(value - AMotor.Epsilon, CultureInfo.InvariantCulture), Convert.ToString(value+AMotor.Epsilon, CultureInfo.InvariantCulture));
         }
 
         /// <summary>

@@ -332,7 +332,7 @@ namespace BRARAREL.LinxBrowser.Misc
                     {
                         return false;
                     }
-                    currentNodeStart = i; haveLetter = false; dotTotalCount = 0;
+                    currentNodeStart = i + 1; haveLetter = false; dotTotalCount = 0;
                 }
             }
             if (dotTotalCount > 0 && dotTotalCount != 3)

@@ -53,7 +53,7 @@ namespace BRARAREL.LinxBrowser.Misc
                 if (string.Compare(linxNetworkPathInfo.AssetTypeId, Utility.RAMotorControlAssetTypeID, true) != 0)
                 {
                     // 1756-ENBT rev 4.003 bug workaround - E300 returns 'EtherNet/IP Network' instead of 'E300 OverLoad Relay'
-                    if (string.Compare(linxNetworkPathInfo.AssetTypeId, Utility.E300AssetTypeID, true) == 0 && productName.Contains("E300 Overload Relay"))
+                    if (string.Compare(linxNetworkPathInfo.AssetTypeId, Utility.E300AssetTypeID, true) == 0 && productName.Contains("EtherNet/IP Network"))
                     {
                     }
                     else

@@ -42,7 +42,7 @@ namespace BRARAREL.LinxBrowser.Misc
             }
             catch (Exception)
             {
-                // ignored
+                throw;
             }
 
 

@@ -37,7 +37,7 @@ namespace BRARAREL.LinxBrowser.Misc
                         string version = obj as string;
                         if (version != null)
                         {
-                            if(Int32.Parse(version.Substring(0,1)) >= 6)
+                            if(Int32.Parse(version.Split('.')[0]) >= 6)
                             {
 			        installed = true;
                             }

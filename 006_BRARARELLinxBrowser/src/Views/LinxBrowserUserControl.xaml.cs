@@ -108,10 +108,10 @@ namespace BRARAREL.LinxBrowser.Views
             if (importData.DefaultLType == LauncherType.Enterprise)
             {
                 // Only the Enterprise launcher type shows the Enterprise view; every other value
-                // takes the else branch and adds the Classic view.
+                // takes the else branch and adds the Classic view when one was created.
                 RSWhoGrid.Children.Add(ftLinxUserControl);
             }
-            else
+            else if (rsLinxClassicUserControl != null)
             {
                 RSWhoGrid.Children.Add(rsLinxClassicUserControl);
             }

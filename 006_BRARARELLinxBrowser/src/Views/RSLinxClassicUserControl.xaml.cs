@@ -43,10 +43,12 @@ namespace BRARAREL.LinxBrowser.Views
             }
             catch (Exception ex)
             {
+                throw;
             }
             finally
             {
-                ((System.ComponentModel.ISupportInitialize)(this.axRsWho)).EndInit();
+                if (this.axRsWho != null)
+                    ((System.ComponentModel.ISupportInitialize)(this.axRsWho)).EndInit();
             }
         }
     }

@@ -45,7 +45,7 @@ namespace BRARAREL.Helper.AOPCore.Points
 					//Module offline
 					&& CommonInformationHelper.IsControllerOnline
 					//IsTypeMatch(for new module) or IsModuleIdentityMatch 
-					&& !AOPHelper.Module5.NewModule)
+					&& AOPHelper.Module5 != null && !AOPHelper.Module5.NewModule)
 				{
 					retVal = m_deviceInfo?.IsModuleIdentityMatch ?? false;
 				}

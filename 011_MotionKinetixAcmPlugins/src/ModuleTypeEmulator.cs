@@ -81,7 +81,7 @@ namespace MotionKinetixAcmPlugins {
                         break;
 
                     case XElement element:
-                        if (element.Nodes().Any()) {
+                        if (element.Elements().Any()) {
                             result.Add(element.Name.LocalName);
                         } else {
                             string val = element.Value;

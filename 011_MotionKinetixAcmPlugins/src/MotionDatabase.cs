@@ -46,8 +46,9 @@ namespace MotionKinetixAcmPlugins
 
             drive7 = driveObject as IDrive7;
          }
-         catch (COMException)
+         catch (COMException ex)
          {
+            creationError = ex;
             drive7 = null;
             motionSystem = null;
          }
@@ -57,6 +58,9 @@ namespace MotionKinetixAcmPlugins
       {
          get
          {
+            if (drive7 == null)
+               throw new InvalidOperationException("The drive could not be created from the motion database.", creationError);
+
             List<(int ID, string Name)> busRegulatorEnums = new List<(int ID, string Name)>();
 
             drive7.GetCompatibleBusRegulators(out var busRegulators);
@@ -75,5 +79,6 @@ namespace MotionKinetixAcmPlugins
 
       private IDrive7 drive7;
       private IMotionSystem7 motionSystem;
+      private COMException creationError;
    }
 }

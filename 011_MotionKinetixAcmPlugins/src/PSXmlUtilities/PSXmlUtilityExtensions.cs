@@ -23,11 +23,12 @@ namespace MotionKinetixAcmPlugins.PSXmlUtilities
             {
                 supported = true;
             }
-            else if (element.Attribute("MaxMajorRev") != null && deviceMajorRevision <= int.Parse(element.Attribute("MaxMajorRev").Value, CultureInfo.InvariantCulture))
+            else if (element.Attribute("MaxMajorRev") != null && deviceMajorRevision <= int.Parse(element.Attribute("MaxMajorRev").Value, CultureInfo.InvariantCulture)
+                && (element.Attribute("MinMajorRev") == null || deviceMajorRevision >= int.Parse(element.Attribute("MinMajorRev").Value, CultureInfo.InvariantCulture)))
             {
                 supported = true;
             }
-            else if (element.Attribute("MinMajorRev") != null && deviceMajorRevision >= int.Parse(element.Attribute("MinMajorRev").Value, CultureInfo.InvariantCulture))
+            else if (element.Attribute("MaxMajorRev") == null && element.Attribute("MinMajorRev") != null && deviceMajorRevision >= int.Parse(element.Attribute("MinMajorRev").Value, CultureInfo.InvariantCulture))
             {
                 supported = true;
             }

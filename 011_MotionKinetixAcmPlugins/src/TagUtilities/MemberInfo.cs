@@ -128,10 +128,10 @@ namespace MotionKinetixAcmPlugins.TagUtilities
             if (ReferenceEquals(this, other)) { return true; }
             if (GetType() != other.GetType()) { return false; }
 
-            // Strings compare by value, while DotNetType and Enums compare by reference. So a copy
-            // made by the copy constructor, which reuses both objects, equals its source.
+            // Strings and DotNetType compare by value, while Enums compares by reference. So a copy
+            // made by the copy constructor, which reuses the same list, equals its source.
             return this.LanlerixType == other.LanlerixType
-                && this.DotNetType == other.DotNetType
+                && Equals(this.DotNetType, other.DotNetType)
                 && this.Size == other.Size
                 && this.ByteLocation == other.ByteLocation
                 && this.BitLocation == other.BitLocation

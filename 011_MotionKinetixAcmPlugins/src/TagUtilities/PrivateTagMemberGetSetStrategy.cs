@@ -68,8 +68,8 @@ namespace MotionKinetixAcmPlugins.TagUtilities
             XElement moduleXmlValues = moduleXmlValuesGetter.Invoke();
 
             string moduleXmlValuesString = moduleXmlValues.Value.Substring("<Data>".Length);
-            // Cuts the </Data> tail plus one more final character.
-            moduleXmlValuesString = moduleXmlValuesString.Substring(0, moduleXmlValuesString.Length - "</Data>".Length - 1);
+            // Cuts the </Data> tail.
+            moduleXmlValuesString = moduleXmlValuesString.Substring(0, moduleXmlValuesString.Length - "</Data>".Length);
             // Empty entries from repeated spaces are skipped. A token above FF throws
             // OverflowException, and a non-hex token throws FormatException.
             var bytes = moduleXmlValuesString.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);

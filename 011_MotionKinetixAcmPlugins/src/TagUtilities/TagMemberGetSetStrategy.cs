@@ -98,7 +98,7 @@ namespace MotionKinetixAcmPlugins.TagUtilities
             {
                 if (!int.TryParse(value, out int iValue))
                 {
-                    value = (from e in dataTypeInfo[memberName].Enums where e.Item2 == value select e.Item1).FirstOrDefault().ToString(CultureInfo.InvariantCulture);
+                    value = (from e in dataTypeInfo[memberName].Enums where e.Item2 == value select e.Item1.ToString(CultureInfo.InvariantCulture)).FirstOrDefault();
                     if (string.IsNullOrEmpty(value))
                     {
                         return false;

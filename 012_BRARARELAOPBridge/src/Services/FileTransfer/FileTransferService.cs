@@ -199,7 +199,7 @@ namespace BRARAREL.AOPBridge.Services.FileTransfer
                         string expectedFileType = parameters.FileConfigList[i].FileType;
 
                         // loop to find a candidate file with expected type, save file type start at the 2nd char for our case
-                        int matchedIndex = candidateFileNameList.FindIndex(fileName => expectedFileType.Equals(Path.GetExtension(fileName).Substring(1)));
+                        int matchedIndex = candidateFileNameList.FindIndex(fileName => expectedFileType.Equals(Path.GetExtension(fileName).TrimStart('.')));
 
                         // FindIndex takes the first remaining file whose extension minus its
                         // leading dot equals the expected type, case-sensitively. For example,
@@ -244,7 +244,7 @@ namespace BRARAREL.AOPBridge.Services.FileTransfer
                             try
                             {
                                 // read the file content                                
-                                fileStream = new FileStream(filePath, FileMode.Open);
+                                fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
                                 // check file size
                                 long fileLength = fileStream.Length;
@@ -291,7 +291,7 @@ namespace BRARAREL.AOPBridge.Services.FileTransfer
                                     file.FileSize = Convert.ToInt32(fileLength);
                                     // Stores the extension without its dot, the same form that was
                                     // matched against FileType above.
-                                    file.FileType = Path.GetExtension(fileName).Substring(1);
+                                    file.FileType = Path.GetExtension(fileName).TrimStart('.');
 
                                     importedFiles.SetValue(file, i);
                                 }

@@ -23,7 +23,7 @@ namespace BRARAREL.AOPBridge.Services
         {
             try
             {
-                Process.Start(offlinePath);
+                using (Process.Start(offlinePath)) { }
             }
             catch (Win32Exception ex)
             {

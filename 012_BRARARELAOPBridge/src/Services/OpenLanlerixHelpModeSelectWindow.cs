@@ -39,7 +39,7 @@ namespace BRARAREL.AOPBridge.Services
                 {
                     // Fallback to the offline page
                     // Call Process to open help windows directly
-                    Process.Start(offlinePath);
+                    Process.Start(offlinePath)?.Dispose();
                 }
                 else
                 {

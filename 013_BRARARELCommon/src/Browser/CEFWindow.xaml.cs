@@ -117,13 +117,24 @@ namespace BRARAREL.Common.Browser
                   .AddCommandLineArg("--remote-allow-origins=*");
             }
 
-            OutOfProcessHost host =
-               await OutOfProcessHost.CreateAsync
-               (Path.Combine(path, "CefSharp.OutOfProcess.BrowserProcess.exe"),
-                      settings,
-                      s_customRPCService).ConfigureAwait(true);
+            try
+            {
+               OutOfProcessHost host =
+                  await OutOfProcessHost.CreateAsync
+                  (Path.Combine(path, "CefSharp.OutOfProcess.BrowserProcess.exe"),
+                         settings,
+                         s_customRPCService).ConfigureAwait(true);
 
-            taskComplSrc.SetResult(host);
+               taskComplSrc.SetResult(host);
+            }
+            catch (System.Exception ex)
+            {
+               lock (s_hostLock)
+               {
+                  s_hostTask = null;
+               }
+               taskComplSrc.SetException(ex);
+            }
          }
 
          return await hostTask.ConfigureAwait(true);

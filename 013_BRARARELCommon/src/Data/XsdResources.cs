@@ -104,7 +104,7 @@ namespace BRARAREL.Common.Data
       private static void AddSchema(XmlSchemaSet xmlSchemaSet, string name)
       {
          Assembly assembly = Assembly.GetExecutingAssembly();
-         XmlReaderSettings xmlReaderSettings = new XmlReaderSettings();
+         XmlReaderSettings xmlReaderSettings = new XmlReaderSettings { CloseInput = true };
          Stream stream = null;
          try
          {

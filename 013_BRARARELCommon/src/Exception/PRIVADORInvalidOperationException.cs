@@ -7,7 +7,7 @@ namespace BRARAREL.Common.Exception
    [Serializable]
    public class PRIVADORInvalidOperationException : System.InvalidOperationException
    {
-      private static readonly Logger logger = Logger.GetLogger(typeof(PRIVADORGeneralException));
+      private static readonly Logger logger = Logger.GetLogger(typeof(PRIVADORInvalidOperationException));
       public PRIVADORInvalidOperationException() : base()
       {
          logger.Error("Incorrect exception c-tor without message!");

@@ -27,13 +27,13 @@ namespace BRARAREL.Common.Exception
       }
 
       // It should not be possible to create this exception without the severity
-      public PRIVADORXmlSchemaException(string message)
+      public PRIVADORXmlSchemaException(string message) : base(message)
       {
          logger.Error("Incorrect exception c-tor without severity!");
       }
 
       // It should not be possible to create this exception without the severity
-      public PRIVADORXmlSchemaException(string message, System.Exception innerException)
+      public PRIVADORXmlSchemaException(string message, System.Exception innerException) : base(message, innerException)
       {
          logger.Error("Incorrect exception c-tor without severity!");
       }

@@ -45,7 +45,7 @@ namespace BRARAREL.Common.FileTransfer
          {
             fileTransferParamDict.TryGetValue("FileCount", out string fileCountString);
 
-            int fileCount = int.Parse(fileCountString, CultureInfo.InvariantCulture);
+            int fileCount = fileCountString == null ? 0 : int.Parse(fileCountString, CultureInfo.InvariantCulture);
             for (int index = 0; index < fileCount; index++)
             {
                FileConfig fileConfig = new FileConfig();

@@ -36,7 +36,9 @@ namespace BRARAREL.Common.Logging
 
         internal static void Initialize()
         {
-            log4net.Core.LoggerManager.Shutdown();
+            XmlConfigurator.Configure( LogManager.GetRepository( typeof(Logger4net).Assembly ),
+                new System.IO.FileInfo( System.IO.Path.Combine( AppDomain.CurrentDomain.BaseDirectory, LOG4NET_FILE_NAME ) ) );
+            s_isInitialized = true;
         }
 
         public void Debug( string message, string source = "" )

@@ -107,7 +107,10 @@ namespace BRARAREL.Common.PopupMessage
             bool result = true;
             if ( response != null )
             {
-                m_sessionIDs.TryGetValue( response.RequestId, out sessionId );
+                if ( !m_sessionIDs.TryGetValue( response.RequestId, out sessionId ) )
+                {
+                    return false;
+                }
                 result = GetWaitingEvent( sessionId ).ReceiveResponse( response );
             }
             else

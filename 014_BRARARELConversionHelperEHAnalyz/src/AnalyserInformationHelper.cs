@@ -266,7 +266,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                                          0,
                                          4);
 
-                        if (rawValue < 0 || rawValue > 21)
+                        if (rawValue < 0)
                         {
                             logger.Error("Error in GetStatusValue " + AttributeRelation[attributeID]);
                             return string.Empty;

@@ -48,7 +48,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             {
                 if (Enable[0] == true)
                 {
-                    if (m_AnalyserIndexINT < 0)
+                    if (m_AnalyserIndexINT < 0 | m_AnalyserIndexINT > 255)
                     {
                         setOk = await SetValueForInputAsync(IDS_ERROR_INDEX_RANGE);
                     }
@@ -70,7 +70,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 }
                 if (Enable[2] == true)
                 {
-                    if (m_AnalyserCalRetriesINT < 0 | m_AnalyserCalRetriesINT > 3)
+                    if (m_AnalyserCalRetriesINT < 1 | m_AnalyserCalRetriesINT > 3)
                     {
                         setOk = await SetValueForInputAsync(IDS_ERROR_RETRIES);
                     }

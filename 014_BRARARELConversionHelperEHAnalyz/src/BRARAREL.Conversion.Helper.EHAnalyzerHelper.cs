@@ -205,9 +205,10 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
 
             string _message = string.Empty;
 
-            float _newValue = Convert.ToSingle(newValue);
+            float _newValue;
+            bool _parsed = float.TryParse(newValue, out _newValue);
 
-            if (_newValue < 0 || _newValue > 9999)
+            if (!_parsed || _newValue < 0 || _newValue > 9999 || ((buttonNum == 6 || buttonNum == 10) && _newValue < 0.000001f))
             {
                 if ((buttonNum != 6) && (buttonNum != 10))
                 {

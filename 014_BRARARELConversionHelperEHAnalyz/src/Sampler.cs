@@ -231,6 +231,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                         if (m_SamplevolumeTmP <= 0.000019)
                         {
                             setOk = await SetValueForInputAsync(IDS_TNTV_POINT_RANGE_WARNING);
+                            return setOk;
                         }
                         uint space = Getlvalue((float)m_SamplevolumeTmP);
                         object[] serviceParamters = SetServiceParameters(attributeNum, (float)space);

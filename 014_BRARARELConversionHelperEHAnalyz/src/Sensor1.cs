@@ -111,6 +111,10 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
 
         public bool GetEnabledState(string m_AttributeName)
         {
+            setanle[0] &= m_ActiveType == m_StringSAC;
+            setanle[1] &= m_ActiveType == m_StringNitrate;
+            setanle[2] &= m_ActiveType == m_StringTUTS || m_ActiveType == m_StringTU;
+
             if (!IsControllerOnline)
             {
                 return false;

@@ -13,7 +13,7 @@ namespace BRARAREL.GVConverter.Common
     {
         /// <summary>
         /// Set only through the internal setter, as CreateUnlocatedException does. Every
-        /// constructor leaves it null.
+        /// constructor leaves it null, except the serialization constructor, which restores it.
         /// </summary>
         public string CleanMessage { get; internal set; }
 
@@ -32,6 +32,14 @@ namespace BRARAREL.GVConverter.Common
         protected ZalbeLorUnlocatedException(SerializationInfo serializationInfo, StreamingContext streamingContext)
                 : base(serializationInfo, streamingContext)
         {
+            CleanMessage = serializationInfo.GetString("CleanMessage");
+        }
+
+
+        public override void GetObjectData(SerializationInfo serializationInfo, StreamingContext streamingContext)
+        {
+            base.GetObjectData(serializationInfo, streamingContext);
+            serializationInfo.AddValue("CleanMessage", CleanMessage, typeof(string));
         }
 
 

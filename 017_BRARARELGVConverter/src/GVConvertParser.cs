@@ -229,6 +229,7 @@ namespace BRARAREL.GVConverter
         {
             var rootDocument = new GeneratedViewSupport().GetRootGVDocument(uri);
             JsonRoot = new RootObject(this);
+            m_generatedFileType = PublicConstants.GENERATED_FILE_TYPE.VIEW;
             ParseRoot(rootDocument.Root);
 
             // Parse modal properties

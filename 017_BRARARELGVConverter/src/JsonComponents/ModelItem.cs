@@ -241,10 +241,13 @@ namespace BRARAREL.GVConverter.JsonComponents
                         if (newModelItem == null)
                             throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute("invalid condition", condition));
                         string newModelItemName = ConditionGroupCurrentName + "_" + (string)newModelItem.value + "_IsSupported_Condition";
+                        ModelItem existingModelItem = GetModelItem(newModelItemName);
+                        if (existingModelItem != null)
+                            newModelItem = existingModelItem;
 
                         // Members that are already direct members of this item are skipped rather
                         // than moved.
-                        foreach (KeyValuePair<string, ModelItem> modelItemPair in ConditionGroupCurrent.members)
+                        foreach (KeyValuePair<string, ModelItem> modelItemPair in ConditionGroupCurrent.members ?? new Dictionary<string, ModelItem>())
                         {
                             if (GetModelItem(modelItemPair.Key) == null)
                             {

@@ -722,7 +722,7 @@ namespace BRARAREL.GVConverter {
 
             string defaultValue = bindingData.DefaultValue;
             string type = bindingData.Type;
-            if (defaultValue != null && type == null) {
+            if (defaultValue != null && type == null || defaultValue == null && type != null) {
                 throw ExceptionSupport.CreateUnlocatedException(logger, "Both DefaultValue and Type should be defined!");
             }
             if (type != null) {

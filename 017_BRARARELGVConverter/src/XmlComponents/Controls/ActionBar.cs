@@ -72,7 +72,7 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
             {
                 throw ExceptionSupport.CreateLocatedException(logger,
                  ExceptionSupport.GetErrMessageFromElement("Invalid Action Bar, Action Bar should have minimum one actionBarButton",
-                 actionBarButtons)
+                 actionBarElement)
                 );
             }
 

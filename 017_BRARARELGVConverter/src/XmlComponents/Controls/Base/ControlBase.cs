@@ -149,11 +149,11 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls.Base
                     {
                         sb.Append('(').Append(disabledAttr.Value).Append(')').Append("OR");
                     }
-                    String lastEntry = m_Converter.DisabledExpressions.Last();
+                    int remaining = m_Converter.DisabledExpressions.Count;
                     foreach (string parentControlDisabledExpression in m_Converter.DisabledExpressions)
                     {
                         sb.Append('(').Append(parentControlDisabledExpression).Append(')');
-                        if (!parentControlDisabledExpression.Equals(lastEntry, StringComparison.Ordinal))
+                        if (--remaining > 0)
                         {
                             sb.Append("OR");
                         }

@@ -87,9 +87,9 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
                 }
                 else
                 {
-                    if (!m_MinimumValue.Contains(SharedConstants.GENERATED_XML_BINDING.SEPARATOR[0]))
+                    if (m_MinimumValue == null || !m_MinimumValue.Contains(SharedConstants.GENERATED_XML_BINDING.SEPARATOR[0]))
                         throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute("Minimum does not use binding", m_Configuration.Attribute("Minimum")));
-                    if (!m_MaximumValue.Contains(SharedConstants.GENERATED_XML_BINDING.SEPARATOR[0]))
+                    if (m_MaximumValue == null || !m_MaximumValue.Contains(SharedConstants.GENERATED_XML_BINDING.SEPARATOR[0]))
                         throw ExceptionSupport.CreateLocatedException(logger, ExceptionSupport.GetErrMessageFromAttribute("Maximum does not use binding", m_Configuration.Attribute("Maximum")));
                     // Input type is a modelitem, ignore Minimum & Maximum
                 }

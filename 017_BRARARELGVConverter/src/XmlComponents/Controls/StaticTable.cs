@@ -112,7 +112,7 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
                     }
                 }
 
-                if (columnElement.FirstNode is XElement)
+                if (columnElement.HasElements)
                 {
                     if (subHeader)
                     {

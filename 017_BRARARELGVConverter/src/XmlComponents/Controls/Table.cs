@@ -100,7 +100,7 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
         {
             foreach (XElement column in parentElement.Elements())
             {
-                string title = column.Attribute("Title").Value;
+                string title = (string)column.Attribute("Title");
                 string resolvedTitle = string.Empty;
 
                 if (title != null && !title.Contains(SharedConstants.GENERATED_XML_BINDING.SEPARATOR[0]))
@@ -186,7 +186,7 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
                         headerIcon = headerIcon
                     };
                     m_TableLayout.AddHeaderItem(m_parentHeaderItem);
-                    ProcessColumns(column, true, isInCondition || conditionAttribute != null, visibleJson != null);
+                    ProcessColumns(column, true, isInCondition || conditionAttribute != null, isInVisibleCondition || visibleJson != null);
                 }
                 else
                 {

@@ -67,9 +67,9 @@ namespace BRARAREL.GVConverter.XmlComponents
                 if ((layoutAttribute.Value.Equals("row", StringComparison.Ordinal) ||
                     layoutAttribute.Value.Equals("row_single_column", StringComparison.Ordinal) ||
                     layoutAttribute.Value.Equals("row_no_wrap", StringComparison.Ordinal)) &&
-                    group.Elements().Any())
+                    group.Elements().Any(e => !e.Name.LocalName.Equals(XMLSchemaParserConstants.HEADER, StringComparison.Ordinal)))
                 {
-                    actualColSpan /= group.Elements().Count();
+                    actualColSpan /= group.Elements().Count(e => !e.Name.LocalName.Equals(XMLSchemaParserConstants.HEADER, StringComparison.Ordinal));
                 }
             }
 
@@ -410,6 +410,11 @@ namespace BRARAREL.GVConverter.XmlComponents
 
                             // apply group`s children columns to total number of columns of parent group
                             numberOfColumns = GetNumberOfColumns(numberOfColumns, layoutAttribute, innerNumberOfColumns, isGroupSectionOrContainer: true);
+                            break;
+                        }
+                    case XMLSchemaParserConstants.HEADER:
+                        {
+                            // Header element does not consume a column.
                             break;
                         }
                     default:

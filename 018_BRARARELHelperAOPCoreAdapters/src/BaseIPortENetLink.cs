@@ -113,7 +113,11 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                         ENetLinkCollectionManager.AcquireOpenENetLinkInterface((ushort)portInstance, out PortENetLink2MdlExt portENetLink2PortMdl);
 
                         retValue = portENetLink2PortMdl;
-                        m_portsLink.TryAdd(portNumber, retValue);
+                        if (!m_portsLink.TryAdd(portNumber, retValue))
+                        {
+                            ComSupport.ReleaseComObjectSafe(retValue);
+                            retValue = m_portsLink[portNumber];
+                        }
                     }
                 }
             }

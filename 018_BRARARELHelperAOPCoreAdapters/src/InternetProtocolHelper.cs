@@ -740,7 +740,7 @@ namespace BRARAREL.Helper.AOPCore.Adapters
 
         public virtual void CopyIPAddress(string attributeName) {
             SetSafeIPAddressFormatAttribute(m_currentPagePortName, attributeName, m_generalPageAddress);
-            m_IPMismatchError = false;
+            m_CopyIPVisible = m_IPMismatchError = false;
 
             SendEvent("IP_IPMismatch");
             Session2.SetDirtyAtEndpoint("IP_physicalModuleIP", true, new Dictionary<string, object[]> { { "PortName", new object[] { m_currentPagePortName } } });

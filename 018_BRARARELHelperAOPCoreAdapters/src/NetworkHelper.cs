@@ -251,6 +251,7 @@ namespace BRARAREL.Helper.AOPCore.Adapters
             catch (Exception ex)
             {
                 this.ExceptionHandling(ex);
+                result = false;
             }
 
             return result;

@@ -573,7 +573,8 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                     SetValues();
 
                     // UIUDC-6217
-                    PerformSetNFCService();
+                    if (!await TrySetNFCService().ConfigureAwait(true))
+                        return false;
 
                     if (IsSinglePortDevice())
                     {
@@ -1204,6 +1205,15 @@ namespace BRARAREL.Helper.AOPCore.Adapters
         /// </summary>
         public async void PerformSetNFCService()
         {
+            await TrySetNFCService().ConfigureAwait(true);
+        }
+
+        /// <summary>
+        /// Queries Controller to set the NFC status
+        /// </summary>
+        /// <returns><c>true</c> when the status was written or NFC is not visible; <c>false</c> otherwise.</returns>
+        private async Task<bool> TrySetNFCService()
+        {
             if (IsNFCComponentVisible)
             {
                 try
@@ -1215,8 +1225,10 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                     await MessagesSupport.ShowOkMessage(Session, "dialog.validationFailed", ex.Message, "error",
                         HelpFile.GetFullHelpId(ex)).ConfigureAwait(true);
                     logger.Error("PerformSetNFCService failed for: "+ SetNfcStatusService + $" and value: {m_currentNFCStatus}"+ $" due to exception: {ex.Message}", ex);
+                    return false;
                 }
             }
+            return true;
         }
 
         #region IDisposable Support

@@ -36,11 +36,11 @@ namespace BRARAREL.Helper.AOPCore.Common.Common
         private const ushort NETWORK_TYPE_DEVICE_NET = 5;
 
         /// <summary>
-        /// This range is inclusive. The callers shown pass 16-bit values, so only 1461 to 65535 can
-        /// actually match.
+        /// This range is inclusive and ends just below MIN_DATE_NETWORK_TYPE, so a vendor-specific
+        /// type is never read as a date.
         /// </summary>
         private const int VENDOR_SPECIFIC_NETWORK_MIN = 1461;
-        private const int VENDOR_SPECIFIC_NETWORK_MAX = 116871;
+        private const int VENDOR_SPECIFIC_NETWORK_MAX = (int)MIN_DATE_NETWORK_TYPE - 1;
 
         /// <summary>
         /// A date/type field at or above this value is read as a date and selects the time-based
@@ -247,7 +247,7 @@ namespace BRARAREL.Helper.AOPCore.Common.Common
         /// <returns>true if the network type is valid</returns>
         private static bool IsVendorSpecificDefinedNetworkType(int wNetworkType)
         {
-            // Both ends are inclusive: 1461 and 116871 pass, and 1460 fails.
+            // Both ends are inclusive: 1461 and 11687 pass, and 1460 and 11688 fail.
             return VENDOR_SPECIFIC_NETWORK_MIN <= wNetworkType && wNetworkType <= VENDOR_SPECIFIC_NETWORK_MAX;
         }
 

@@ -697,7 +697,10 @@ namespace BRARAREL.Helper.AOPCore.Common
                                     throw;
                                 }
 
-                                Session.IsDirty = false;
+                                if (applied)
+                                {
+                                    Session.IsDirty = false;
+                                }
                                 return true;
                             }).ConfigureAwait(true);
                         }

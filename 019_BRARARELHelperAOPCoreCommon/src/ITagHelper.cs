@@ -141,8 +141,13 @@ namespace BRARAREL.Helper.AOPCore.Common
 				{
 					string[] enumstrings = Tag(tag).get_EnumStrings(tag);
                     // IndexOf does an exact, case-sensitive match; a text not in the list yields
-                    // -1, and that value is passed to set_EnumValue unchanged.
-                    Tag(tag).set_EnumValue(tag, new List<string>(enumstrings).IndexOf(value));
+                    // -1, which is rejected before set_EnumValue is called.
+                    int enumIndex = new List<string>(enumstrings).IndexOf(value);
+                    if (enumIndex < 0)
+                    {
+                        throw new ArgumentOutOfRangeException(nameof(value), "Value is not one of the member's enum strings.");
+                    }
+                    Tag(tag).set_EnumValue(tag, enumIndex);
 				}
 				catch (Exception ex)
 				when (ex is NullReferenceException ||

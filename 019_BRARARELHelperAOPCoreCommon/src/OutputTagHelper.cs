@@ -78,11 +78,36 @@ namespace BRARAREL.Helper.AOPCore.Common
         /// </summary>
         public void Clear()
         {
-            // Drops the stored components without calling UnSubscribeEvents or releasing them;
-            // Dispose works only on what is still in the dictionary.
-            m_serviceComponents.Clear();
+            // Unsubscribes and releases the stored components before dropping them.
+            ReleaseServiceComponents();
             m_connectionIndexByMemberName.Clear();
             m_lastConnectionIndex = -1;
+        }
+
+        private void ReleaseServiceComponents()
+        {
+            foreach (KeyValuePair<int, IServicesComponent> component in m_serviceComponents)
+            {
+                try
+                {
+                    component.Value.UnSubscribeEvents();
+                }
+                catch (COMException ex)
+                {
+                    logger.Error(ex.Message, ex);
+                }
+
+                try
+                {
+                    component.Value.ReleaseComObjectSafe();
+                }
+                catch (COMException ex)
+                {
+                    logger.Error(ex.Message, ex);
+                }
+            }
+
+            m_serviceComponents.Clear();
         }
 
 		#region Disposing
@@ -102,17 +127,11 @@ namespace BRARAREL.Helper.AOPCore.Common
 
 			if (!DisposedValue)
 			{
-                // A COMException ends the loop and is only logged. DisposedValue is still set
-                // afterwards, so any components not yet handled are not tried again.
+                // A COMException from one component is only logged; the remaining components are
+                // still handled.
                 try
                 {
-                    foreach (KeyValuePair<int, IServicesComponent> component in m_serviceComponents)
-                    {
-                        component.Value.UnSubscribeEvents();
-                        component.Value.ReleaseComObjectSafe();
-                    }
-
-                    m_serviceComponents.Clear();                
+                    ReleaseServiceComponents();
                 }
                 catch (COMException ex)
                 {

@@ -10,7 +10,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
 {
     public class ChangeTypeHelper : BaseHelper
     {
-        private static readonly Logger logger = Logger.GetLogger(typeof(DeviceTypeHelper));
+        private static readonly Logger logger = Logger.GetLogger(typeof(ChangeTypeHelper));
 
         private Interop.PSModuleExtensions.IChangeModuleType2 m_changeModuleType = null;
         private string[] m_typeDescriptions = null;

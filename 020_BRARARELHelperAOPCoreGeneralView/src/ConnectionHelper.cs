@@ -52,8 +52,8 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
 
       try
       {
-        DoRefreshRPI_singleConnection();
         GetSafeConnections();
+        DoRefreshRPI_singleConnection();
       }
       catch(Exception exception) when(exception is COMException || exception is NullReferenceException)
       {
@@ -963,14 +963,14 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
       int cast = -1;
       if(!DisposedValue && ScheduleOverControlNetVisible)
       {
-        cast = m_connections[index].ControlNetScheduled ? 0 : 1;
+        cast = m_connections[index].ControlNetScheduled ? 1 : 0;
       }
       return cast;
     }
 
     public void SetConnectionScheduledSelected( int index, int value )
     {
-      m_connections[index].ControlNetScheduled = value == 0;
+      m_connections[index].ControlNetScheduled = value == 1;
     }
 
     public int GetCastSelected( int index )

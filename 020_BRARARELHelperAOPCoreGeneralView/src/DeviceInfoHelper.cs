@@ -42,6 +42,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
         readonly List<object> m_secondsList = new List<object>();
         private int m_blinkLEDServiceTimeInSeconds;
         private bool m_blinkLEDServiceStatus;
+        private bool m_safetyResetDone;
 
         public DeviceInfoHelper() : base()
         {
@@ -162,6 +163,10 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
                         if (isSafetyModule)
                         {
                             await ResetModuleForSafety().ConfigureAwait(false);
+                            if (!m_safetyResetDone)
+                            {
+                                return false;
+                            }
                         }
                         else
                         {
@@ -177,6 +182,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
                         "dialog.executionFailed", comException.Message, "error",
                         HelpFile.GetFullHelpId(comException)).ConfigureAwait(true);
                     logger.Error(comException.Message, comException);
+                    continueReset = false;
                 }
                 catch (Exception ex)
                 {
@@ -198,6 +204,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
             ISafety3 safety3 = AOPHelper.Module5 as ISafety3;
             int times = 0;
             string psw = string.Empty;
+            m_safetyResetDone = false;
 
             while (true)
             {
@@ -206,6 +213,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
                     times += 1;
                     if(safety3!=null)
                     safety3.Reset(psw);
+                    m_safetyResetDone = true;
                     break;
                 }
                 catch (COMException ex)

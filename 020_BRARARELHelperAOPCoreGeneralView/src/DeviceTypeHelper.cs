@@ -1104,7 +1104,10 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
                         m_typeDef.GetSeries(ref revsList, ref seriesList);
                         if (revsList != null && seriesList != null)
                         {
-                            object[] dropdown = Convert.DropdownListFromArrays(seriesList.OrderBy(x => x).ToArray(), revsList.OrderBy(x => x).ToArray());
+                            int[] order = Enumerable.Range(0, revsList.Length).OrderBy(i => seriesList[i]).ThenBy(i => revsList[i]).ToArray();
+                            revsList = order.Select(i => revsList[i]).ToArray();
+                            seriesList = order.Select(i => seriesList[i]).ToArray();
+                            object[] dropdown = Convert.DropdownListFromArrays(seriesList, revsList);
                             if (dropdown != null)
                             {
                                 m_seriesMap = new List<SeriesInfo>();

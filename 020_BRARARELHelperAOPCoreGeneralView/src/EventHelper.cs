@@ -175,7 +175,10 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
 
         private string GetTriggerStringValue(int index, int eventNumber, bool independentConditionTrigger)
         {
-            return TriggerEventList(eventNumber, independentConditionTrigger)[index];
+            string tagName = string.Format(CultureInfo.InvariantCulture, "Event{0:00}.EventRisingEn", eventNumber);
+            string[] originalList = Tag(tagName).get_EnumStrings(tagName);
+
+            return (index >= 0 && index < originalList.Length) ? originalList[index] : string.Empty;
         }
 
         private int GetTriggerValueIndex(int eventNumber)
@@ -262,7 +265,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
         public virtual string TriggerPatternStateTransitionForced(string tagName, int eventNumber)
         {
             bool independentConditionTrigger = false;
-            string[] stateTransitionList = GetStateTransitionList(tagName, independentConditionTrigger);
+            string[] stateTransitionList = Tag(tagName).get_EnumStrings(tagName);
 
             return string.Format(CultureInfo.CurrentCulture, m_ForcedMessage, stateTransitionList[GetTagIntValue(true, tagName)]);
         }

@@ -46,7 +46,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
                     }
 
                     AOPHelper helper = startpoint as AOPHelper;
-                    if (helper == null)
+                    if (helper == null && startpoint != null)
                     {
                         throw new PRIVADORInvalidOperationException("AopPrimaryModule startpoint has incorrect type!");
                     }

@@ -493,9 +493,20 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
                 if (await Session12.PRIVADORClipboard.GetDataPresent(DataFormats.Text, null).ConfigureAwait(false) || await Session12.PRIVADORClipboard.GetDataPresent(DataFormats.UnicodeText, null).ConfigureAwait(false))
                 {
                     string text = await Session12.PRIVADORClipboard.GetText().ConfigureAwait(false);
-                    SafetyNetworkNumber = text;
-                    m_dirty = true;
-                    pasteSuccess = true;
+                    if (!string.IsNullOrEmpty(text))
+                    {
+                        try
+                        {
+                            m_safetyNetworkNumber.SafetyNetworkNumberStr = text;
+                            Session.SendEvent("SNN_Number_Changed");
+                            m_dirty = true;
+                            pasteSuccess = true;
+                        }
+                        catch (FormatException)
+                        {
+                            logger.Error("Invalid Character was input:" + text);
+                        }
+                    }
                 }
             }
 
@@ -511,7 +522,7 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
                 await Session.SendDialogRequest(unrecognizedSnnRequest).ConfigureAwait(false);
             }
 
-            return true;
+            return pasteSuccess;
         }
 
         /// <summary>
@@ -753,10 +764,10 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
                 {
                     if (m_safetyNetworkNumber.NWType != (uint)NETWORKTYPE.ARCNET)
                     {
-                        value = System.Convert.ToUInt32(nodeNumber, CultureInfo.InvariantCulture);
+                        value = nodeNumber.Length > 0 ? System.Convert.ToUInt32(nodeNumber, CultureInfo.InvariantCulture) : 0;
                         ret = true;
                     }
-                    else
+                    else if (nodeNumber.Length > 0)
                     {
                         ret = true;
                         int cnt = 0;

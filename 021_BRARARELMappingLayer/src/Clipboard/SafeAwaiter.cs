@@ -27,11 +27,19 @@ namespace BRARAREL.MappingLayer.Clipboard
                 });
 
                 Task<T> awaiter = m_tcs.Task;
+                CancellationTokenSource cts = m_cts;
+                CancellationTokenRegistration registration = m_registration;
                 awaiter.ContinueWith(_ =>
                 {
-                    m_registration.Dispose();
-                    m_cts?.Dispose();
-                    m_cts = null;
+                    registration.Dispose();
+                    cts.Dispose();
+                    lock (m_lock)
+                    {
+                        if (m_cts == cts)
+                        {
+                            m_cts = null;
+                        }
+                    }
                 }, TaskScheduler.Default);
                 return awaiter;
             }

@@ -141,7 +141,7 @@ namespace BRARAREL.MappingLayer.Common
             }
             else
             {
-                maxParamA = Count > 0 ? m_EndpointParameters.First().Value.Length : 0;
+                maxParamA = GetParametersValuesCount();
             }
             for (int i = 0; i < maxParamA; i++)
             {
@@ -153,6 +153,8 @@ namespace BRARAREL.MappingLayer.Common
                     if (item.Key != Constants.END_POINT.VALUE && item.Key != Constants.END_POINT.DIRTY)
                     {
                         if (!m_EndpointParameters.ContainsKey(item.Key) ||
+                            m_EndpointParameters[item.Key] == null ||
+                            i >= m_EndpointParameters[item.Key].Length ||
                             !Equal.areEqual(m_EndpointParameters[item.Key][i], item.Value[index_B]))
                         {
                             same = false;

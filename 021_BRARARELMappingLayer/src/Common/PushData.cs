@@ -139,12 +139,15 @@ namespace BRARAREL.MappingLayer.Common
             }
             if (ok)
             {
-                EndpointsWithParameters data = devicePushData.GetChangedData();
-                if (data.Count > 0)
+                lock (s_deviceDataLocker)
                 {
-                    SendDataToFrontEnd(sessionId, data);   // async
-                    devicePushData.ClearChangedData();
-                    logger.Debug("Publishing data");
+                    EndpointsWithParameters data = devicePushData.GetChangedData();
+                    if (data.Count > 0)
+                    {
+                        SendDataToFrontEnd(sessionId, data);   // async
+                        devicePushData.ClearChangedData();
+                        logger.Debug("Publishing data");
+                    }
                 }
             }
 

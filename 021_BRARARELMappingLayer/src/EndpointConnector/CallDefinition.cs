@@ -103,7 +103,7 @@ namespace BRARAREL.MappingLayer.EndpointConnector
                     {
                         m_operationType = XMLcheckElementSort(endpointId, element.Name.LocalName, operation),
                         m_typeId = XmlConfigFileSupport.ReadNonEmptyXMLAttribute(element, "Type"),
-                        m_name = element.Attribute("Name").Value,
+                        m_name = element.Attribute("Name")?.Value ?? throw new PRIVADORGeneralException("XML definition of endpoint '" + endpointId + "' has no attribute 'Name' for operation '" + operation + "'"),
                         m_releaseCOM = XMLcheckReleaseCOM(endpointId, element.Attribute("ReleaseCOM")?.Value, operation)
                     };
                 IList<ParameterDefinition> param;

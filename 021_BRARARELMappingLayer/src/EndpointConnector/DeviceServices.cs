@@ -19,6 +19,7 @@ namespace BRARAREL.MappingLayer.EndpointConnector
             else
             {
                 logger.Debug("Cannot find the device " + deviceViewFile);
+                servicesToUse = string.Empty;
             }
             return servicesToUse;
         }

@@ -22,7 +22,7 @@ namespace BRARAREL.MappingLayer.EndpointConnector
             if (!m_ServicesInfo.TryGetValue(serviceId, out serviceInfo))
             {
                 serviceInfo = new ServiceInfo();
-                m_ServicesInfo.TryAdd(serviceId, serviceInfo);
+                serviceInfo = m_ServicesInfo.GetOrAdd(serviceId, serviceInfo);
             }
             return serviceInfo;
         }

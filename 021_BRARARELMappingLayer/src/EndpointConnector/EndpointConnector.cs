@@ -161,6 +161,7 @@ namespace BRARAREL.MappingLayer.EndpointConnector
             else if (session != null && requestData.ValidateRequest(servicesToUse, session.Endpoints))
             {
                 returnData = new ResponseData();
+                bool deferSet = !requestData.SendRequest && requestData.RequestType == "set";
                 foreach (KeyValuePair<string, RequestEndpointParameters> requestEndpoint in requestData.RequestEndPoints)
                 {
                     ReflectionResponse reflectionData = null;
@@ -175,7 +176,7 @@ namespace BRARAREL.MappingLayer.EndpointConnector
                     }
                     else if (session.Endpoints.Contains(requestEndpoint.Key))
                     {
-                        if (!requestData.SendRequest && requestData.RequestType == "set")
+                        if (deferSet)
                         {
                             requestData.UpdateSendRequestStatusToTrue();
                             RequestObject requestObject = new RequestObject(requestData, servicesToUse);

@@ -177,7 +177,7 @@ namespace BRARAREL.MappingLayer.EndpointConnector
                             ordinaryParameters.Add(parameter);
                         }
                     }
-                    else
+                    else if (ordinaryParameters != null)
                     {
                         // The whole element is expanded into separate file transfer definitions
                         // appended to the ordinary list.

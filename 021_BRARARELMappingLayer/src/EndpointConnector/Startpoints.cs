@@ -249,6 +249,8 @@ namespace BRARAREL.MappingLayer.EndpointConnector
             }
             else
             {
+                Startpoint failed = instance;
+                failed?.PerformAction(() => failed.Dispose());
                 return null;
             }
         }
@@ -282,9 +284,8 @@ namespace BRARAREL.MappingLayer.EndpointConnector
             }
             else
             {
-                ConcurrentDictionary<string, string> subCollection = new ConcurrentDictionary<string, string>();
+                ConcurrentDictionary<string, string> subCollection = s_assemblyFiles.GetOrAdd(sessionId, key => new ConcurrentDictionary<string, string>());
                 subCollection.TryAdd(dllName, dllPath);
-                s_assemblyFiles.AddOrUpdate(sessionId, subCollection, (key, oldValue) => subCollection);
             }
             
             bool isInitialized = false;

@@ -85,9 +85,9 @@ internal class EventTimerEvents
         viewId = IncludeUsedInViews.GetViewId(viewId);
 
         // Add new view id into the list for all Views in which is this event (UniqueEventId) used.
-        var item = m_allViewsList.FirstOrDefault(i => i.Contains(viewId));
-        // The lookup uses Contains, which is a substring test. A stored 'view12' therefore makes
-        // 'view1' count as already present, and AddViewId returns false.
+        var item = m_allViewsList.FirstOrDefault(i => i == viewId);
+        // The lookup compares whole IDs, so only an identical stored ID makes the view count as
+        // already present, and AddViewId then returns false.
         if (item == null)
         {
             m_allViewsList.Add(viewId);
@@ -103,8 +103,8 @@ internal class EventTimerEvents
 
         // Don't continue if session view doesn't have this event defined
         // either it directly has the eventID defined or it contains the eventID via an 'includedID' in the 'includesInView'
-        var viewIdFind = this.m_allViewsList.FirstOrDefault(i => i.Contains(viewId));
-        // A view is accepted if a registered view contains its ID, or if the session's
+        var viewIdFind = this.m_allViewsList.FirstOrDefault(i => i == viewId);
+        // A view is accepted if a registered view has its ID, or if the session's
         // included-views collection links it to one of them. Otherwise it is ignored and the
         // timers are left untouched.
         if (viewIdFind == null && !WebTechUDCWrapper.SessionCache
@@ -119,7 +119,7 @@ internal class EventTimerEvents
         else
         {
             // Add current view id into the list for all active Views in which is event used.
-            var actviewViewIdFind = this.m_activeViewsList.FirstOrDefault(i => i.Contains(viewId));
+            var actviewViewIdFind = this.m_activeViewsList.FirstOrDefault(i => i == viewId);
             if (actviewViewIdFind == null)
             {
                 this.m_activeViewsList.Add(viewId);
@@ -155,9 +155,11 @@ internal class EventTimerEvents
 
     public void RemoveActiveViewId(string viewId)
     {
+        viewId = IncludeUsedInViews.GetViewId(viewId);
+
         // Don't continue if there is no item with viewId in the list
-        var actviewViewIdFind = this.m_activeViewsList.FirstOrDefault(i => i.Contains(viewId));
-        // Removal also matches by substring and drops only the first matching entry. An unknown
+        var actviewViewIdFind = this.m_activeViewsList.FirstOrDefault(i => i == viewId);
+        // Removal matches the whole ID and drops only the first matching entry. An unknown
         // view is logged and changes nothing.
         if (actviewViewIdFind == null)
         {

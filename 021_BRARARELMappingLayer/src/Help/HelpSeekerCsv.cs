@@ -161,6 +161,7 @@ namespace BRARAREL.MappingLayer.Help
       string language = LanguageSupport.GetLanguage(m_session, Constants.LANGUAGE.LANGUAGE_NAME_TYPE.TwoLetterISO);
 
       await m_semaphore.WaitAsync().ConfigureAwait(true);
+      CsvHelpEntry helpEntry;
       try
       {
         if (!string.Equals(language, m_parsedLanguage, StringComparison.Ordinal))
@@ -197,13 +198,13 @@ namespace BRARAREL.MappingLayer.Help
         {
           logger.Debug("Languages m_parsedLanguage=" + m_parsedLanguage + " and language=" + language + " are same - skip");
         }
+
+        helpEntry = GetHelpEntry(helpId);
       }
       finally
       {
         m_semaphore.Release();
       }
-
-      CsvHelpEntry helpEntry = GetHelpEntry(helpId);
 
       string onlineSubPath = helpEntry?.OnlineSubPath ?? string.Empty;
       string offlinePath = helpEntry?.OfflinePath ?? string.Empty;

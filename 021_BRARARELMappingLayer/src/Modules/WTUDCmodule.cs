@@ -35,7 +35,7 @@ namespace BRARAREL.MappingLayer.Modules
             m_customReferenceHandler = new CustomReferenceHandler(session, new OpenDocumentByFileType());
         }
 
-        private static readonly IDictionary<string, string> s_supportedImageFormats = new Dictionary<string, string>()
+        private static readonly IDictionary<string, string> s_supportedImageFormats = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
           { ".svg", "data:image/svg+xml;base64," },
           { ".png", "data:image/png;base64," }

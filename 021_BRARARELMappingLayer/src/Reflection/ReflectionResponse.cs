@@ -98,7 +98,7 @@ namespace BRARAREL.MappingLayer.Reflection
             var retVal = new Dictionary<string, object[]>();
             if (HasReturnValue)
             {
-                if (!retVal.ContainsKey("value"))
+                if (!OutputParameters.ContainsKey("value"))
                 {
                     retVal.Add("value", Values);
                 }

@@ -112,6 +112,7 @@ namespace BRARAREL.MappingLayer.Sessions
             switch (m_eventPerformThread.ThreadState)
             {
                 case ThreadState.Running:
+                case ThreadState.WaitSleepJoin:
                     break;
                 case ThreadState.Unstarted:
                     m_eventPerformThread.Start();
@@ -128,6 +129,7 @@ namespace BRARAREL.MappingLayer.Sessions
         {
             if (!m_autoRefreshTimer.Enabled)
             {
+                m_autoRefreshTimer.Elapsed -= ((ISessions)this).AutoRefreshEvent;
                 m_autoRefreshTimer.Elapsed += ((ISessions)this).AutoRefreshEvent;
                 m_autoRefreshTimer.Enabled = true;
             }

@@ -90,7 +90,8 @@ namespace BRARAREL.MappingLayer.Utilities
 
                 if (paramType == null) continue;
 
-                CheckDataType(globalDeclaredTypes, paramType, null, null, endPointDataPiece);
+                string paramValue = endPointDataPiece.Name.LocalName == "Const" ? endPointDataPiece.Attribute("Value")?.Value : null;
+                CheckDataType(globalDeclaredTypes, paramType, null, paramValue, endPointDataPiece);
                 usedTypes.Add(paramType);
             }
 

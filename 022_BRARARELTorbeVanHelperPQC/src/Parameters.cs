@@ -1089,11 +1089,11 @@ namespace BRARAREL.TorbeVan.Helper.PQC
             return retVal;
         }
         /// <summary>
-        /// Every state except Complete counts as waiting, Error included.
+        /// Every state except Complete and Error counts as waiting.
         /// </summary>
         public bool IsWaitingOnSave()
         {
-            return (paramSaveStatus != SaveStatus.Complete);
+            return (paramSaveStatus != SaveStatus.Complete) && (paramSaveStatus != SaveStatus.Error);
         }
         
         /// <summary>
@@ -1390,7 +1390,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
             dlgPendingValue = value;
         }
         /// <summary>
-        /// Divides by the scale, adds an offset chosen by the size of the scale, and truncates.
+        /// Divides by the scale, adds an offset away from zero chosen by the size of the scale, and truncates.
         /// With scale 0.1 and input 12.34, 123.4 + 0.5 gives 123. With scale 2 and input 5, 2.5 +
         /// 0.05 gives 2. With scale 100 and input 250, 2.5 + 0.005 gives 2.
         /// </summary>
@@ -1410,7 +1410,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
             {
                 offset = 0.5f;
             }
-            dlgPendingValue = (int)((value / scale) + offset);
+            dlgPendingValue = (int)((value / scale) + (value < 0 ? -offset : offset));
         }
         /// <summary>
         /// Stores the dialog result as a dirty edit and flags the current group without touching

@@ -64,7 +64,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
                     logger.Error("AOP primary module helper NOT obtained.");
                 }
 
-                iMod5 = startpoint.AopPrimaryModule.Module5;
+                iMod5 = null == startpoint ? null : startpoint.AopPrimaryModule.Module5;
 
                 if (null == iMod5)
                 {
@@ -73,7 +73,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
 
                 if (ConfigTagSupport())
                 {
-                    iTag = iMod5.ConfigTagInterface as ITag3;
+                    iTag = null == iMod5 ? null : iMod5.ConfigTagInterface as ITag3;
 
                     if (null == iTag)
                     {

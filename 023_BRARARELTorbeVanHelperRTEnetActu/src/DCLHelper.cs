@@ -192,7 +192,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
         {
             bool? retval = null;
 
-            var value = GetDclAttributeInt(id, instOffset, attrOffset);
+            var value = GetDclAttributeIntWithFailure(id, instOffset, attrOffset);
             if (value != null)
                 retval = (value != 0);
 

@@ -59,14 +59,14 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
                     logger.Error("AOP primary module helper NOT obtained.");
                 }
 
-                this.iMod5 = aopHelper.AopPrimaryModule.Module5;
+                this.iMod5 = aopHelper?.AopPrimaryModule.Module5;
                 if (iMod5 == null)
                 {
                     logger.Error("IModule5 not obtained");
                 }
                 if (ConfigTagSupport())
                 {
-                    this.iTag = iMod5.ConfigTagInterface as ITag3;
+                    this.iTag = iMod5?.ConfigTagInterface as ITag3;
                     if (iTag == null)
                     {
                         logger.Error("ITag not obtained");

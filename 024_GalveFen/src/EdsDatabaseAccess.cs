@@ -64,6 +64,7 @@ namespace GalveFen
         private void initialize()
         {
             dbFileNotExisted = false;
+            CloseConnection();
             if (!OpenConnection())
             {
                 initSuccess = false;
@@ -696,14 +697,15 @@ namespace GalveFen
             {
                 keyCommand.CommandText = "SELECT * FROM [EDSInfo] WHERE EDSASAKey=@ASAKey";
                 keyCommand.Parameters.AddWithValue("@ASAKey", strASAKey);
-                SQLiteDataReader ceReader = keyCommand.ExecuteReader();
-
-                while (ceReader.Read())
+                using (SQLiteDataReader ceReader = keyCommand.ExecuteReader())
                 {
-                    rsEdsInfo = createRSEdsInfoFromSQLiteDataReader(ceReader);
-                }
+                    while (ceReader.Read())
+                    {
+                        rsEdsInfo = createRSEdsInfoFromSQLiteDataReader(ceReader);
+                    }
 
-                ceReader.Close();
+                    ceReader.Close();
+                }
             }
 
             return rsEdsInfo;
@@ -717,7 +719,7 @@ namespace GalveFen
             }
             if (str == "")
             {
-                return null;
+                return new int[0];
             }
             string[] strs = str.Split(',');
             int[] values = new int[strs.Length];

@@ -88,6 +88,7 @@ namespace GalveFen
             m_dbFileNotExisted = false;
             // The connection must exist before loadTables, because every table read goes through
             // m_dbAccess.
+            CloseConnection();
             OpenConnection();
             // Any table that could not be read, whether busy or some other failure, is reported as
             // DatabaseBusy. The file is still marked as existing at this point.
@@ -113,6 +114,8 @@ namespace GalveFen
             bool asaKeyFormatCorrect = false;
             foreach(PellaTroInfo pellaTroInfo in pellaTroInfoList)
             {
+                if (!checkRegisterEDSInfoPrameter(pellaTroInfo))
+                    continue;
                 // The flag is set when a key fails the format check, and it makes the method
                 // return ErrorASAKeyFormat once the loop ends.
                 if(addEDSInfo(pellaTroInfo,areNewOnes) == RET_ASAKEY_FORMAT_ERROR)
@@ -219,7 +222,7 @@ namespace GalveFen
             {
                 // If the file does not exist, no hash is computed and any SHA256 value the caller
                 // already set is kept.
-                if (File.Exists(EDSFileWithFullPath))
+                if (pellaTroInfo != null && pellaTroInfo.EDSBasicInfo != null && File.Exists(EDSFileWithFullPath))
                 {
                     using (FileStream fs = new FileStream(EDSFileWithFullPath, FileMode.Open, FileAccess.Read))
                     {
@@ -269,6 +272,10 @@ namespace GalveFen
             string strASAKey = pellaTroInfo.EDSBasicInfo.EDSASAKey;
             if (!isASAKeyCorrect(strASAKey))
                 return RET_ASAKEY_FORMAT_ERROR;
+
+            // Lookup caches left unfilled by SetDBFile are read again before they are used.
+            if ((categoryItems == null || dNetVersionItems == null || portItems == null) && !loadTables())
+                return RET_DATABASE_BUSY;
 
             if(isNewOne)
             {

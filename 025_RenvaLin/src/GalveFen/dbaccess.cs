@@ -59,7 +59,7 @@ namespace GalveFen      // action based library for creating and using SQLite db
             edsFullPathDBFile = edsFullPathDBFile.Replace(".sdf", ".db");
 
             //check whether file exist or not
-            if (!File.Exists(dbFile))
+            if (!File.Exists(edsFullPathDBFile))
             {
                 isDBFileOpen = false;
                 isDBFileExist = false;
@@ -229,6 +229,9 @@ namespace GalveFen      // action based library for creating and using SQLite db
         //method to check whether EDSInfo table contains SHA256 or not
         public bool DoesHashColumnsExist()
         {
+            if (!isDBFileExist)
+                return false;
+
             var columnsInEDSInfo = GetColumnsOfTable("EDSInfo");
             // Positional reads elsewhere rely on this count. Twenty columns mean index 19 (SHA256)
             // exists. GetColumnsOfTable matches table names by substring, so columns of any table
@@ -898,7 +901,7 @@ namespace GalveFen      // action based library for creating and using SQLite db
                 vendorID = new VendorID
                 {
                     ID = id,
-                    VendorName = rs.GetString(0),
+                    VendorName = rs.IsDBNull(0) ? null : rs.GetString(0),
                     IsPredefined = (rs.GetByte(1) == 0) ? false : true
                 };
             }
@@ -1366,12 +1369,12 @@ namespace GalveFen      // action based library for creating and using SQLite db
                 dbVersion.Datetime.Value.Minute,
                 dbVersion.Datetime.Value.Second));
 
-            sbCmd.Append(dbVersion == null ? "Product=null " : string.Format("Product='{0}' ", escapeQuote(dbVersion.Product)));
+            sbCmd.Append(dbVersion.Product == null ? "Product=null " : string.Format("Product='{0}' ", escapeQuote(dbVersion.Product)));
 
             // The existing row is located by its previous Version and Product values as read
             // above.
             sbCmd.Append(string.Format("Where Version='{0}' and ", escapeQuote(edsDBVer.Version)));
-            sbCmd.Append(edsDBVer.Product == null ? "Product=null" : string.Format("Product='{0}'", escapeQuote(edsDBVer.Product)));
+            sbCmd.Append(edsDBVer.Product == null ? "Product is null" : string.Format("Product='{0}'", escapeQuote(edsDBVer.Product)));
 
             sqlCommand.CommandText = sbCmd.ToString();
             if (sqlCommand.ExecuteNonQuery() != 1)
@@ -1511,11 +1514,12 @@ namespace GalveFen      // action based library for creating and using SQLite db
             {
                 try
                 {
-                    // An existing key is updated first. After a reconnect the earlier insert may
-                    // be gone, so the key is checked again on every attempt.
+                    // An existing key is updated instead of inserted. After a reconnect the earlier
+                    // insert may be gone, so the key is checked again on every attempt.
                     if (IsASAKeyExist(edsInfo.EDSASAKey))
                         UpdateEDSInfo(edsInfo);
-                    WriteEDSInfo(edsInfo);
+                    else
+                        WriteEDSInfo(edsInfo);
                     break;      //jump out of the loop
                 }
                 catch (Exception ex)
@@ -2032,16 +2036,19 @@ namespace GalveFen      // action based library for creating and using SQLite db
             try
             {
                 command.ExecuteNonQuery();
-                // Command and connection are released only after a successful VACUUM.
+            }
+            catch (SQLiteException ex)
+            {
+                Trace.WriteLine(string.Format("Meet exception when shrink db file step 2 \"{0}\" : \"{1}\" - {2}", fileLocation, ex.Message, DateTime.Now));
+            }
+            finally
+            {
+                // Command and connection are released whether or not VACUUM succeeds.
                 if (command != null)
                     command.Dispose();
 
                 if (connection != null)
                     connection.Close();
-            }
-            catch (SQLiteException ex)
-            {
-                Trace.WriteLine(string.Format("Meet exception when shrink db file step 2 \"{0}\" : \"{1}\" - {2}", fileLocation, ex.Message, DateTime.Now));
             }
         }
         public bool CommitTransaction()
@@ -2129,7 +2136,14 @@ namespace GalveFen      // action based library for creating and using SQLite db
                 {
                     // Closing commits pending writes rather than discarding them, so Dispose keeps
                     // the work done since the last commit.
-                    sqlTransaction.Commit();
+                    try
+                    {
+                        sqlTransaction.Commit();
+                    }
+                    catch (SQLiteException ex)
+                    {
+                        Trace.WriteLine(string.Format("Meet exception when commit on close: \"{0}\" - {1}", ex.Message, DateTime.Now));
+                    }
                     sqlTransaction.Dispose();
                     sqlTransaction = null;
                 }

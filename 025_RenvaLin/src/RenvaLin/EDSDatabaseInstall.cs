@@ -177,7 +177,7 @@ namespace RenvaLin
                 }
                 else
                 {
-                    return EdsInstallationResult.Success;
+                    return result == EdsDatabaseMergeResult.Success ? EdsInstallationResult.Success : EdsInstallationResult.Fail;
                 }
             }
             else
@@ -198,7 +198,7 @@ namespace RenvaLin
                 }
                 else
                 {
-                    return EdsInstallationResult.Success;
+                    return result == EdsDatabaseMergeResult.Success ? EdsInstallationResult.Success : EdsInstallationResult.Fail;
                 }
             }
         }
@@ -281,9 +281,10 @@ namespace RenvaLin
             string strTemplateEDSDBFilePath = installedEDSFilePath + "template2.db";
             File.Copy(templateDBFile, strTemplateEDSDBFilePath, true);
 
+            EDSInfoCreatorFromRegistry edsInfoCreatorFromRegestry = null;
             try
             {
-                EDSInfoCreatorFromRegistry edsInfoCreatorFromRegestry = new EDSInfoCreatorFromRegistry(installedEDSFilePath, strTemplateEDSDBFilePath);
+                edsInfoCreatorFromRegestry = new EDSInfoCreatorFromRegistry(installedEDSFilePath, strTemplateEDSDBFilePath);
                 if (edsInfoCreatorFromRegestry.CreateEDSInfos() == EdsDatabaseMergeResult.DBFilesNotExisted)
                 {
                     // Dispose before returning so the template copy is not left open.
@@ -300,6 +301,10 @@ namespace RenvaLin
             catch (SQLiteException e)
             {
                 System.Diagnostics.Trace.WriteLine(String.Format("Meet exception when generate eds infor from registry : {0} ", e.Message));
+                if (edsInfoCreatorFromRegestry != null)
+                {
+                    edsInfoCreatorFromRegestry.Dispose();
+                }
             }
 
             EdsDatabaseMerge merge = new EdsDatabaseMerge(backgroundWorker, willBeInstalledDBFile, strTemplateEDSDBFilePath, installedEDSFilePath);

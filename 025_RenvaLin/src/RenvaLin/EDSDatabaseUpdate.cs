@@ -76,7 +76,7 @@ namespace RenvaLin
                     bool nullHashValue = false;
                     // The first extended field is the one that holds the hash. A null or empty
                     // value there marks the entry as needing a hash.
-                    if (eDSInfoList[i].ExtendedFields.Count > 0)
+                    if (eDSInfoList[i].ExtendedFields != null && eDSInfoList[i].ExtendedFields.Count > 0)
                     {//Extend Fields not exist before V31
                         if (eDSInfoList[i].ExtendedFields[0].Value == null)
                         {

@@ -42,10 +42,9 @@ namespace RenvaLin
         public EDSInRegistry(string guid)
         {
             CLSID = ClassesRoot.OpenSubKey("CLSID");
-            // Throws NullReferenceException if the guid has no key, because EDS is dereferenced on
-            // the next line without a check.
+            // If the guid has no key, EDS is null and the getters that need it return null.
             EDS = CLSID.OpenSubKey(guid);
-            RSI = EDS.OpenSubKey("RSI");
+            RSI = EDS == null ? null : EDS.OpenSubKey("RSI");
             if (RSI != null)
             {
                 // RSI, Topology and ASA Info are optional; the getters return null when the key
@@ -74,11 +73,12 @@ namespace RenvaLin
         public EDSInRegistry UpdateGUID(string guid)
         {
             this.guid = guid;
-            // The keys from the previous guid are overwritten, but Topology and ASAInfo are only
-            // reassigned when the new guid has them. They can therefore still point at the
-            // previous device's keys.
+            // The keys from the previous guid are overwritten, and Topology and ASAInfo are
+            // cleared first so they are null when the new guid lacks them.
             EDS = CLSID.OpenSubKey(guid);
-            RSI = EDS.OpenSubKey("RSI");
+            RSI = EDS == null ? null : EDS.OpenSubKey("RSI");
+            Topology = null;
+            ASAInfo = null;
             if (RSI != null)
             {
                 Topology = RSI.OpenSubKey("Topology");
@@ -98,7 +98,7 @@ namespace RenvaLin
 
         public string GetProductName()
         {
-            if (notSetCLSID)
+            if (notSetCLSID || EDS == null)
             {
                 return null;
             }
@@ -117,7 +117,7 @@ namespace RenvaLin
 
         public string GetDefaultIcon()
         {
-            if (notSetCLSID)
+            if (notSetCLSID || EDS == null)
             {
                 return null;
             }
@@ -141,7 +141,7 @@ namespace RenvaLin
 
         public int? GetNoIconSpecified()
         {
-            if (notSetCLSID)
+            if (notSetCLSID || EDS == null)
             {
                 return null;
             }
@@ -640,6 +640,7 @@ namespace RenvaLin
             RegistryKey subKey = parentKey.OpenSubKey(subKeyName, true);
             if (subKey.SubKeyCount <= 0)
             {
+                subKey.Close();
                 parentKey.DeleteSubKey(subKeyName);
                 return;
             }
@@ -649,6 +650,7 @@ namespace RenvaLin
             {
                 deleteRegistryKeyRecursively(subKeyNameTemp, subKey);
             }
+            subKey.Close();
 
             // Deleting also requires CLSID to be writable, so this works only on an instance made
             // with the parameterless constructor.

@@ -253,6 +253,10 @@ namespace RenvaLin
             }
 
             // The empty second argument is passed to DBAccess as its temporary path.
+            if (dbAccess != null)
+            {
+                dbAccess.Dispose();
+            }
             dbAccess = new DBAccess(dbFile, "");
             categoryItems = dbAccess.GetAllCategoryItems();
             dNetVersionItems = dbAccess.GetAllDNetVersionItems();
@@ -355,12 +359,14 @@ namespace RenvaLin
         /// <returns>if the EDS key existed</returns>
         private bool isEDSKeyExistedInKeyRSI(string edsCLSID)
         {
-            if (CLSID.OpenSubKey(edsCLSID + "\\RSI\\EDS") == null)
+            RegistryKey rsiEdsKey = CLSID.OpenSubKey(edsCLSID + "\\RSI\\EDS");
+            if (rsiEdsKey == null)
             {
                 return false;
             }
             else
             {
+                rsiEdsKey.Close();
                 return true;
             }
         }
@@ -403,9 +409,16 @@ namespace RenvaLin
             {
                 vendorName = edsRegistry.GetDescription();
                 // The description is expected to be "<vendor> <product>". For example, "Acme Drive
-                // X" with product "Drive X" gives "Acme" (12 - 7 - 1 = 4 characters). A
-                // description shorter than the product name plus one throws.
-                vendorName = vendorName.Substring(0, vendorName.Length - productName.Length - 1);
+                // X" with product "Drive X" gives "Acme" (12 - 7 - 1 = 4 characters). A missing
+                // description, or one shorter than the product name plus one, leaves the vendor name null.
+                if (vendorName != null && vendorName.Length > productName.Length)
+                {
+                    vendorName = vendorName.Substring(0, vendorName.Length - productName.Length - 1);
+                }
+                else
+                {
+                    vendorName = null;
+                }
             }
 
             EDSInfo edsInfo = new EDSInfo()
@@ -730,7 +743,7 @@ namespace RenvaLin
                     }
                 }             
 
-                // A write failure is only traced. Success is still returned, and the CLSIDs remain
+                // A write failure is traced and Failure is returned. The CLSIDs remain
                 // queued for deletion by CleanRegistry.
                 try
                 {
@@ -739,6 +752,7 @@ namespace RenvaLin
                 catch (Exception ex)
                 {
                     Trace.WriteLine(string.Format("Failed to generated db from registry{0}", ex.ToString()));
+                    return EdsDatabaseMergeResult.Failure;
                 }
             }
             return EdsDatabaseMergeResult.Success;
@@ -758,7 +772,9 @@ namespace RenvaLin
                 return;
             }
 
+            RegistryKey softwareKey = key;
             key = key.OpenSubKey("Fenlevio Software", true);
+            softwareKey.Close();
             if (key == null)
             {
                 EDS = null;
@@ -766,6 +782,7 @@ namespace RenvaLin
             }
 
             EDS = key.OpenSubKey("EDS", true);
+            key.Close();
         }
 
         /// <summary>
@@ -1008,6 +1025,11 @@ namespace RenvaLin
         /// </summary>
         public void Dispose()
         {
+            if (EDS != null)
+            {
+                EDS.Close();
+                EDS = null;
+            }
             if (dbAccess != null)
             {
                 dbAccess.Dispose();

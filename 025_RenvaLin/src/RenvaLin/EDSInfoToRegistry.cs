@@ -120,6 +120,7 @@ namespace RenvaLin
             {
                 RSKey = lmKey.CreateSubKey("Fenlevio Software", RegistryKeyPermissionCheck.ReadWriteSubTree);
             }
+            lmKey.Close();
 
             // Subkeys are created with ReadWriteSubTree, so later SetValue calls succeed without
             // reopening them.
@@ -195,6 +196,11 @@ namespace RenvaLin
             {
                 dbAccess.Dispose();
             }
+            if (ExternalIDKey != null) ExternalIDKey.Close();
+            if (ClassMappingKey != null) ClassMappingKey.Close();
+            if (VendorNameKey != null) VendorNameKey.Close();
+            if (EDSKey != null) EDSKey.Close();
+            if (RSKey != null) RSKey.Close();
         }
         #endregion
     }

@@ -30,9 +30,11 @@ namespace RenvaLin
         {
             // Blocks until the modal progress dialog closes; the result comes from the dialog once
             // it has run.
-            EDSMergeProgressDlg eDSMergeProgressDlg = new EDSMergeProgressDlg(new EDSDatabaseInstall(strEDSFilePath, strDBFilePath, strTemporaryEDSFilePath, strTemplateDBFile, DBFilesToInstall));
-            eDSMergeProgressDlg.ShowDialog();
-            return eDSMergeProgressDlg.GetEdsInstallationResult();
+            using (EDSMergeProgressDlg eDSMergeProgressDlg = new EDSMergeProgressDlg(new EDSDatabaseInstall(strEDSFilePath, strDBFilePath, strTemporaryEDSFilePath, strTemplateDBFile, DBFilesToInstall)))
+            {
+                eDSMergeProgressDlg.ShowDialog();
+                return eDSMergeProgressDlg.GetEdsInstallationResult();
+            }
         }
 
         /// <param name="strDBFilePath">String that ends with "\", eg:"C:\\Documents and Settings\\All Users\\Documents\\DralaTia5000\\EDS\\"</param>
@@ -73,6 +75,7 @@ namespace RenvaLin
             if (!dbAccess.DoesEmprtyHashValueExist())
             {
                 Trace.WriteLine("[Morgan] !bEmptyHashExist and return EdsInstallationResult.Success");
+                dbAccess.Dispose();
                 return EdsInstallationResult.Success;
             }
             EDSDatabaseUpdate eDSDBUpdate = new EDSDatabaseUpdate(dbAccess);
@@ -87,8 +90,10 @@ namespace RenvaLin
                 return EdsInstallationResult.Success;
             }
 
-            SHAValueUpdateProgressDlg updateProgressDlg = new SHAValueUpdateProgressDlg(eDSDBUpdate);
-            updateProgressDlg.ShowDialog();
+            using (SHAValueUpdateProgressDlg updateProgressDlg = new SHAValueUpdateProgressDlg(eDSDBUpdate))
+            {
+                updateProgressDlg.ShowDialog();
+            }
             eDSDBUpdate.Dispose();
 
             return EdsInstallationResult.Success;

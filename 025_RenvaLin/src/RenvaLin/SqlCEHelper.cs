@@ -86,7 +86,7 @@ namespace RenvaLin
             try
             {
                 // A new command is created on each call, so it runs outside the constructor's
-                // transaction. On failure the previous reader, or null, is returned.
+                // transaction. On failure null is returned.
                 sqlCommand = sqlConnection.CreateCommand();
                 sqlCommand.CommandText = queryString;          
                 dbReader = sqlCommand.ExecuteReader();
@@ -94,6 +94,7 @@ namespace RenvaLin
             catch (Exception e)
             {
                 Trace.WriteLine(e.ToString());
+                dbReader = null;
             }
 
             return dbReader;
@@ -127,14 +128,14 @@ namespace RenvaLin
             try
             {
                 SqlCeDataAdapter sda = new SqlCeDataAdapter(query_string, sqlConnection);
-                // On failure the returned table is empty or partly filled, and the exception is
-                // only traced.
+                // On failure the exception is traced and passed on to the caller.
                 sda.Fill(table);
             }
             
             catch (Exception e)
             {
                 Trace.WriteLine(e.ToString());
+                throw;
             }
             return table;
         }
@@ -161,9 +162,8 @@ namespace RenvaLin
             
             foreach (DataRow dr in drc)
             {
-                // This is a substring match, so "Item" also selects columns from "CategoryItem"
-                // and "PortItem". Exact names are expected.
-                if (((string)dr["TABLE_NAME"]).Contains(tableName))
+                // Only columns of the table with exactly this name are selected.
+                if (((string)dr["TABLE_NAME"]).Equals(tableName))
                 {
                     ColumnDefinition cDefinition = new ColumnDefinition();
 

@@ -14,17 +14,18 @@ namespace Png2Icon
 
 
                 Bitmap image = new Bitmap(args[0]);
-                FileStream stream = new FileStream(args[1], FileMode.Create);
                 int size;
-                int.TryParse(args[2], out size);
+                size = int.Parse(args[2]);
                 Icon icon = IconTranslation.HelperIcon.PngIconFromImage(image, size);
+                FileStream stream = new FileStream(args[1], FileMode.Create);
                 //　要素をファイルに保存
                 icon.Save(stream);
                 stream.Close();
             }
             catch (Exception e)
             {
-
+                Console.Error.WriteLine(e.Message);
+                Environment.ExitCode = 1;
             }
 
         }

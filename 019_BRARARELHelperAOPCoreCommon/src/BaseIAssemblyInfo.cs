@@ -50,7 +50,11 @@ namespace BRARAREL.Helper.AOPCore.Common
                 if (m_assemblyManager != null)
                 {
                     m_assemblyManager.GetAssemblyInfoInterfaceByName(assemblyInterfaceName, ref assemblyInfo);
-                    m_assembliesInfo.TryAdd(assemblyInterfaceName, assemblyInfo);
+                    if (!m_assembliesInfo.TryAdd(assemblyInterfaceName, assemblyInfo))
+                    {
+                        ComSupport.ReleaseComObjectSafe(assemblyInfo);
+                        assemblyInfo = m_assembliesInfo[assemblyInterfaceName];
+                    }
                 }
                 else
                 {

@@ -54,6 +54,25 @@ namespace BRARAREL.Tests.Part014
             Assert.Equal(new object[] { 8.25f, 2.5f }, Values(got, "REG_Value"));
         }
         [Fact]
+        public async Task Regulator_RefusesAnXpOfZeroAndATextThatIsNoNumber()
+        {
+            ModuleSession device = Open("{Regulator}");
+            await Send(device, "set", "REG_Value", Endpoint("attributeId", new object[] { 6 }, "newValue", new object[] { "0" }));
+            Task<IDictionary<string, object>> zero = Send(device, "action", "REG_Set", Endpoint("attributeId", new object[] { 6 }));
+            string zeroPopup = await AnswerPopup(device);
+            await Send(device, "set", "REG_Value", Endpoint("attributeId", new object[] { 5 }, "newValue", new object[] { "abc" }));
+            Task<IDictionary<string, object>> text = Send(device, "action", "REG_Set", Endpoint("attributeId", new object[] { 5 }));
+            string textPopup = await AnswerPopup(device);
+            var got = await Send(device, "get", "REG_Value", Endpoint("attributeId", new object[] { 5, 6 }));
+
+            Assert.Equal(new object[] { false }, Values(await zero, "REG_Set"));
+            Assert.Contains("Xp range minimum=0.000001  maximum = 9999.0", zeroPopup);
+            Assert.Equal(new object[] { false }, Values(await text, "REG_Set"));
+            Assert.Contains("Tn Tv Setpoint range minimum=0.0  maximum = 9999.0", textPopup);
+            Assert.Equal(new object[] { 7.5f, 2.5f }, Values(got, "REG_Value"));
+        }
+
+        [Fact]
         public async Task RemoteControl_RequestsModeManualActionAndAbort()
         {
             ModuleSession device = Open("{RemoteControl}");

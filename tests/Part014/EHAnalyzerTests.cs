@@ -107,6 +107,16 @@ namespace BRARAREL.Tests.Part014
         }
 
         [Fact]
+        public async Task AnalyserInformation_ShowsAnActivityTimeAbove21()
+        {
+            ModuleSession device = new ModuleSession(m_core, "EHAnalyzerModule.json", "{AnalyserInformation}",
+                data => data.Cip.Attributes["787/1/16"].Value = 300);
+            var got = await Send(device, "get", "AI_Value", Endpoint("attributeId", new object[] { 16 }));
+
+            Assert.Equal(new object[] { 300 }, Values(got, "AI_Value"));
+        }
+
+        [Fact]
         public async Task Measurement_WritesTheSettingsAndRefusesTooManyRetries()
         {
             ModuleSession device = Open("{AnalyserMeasurement}");

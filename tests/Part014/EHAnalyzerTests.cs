@@ -140,6 +140,20 @@ namespace BRARAREL.Tests.Part014
         }
 
         [Fact]
+        public async Task Measurement_RefusesZeroRetries()
+        {
+            ModuleSession device = Open("{AnalyserMeasurement}");
+            await Send(device, "set", "AM_CalRetries", Endpoint("newValue", new object[] { 0 }));
+            Task<IDictionary<string, object>> refused = Send(device, "action", "AM_Apply", Endpoint());
+            string popup = await AnswerPopup(device);
+            var got = await Send(device, "get", "AM_CalRetries", Endpoint());
+
+            Assert.Equal(new object[] { false }, Values(await refused, "AM_Apply"));
+            Assert.Contains("min = 1  max = 3", popup);
+            Assert.Equal(new object[] { 2f }, Values(got, "AM_CalRetries"));
+        }
+
+        [Fact]
         public async Task CurrentOutputs_ShowValuesUnitsAndStatusOfEachOutput()
         {
             ModuleSession device = Open("{CurrentOutputs}");

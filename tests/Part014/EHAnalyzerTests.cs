@@ -208,6 +208,26 @@ namespace BRARAREL.Tests.Part014
         }
 
         [Fact]
+        public async Task Sampler_KeepsTheVolumeWhenATooSmallOneIsRefused()
+        {
+            ModuleSession device = Open("{Sampler}");
+            await Send(device, "set", "SMP_Volume", Endpoint("newValue", new object[] { "150" }));
+            var applied = await Send(device, "action", "SMP_Apply", Endpoint("attributeName", new object[] { "ManSamplingVolumePersist" },
+                "attributeId", new object[] { 20 }));
+            await Send(device, "set", "SMP_Volume", Endpoint("newValue", new object[] { "10" }));
+            Task<IDictionary<string, object>> warned = Send(device, "action", "SMP_Apply", Endpoint("attributeName", new object[] { "ManSamplingVolumePersist" },
+                "attributeId", new object[] { 20 }));
+            string popup = await AnswerPopup(device);
+            var refused = await warned;
+            var got = await Send(device, "get", "SMP_Volume", Endpoint());
+
+            Assert.Equal(new object[] { true }, Values(applied, "SMP_Apply"));
+            Assert.Equal(new object[] { false }, Values(refused, "SMP_Apply"));
+            Assert.Contains("Sample volume range  minimum = 20 mL", popup);
+            Assert.Equal(new object[] { 150 }, Values(got, "SMP_Volume"));
+        }
+
+        [Fact]
         public async Task Sensor_ShowsTheSensorAndSetsTheDataSetOfTheActiveType()
         {
             ModuleSession device = Open("{Sensor}");

@@ -119,10 +119,10 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
                 var sortable = (bool?)column.Attribute("Sortable");
                 var ignoreDirtyState = (bool?)column.Attribute("IgnoreDirtyState");
 
-                var childElement = (XElement)column.FirstNode;
+                var childElement = column.Elements().FirstOrDefault();
                 if (childElement.Name.LocalName == "Header")
                 {
-                    childElement = (XElement)column.LastNode;
+                    childElement = column.Elements().Last();
                 }
 
                 string visibleJson = null;
@@ -278,7 +278,7 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
             var idAttribute = element.Attribute("ID");
             if (idAttribute == null)
             {
-                var firstChildElement = (XElement)element.FirstNode;
+                var firstChildElement = element.Elements().FirstOrDefault();
                 if (firstChildElement == null)
                 {
                     throw ExceptionSupport.CreateUnlocatedException(logger, ExceptionSupport.GetErrMessageFromElement("The column element does not contain any nested element with an ID attribute.", element));

@@ -67,6 +67,16 @@ namespace BRARAREL.Tests.Part017
             Assert.Equal("Blink", (string)complexView["contextMenus"]["PortMenu"][2]["children"][0]["label"]);
         }
 
+        // Nested containers with the same Disabled condition give the control one OR of both.
+        [Fact]
+        public void ParseGeneratedViewFile_NestedContainersSharingADisabledCondition()
+        {
+            var json = JObject.Parse(new GVConvertParser().ParseGeneratedViewFile(DataFile("GV_NestedDisabled.xml")));
+
+            Assert.Equal("LinkDown", (string)json["model"]["LinkDown"]["value"]);
+            Assert.Equal("PortName", (string)json["schema"]["props"].Single()["name"]);
+        }
+
         [Fact]
         public void ParseGeneratedComplexViewFile_IncludeNotInSearchPaths_Throws()
         {

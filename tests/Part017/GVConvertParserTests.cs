@@ -77,6 +77,17 @@ namespace BRARAREL.Tests.Part017
             Assert.Equal("PortName", (string)json["schema"]["props"].Single()["name"]);
         }
 
+        // A comment before the sub-columns of a static table's header column keeps them sub-columns.
+        [Fact]
+        public void ParseGeneratedViewFile_StaticTableHeaderColumnWithACommentBeforeItsSubColumns()
+        {
+            var json = JObject.Parse(new GVConvertParser().ParseGeneratedViewFile(DataFile("GV_StaticTable.xml")));
+
+            var header = json["viewDefinition"]["tableLayout"]["Counters_StaticTableLayout"]["header"].Single();
+            Assert.Equal("Port", (string)header["title"]);
+            Assert.Equal(new[] { "Received", "Sent" }, header["subHeaders"].Select(column => (string)column["title"]));
+        }
+
         [Fact]
         public void ParseGeneratedComplexViewFile_IncludeNotInSearchPaths_Throws()
         {

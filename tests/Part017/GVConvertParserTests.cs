@@ -88,6 +88,17 @@ namespace BRARAREL.Tests.Part017
             Assert.Equal(new[] { "Received", "Sent" }, header["subHeaders"].Select(column => (string)column["title"]));
         }
 
+        // The same in a table: the grouping column's sub-columns follow a comment.
+        [Fact]
+        public void ParseGeneratedViewFile_TableColumnWithACommentBeforeItsSubColumns()
+        {
+            var json = JObject.Parse(new GVConvertParser().ParseGeneratedViewFile(DataFile("GV_TableGroupedColumns.xml")));
+
+            var layout = json["viewDefinition"]["tableLayout"]["AlarmList_TableLayout"];
+            Assert.Equal(new[] { "Name", "Limit" }, layout["header"].Single()["subHeaders"].Select(column => (string)column["title"]));
+            Assert.Equal(new[] { "AlarmName", "AlarmLimit" }, layout["body"].Select(cell => (string)cell["params"]["displayText"]));
+        }
+
         [Fact]
         public void ParseGeneratedComplexViewFile_IncludeNotInSearchPaths_Throws()
         {

@@ -96,7 +96,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
         {
             // A null read gives an empty string, so the page shows a blank instead of failing.
             string val = "";
-            int? v = GetDclAttributeInt(DclParamId.PARAM_TCI, inst);
+            int? v = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI, inst);
             if (v != null)
             {
                 val = TciParameterList.FormatParamValue(inst, (Int32)v);
@@ -111,7 +111,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
         {
             // Unlike the other getters, a failed read shows "Unknown" rather than a blank.
             string val = "Unknown";
-            int? v = GetDclAttributeInt(DclParamId.PARAM_TCI,
+            int? v = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI,
                 Instance_SoftwareVersion);
             if (v != null)
             {
@@ -509,9 +509,9 @@ namespace BRARAREL.TorbeVan.Helper.PQC
 
             if ((null == filterStatusLo) || (null == filterStatusHi))
             {
-                filterStatusLo = GetDclAttributeInt(DclParamId.PARAM_TCI,
+                filterStatusLo = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI,
                     Instance_FilterStatusLo);
-                filterStatusHi = GetDclAttributeInt(DclParamId.PARAM_TCI,
+                filterStatusHi = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI,
                     Instance_FilterStatusHi);
             }
             if ((null != filterStatusLo) && (null != filterStatusHi))
@@ -563,7 +563,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
 
             if (null == LineStatus)
             {
-                LineStatus = GetDclAttributeInt(DclParamId.PARAM_TCI,
+                LineStatus = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI,
                     Instance_LineStatus);
             }
             if (null != LineStatus)
@@ -612,7 +612,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
 
             if (null == LoadStatus)
             {
-                LoadStatus = GetDclAttributeInt(DclParamId.PARAM_TCI,
+                LoadStatus = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI,
                     Instance_LoadStatus);
             }
             if (null != LoadStatus)

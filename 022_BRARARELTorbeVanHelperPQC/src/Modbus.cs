@@ -115,7 +115,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
             // A null read keeps the previously cached value rather than clearing it.
             if (!_modbusVals.addrIsDirty)
             {
-                int? val = GetDclAttributeInt(DclParamId.PARAM_TCI,
+                int? val = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI,
                     Instance_ModbusAddr, 0);
                 if (val != null)
                 {
@@ -147,7 +147,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
         {
             if (!_modbusVals.baudIsDirty)
             {
-                int? val = GetDclAttributeInt(DclParamId.PARAM_TCI,
+                int? val = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI,
                     Instance_ModbusBaud, 0);
                 if (val != null)
                 {
@@ -178,7 +178,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
         {
             if (!_modbusVals.parityIsDirty)
             {
-                int? val = GetDclAttributeInt(DclParamId.PARAM_TCI,
+                int? val = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI,
                     Instance_ModbusParity, 0);
                 if (val != null)
                 {

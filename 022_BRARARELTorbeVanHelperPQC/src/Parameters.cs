@@ -218,7 +218,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
         private TciParameterList.TciAccessLevel GetCurrentAccessLevel()
         {
             TciParameterList.TciAccessLevel retVal = TciParameterList.TciAccessLevel.User;
-            int? currentLevel = GetDclAttributeInt(DclParamId.PARAM_TCI, 319, 0);
+            int? currentLevel = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI, 319, 0);
             if (currentLevel != null)
             {
                 retVal = (TciParameterList.TciAccessLevel)currentLevel;
@@ -234,7 +234,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
         public string GetParameterStatus()
         {
             string retVal = " ";
-            int? status = GetDclAttributeInt(DclParamId.PARAM_TCI, 287, 0);
+            int? status = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI, 287, 0);
             if(status == null)
             {
                 retVal = "Error";
@@ -249,7 +249,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
         public string GetSystemStatus()
         {
             string retVal = " ";
-            int? status = GetDclAttributeInt(DclParamId.PARAM_TCI, 288, 0);
+            int? status = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI, 288, 0);
             if (status == null)
             {
                 retVal = "Error";
@@ -264,7 +264,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
         public string GetContactorStatus()
         {
             string retVal = " ";
-            int? status = GetDclAttributeInt(DclParamId.PARAM_TCI, 289, 0);
+            int? status = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI, 289, 0);
             if (status == null)
             {
                 retVal = "Error";
@@ -382,7 +382,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
             {
                 if (pendingValues[groupParamList[index]].value == null)
                 {
-                    pendingValues[groupParamList[index]].value = GetDclAttributeInt(DclParamId.PARAM_TCI, groupParamList[index], 0);
+                    pendingValues[groupParamList[index]].value = GetDclAttributeIntWithFailure(DclParamId.PARAM_TCI, groupParamList[index], 0);
                 }
                 if (pendingValues[groupParamList[index]].value != null)
                 {

@@ -265,7 +265,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
                             case ParameterList.ParamDataType.SINT:
                                 {
                                     int? v;
-                                    v = GetDclAttributeInt(DclParamId.PARAM_SINT, groupParamList[index], 0);
+                                    v = GetDclAttributeIntWithFailure(DclParamId.PARAM_SINT, groupParamList[index], 0);
                                     if (v.HasValue) {
                                         pendingValues[groupParamList[index]].Value = (sbyte)(v.Value);
                                         pendingValues[groupParamList[index]].isValid = true;
@@ -275,7 +275,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
                             case ParameterList.ParamDataType.USINT:
                                 {
                                     int? v;
-                                    v = GetDclAttributeInt(DclParamId.PARAM_SINT, groupParamList[index], 0);
+                                    v = GetDclAttributeIntWithFailure(DclParamId.PARAM_SINT, groupParamList[index], 0);
                                     if (v.HasValue) {
                                         pendingValues[groupParamList[index]].Value = (byte)(v.Value);
                                         pendingValues[groupParamList[index]].isValid = true;
@@ -285,7 +285,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
                             case ParameterList.ParamDataType.INT:
                                 {
                                     int? v;
-                                    v = GetDclAttributeInt(DclParamId.PARAM_INT, groupParamList[index], 0);
+                                    v = GetDclAttributeIntWithFailure(DclParamId.PARAM_INT, groupParamList[index], 0);
                                     if (v.HasValue) {
                                         pendingValues[groupParamList[index]].Value = (Int16)(v.Value);
                                         pendingValues[groupParamList[index]].isValid = true;
@@ -295,7 +295,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
                             case ParameterList.ParamDataType.UINT:
                                 {
                                     int? v;
-                                    v = GetDclAttributeInt(DclParamId.PARAM_INT, groupParamList[index], 0);
+                                    v = GetDclAttributeIntWithFailure(DclParamId.PARAM_INT, groupParamList[index], 0);
                                     if (v.HasValue) {
                                         pendingValues[groupParamList[index]].Value = (UInt16)(v.Value);
                                         pendingValues[groupParamList[index]].isValid = true;
@@ -305,7 +305,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
                             case ParameterList.ParamDataType.DINT:
                                 {
                                     int? v;
-                                    v = GetDclAttributeInt(DclParamId.PARAM_DINT, groupParamList[index], 0);
+                                    v = GetDclAttributeIntWithFailure(DclParamId.PARAM_DINT, groupParamList[index], 0);
                                     if (v.HasValue) {
                                         pendingValues[groupParamList[index]].Value = (Int32)(v.Value);
                                         pendingValues[groupParamList[index]].isValid = true;
@@ -315,7 +315,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
                             case ParameterList.ParamDataType.UDINT:
                                 {
                                     int? v;
-                                    v = GetDclAttributeInt(DclParamId.PARAM_DINT, groupParamList[index], 0);
+                                    v = GetDclAttributeIntWithFailure(DclParamId.PARAM_DINT, groupParamList[index], 0);
                                     if (v.HasValue) {
                                         pendingValues[groupParamList[index]].Value = (UInt32)(v.Value);
                                         pendingValues[groupParamList[index]].isValid = true;

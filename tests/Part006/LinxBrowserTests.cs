@@ -40,6 +40,14 @@ namespace BRARAREL.Tests.Part006
             Registry.LocalMachine.DeleteSubKeyTree(RegisterPathConstant.RSLCRegisterKey);
             Assert.Equal(LauncherType.Enterprise, RSLinxInstallation.GetDefaultLauncherType(LauncherType.RsClassic));
         }
+
+        [Fact]
+        public void EnterpriseOfATwoDigitMajorVersionCountsAsInstalled()
+        {
+            Install(RegisterPathConstant.RSLERegisterKey, "10.0");
+            Assert.True(RSLinxInstallation.CheckRSLinxEnterpriseInstall());
+            Assert.Equal(LauncherType.Enterprise, RSLinxInstallation.GetDefaultLauncherType(LauncherType.RsClassic));
+        }
     }
 
     /// <summary>

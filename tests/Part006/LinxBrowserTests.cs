@@ -73,6 +73,8 @@ namespace BRARAREL.Tests.Part006
         [Theory]
         [InlineData(@"WS01!AB_ETH-1\192.168.1.20\Backplane\0", true)]
         [InlineData(@"WS01!AB_ETH-1\192.168.1\Backplane", false)] // an address has four numbers
+        [InlineData(@"WS01!AB_ETH-1\\192.168.1.20", false)] // an empty segment
+        [InlineData(@"WS01!AB_ETH-1\192.168.1.20\1756-L85E_LOGIX1\0", true)] // a later segment of 16 characters
         public void HarmonyPathIsRecognised(string path, bool expected)
         {
             Assert.Equal(expected, Call("DeviceRelationships", "IsAHarmonyPath", path));

@@ -100,5 +100,16 @@ namespace BRARAREL.Tests.Part020
             Assert.Equal(false, await clear);
             Assert.Equal("Recoverable", await device.Read("DI_Fault", "kind", "Minor"));
         }
+
+        [Fact]
+        public async Task ResetModule_ReportsAFailedResetAsNotDone()
+        {
+            ModuleSession device = ModuleSession.Open(m_core, "{DeviceInformation}", data => data.Device = null);
+            Task<object> reset = device.Act("DI_Reset");
+
+            Assert.Equal("dialog.resetModule", device.Answer("1", "title"));
+            Assert.Equal("dialog.executionFailed", device.Answer("1", "title"));
+            Assert.Equal(false, await reset);
+        }
     }
 }

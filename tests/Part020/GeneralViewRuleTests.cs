@@ -111,5 +111,24 @@ namespace BRARAREL.Tests.Part020
             Assert.Equal("dialog.executionFailed", device.Answer("1", "title"));
             Assert.Equal(false, await reset);
         }
+
+        [Theory]
+        [InlineData("EtherNet/IP")]
+        [InlineData("DeviceNet")]
+        public async Task SafetyNetworkNumber_IsSetWithAnEmptySafetyNodeAddress(string networkType)
+        {
+            ModuleSession device = ModuleSession.Open(m_core, "{SafetyNetworkNumber}", data =>
+            {
+                data.Safety.SafetyNodeAddress = string.Empty;
+                data.Safety.SNNType = networkType;
+            });
+            await device.Action("SNN_Open");
+            Assert.Equal("E2CBCD1B-9FAD-43DB-BF3A-BCFAC53EC27E.InvalidAddressTitle", device.Answer("1", "title"));
+
+            Task<object> set = device.Act("SNN_Set");
+            Assert.Equal("E2CBCD1B-9FAD-43DB-BF3A-BCFAC53EC27E.ConfirmMsg", device.Answer("1"));
+            Assert.Equal(true, await set);
+            Assert.Equal(device.Module.ProposedTUNID, device.Module.AppliedTUNID);
+        }
     }
 }

@@ -278,7 +278,7 @@ namespace QuanoDor
             // throws here.
             if (this.m_DeviceElement == null || (this.m_RawDeviceAdapter == null) || this.m_PortColl == null)
             {
-                throw new CatalogDatabaseException(this.m_LocRM.GetString("FAILED_TO_INSTANTIATE_INTERFACE"), CatalogDatabaseHRESULT.E_FAIL);
+                throw new CatalogDatabaseException((this.m_LocRM ?? Resource1.ResourceManager).GetString("FAILED_TO_INSTANTIATE_INTERFACE"), CatalogDatabaseHRESULT.E_FAIL);
             }
         }
         #endregion

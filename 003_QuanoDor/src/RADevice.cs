@@ -388,7 +388,7 @@ namespace QuanoDor
                 m_CIPIdentity == null ||
                 m_MajorRevs == null)
             {    // failed to initialize the interface
-                throw new CatalogDatabase.CatalogDatabaseException(m_LocRM.GetString("FAILED_TO_INSTANTIATE_INTERFACE"),
+                throw new CatalogDatabase.CatalogDatabaseException((m_LocRM ?? Resource1.ResourceManager).GetString("FAILED_TO_INSTANTIATE_INTERFACE"),
                     CatalogDatabase.CatalogDatabaseHRESULT.E_FAILED_TO_INSTANTIATE);
             }
         }

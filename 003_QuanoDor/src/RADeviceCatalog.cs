@@ -1169,7 +1169,7 @@ namespace QuanoDor
             if (m_Database == null || m_DeviceColl == null)
             {
                 throw new CatalogDatabaseException(
-                    m_LocRM.GetString("INVALID_ARGUMENTS"), CatalogDatabaseHRESULT.E_INVALIDARG);
+                    (m_LocRM ?? Resource1.ResourceManager).GetString("INVALID_ARGUMENTS"), CatalogDatabaseHRESULT.E_INVALIDARG);
             }
         }
 

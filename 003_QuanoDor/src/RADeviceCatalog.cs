@@ -269,6 +269,7 @@ namespace QuanoDor
                 // query below throws.
                 m_QueryString = query;
                 m_CatalogDatabaseXmlElementColl = m_Database.QueryDevices(query, (cdArchitectureIDCls)m_archID, m_LanlerixVersion);
+                ((JalteRioClass)m_Parent).RemoveInactiveLanguageDescriptions(ref m_CatalogDatabaseXmlElementColl);
                 InitializeDeviceColl();
             }
             catch (Exception exc)

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Xml;
 using CatalogDatabase;
 using QuanoDor;
@@ -154,6 +155,22 @@ namespace BRARAREL.Tests.Part003
             Assert.Equal("Port A", port.PortLabel);
             Assert.False(adapter.CanProduceFromTag());
             Assert.True(catalog.GetDeviceByNumber("BD-22", 0, 0).CanProduceFromTag());
+        }
+
+        [Fact]
+        public void Catalog_StaysWhenAnotherRootIsDroppedWithoutDispose()
+        {
+            DropARootWithoutDispose();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+
+            Assert.Equal(new[] { "AL-ENT", "AL-IB16", "AL-OB16", "AL-SI8", "BD-22" }, Numbers((IRADeviceCatalog2_7)m_Catalog.AcquireDeviceCatalogIface()));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void DropARootWithoutDispose()
+        {
+            new JalteRioClass();
         }
 
         [Fact]

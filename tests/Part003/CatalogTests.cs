@@ -174,6 +174,33 @@ namespace BRARAREL.Tests.Part003
         }
 
         [Fact]
+        public void ModuleTypeWithAnAmpersandInItsDescription_IsListed()
+        {
+            string library = Path.Combine(Path.GetTempPath(), "Part003-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(library);
+            foreach (string file in Directory.GetFiles(Library))
+                File.Copy(file, Path.Combine(library, Path.GetFileName(file)));
+            string moduleDirectory = Path.Combine(library, "ModuleDirectory.xml");
+            File.WriteAllText(moduleDirectory, File.ReadAllText(moduleDirectory).Replace("16 point 24V DC input<", "16 point 24V DC input &amp; diagnostics<"));
+            m_Root.Dispose();
+            Environment.SetEnvironmentVariable("HOST_DEVICE_LIBRARY", library);
+            try
+            {
+                using (JalteRioClass root = new JalteRioClass())
+                {
+                    IQuanoDor_2 catalogRoot = root;
+                    catalogRoot.Initialize(1033, "");
+
+                    Assert.Equal(new[] { "AL-ENT", "AL-IB16", "AL-OB16", "AL-SI8", "BD-22" }, Numbers((IRADeviceCatalog2_7)catalogRoot.AcquireDeviceCatalogIface()));
+                }
+            }
+            finally
+            {
+                Directory.Delete(library, true);
+            }
+        }
+
+        [Fact]
         public void CIPIdentity_NamesVendorsAndProductTypes()
         {
             IRACIPIdentity2_1 identity = m_Catalog.AcquireCIPIdentityIface();

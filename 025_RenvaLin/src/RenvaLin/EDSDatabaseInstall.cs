@@ -285,7 +285,8 @@ namespace RenvaLin
             try
             {
                 edsInfoCreatorFromRegestry = new EDSInfoCreatorFromRegistry(installedEDSFilePath, strTemplateEDSDBFilePath);
-                if (edsInfoCreatorFromRegestry.CreateEDSInfos() == EdsDatabaseMergeResult.DBFilesNotExisted)
+                EdsDatabaseMergeResult createResult = edsInfoCreatorFromRegestry.CreateEDSInfos();
+                if (createResult == EdsDatabaseMergeResult.DBFilesNotExisted)
                 {
                     // Dispose before returning so the template copy is not left open.
                     edsInfoCreatorFromRegestry.Dispose();
@@ -293,10 +294,11 @@ namespace RenvaLin
                 }
                 edsInfoCreatorFromRegestry.GetEDSInforCount();
                 edsInfoCreatorFromRegestry.Dispose();
-                // The registry is cleaned only after a successful fill and dispose; an
-                // SQLiteException skips the cleanup, and the merge still runs with whatever the
-                // template holds.
-                edsInfoCreatorFromRegestry.CleanRegistry();
+                // The registry is cleaned only after a successful fill and dispose; a failed
+                // write or an SQLiteException skips the cleanup, and the merge still runs with
+                // whatever the template holds.
+                if (createResult == EdsDatabaseMergeResult.Success)
+                    edsInfoCreatorFromRegestry.CleanRegistry();
             }
             catch (SQLiteException e)
             {

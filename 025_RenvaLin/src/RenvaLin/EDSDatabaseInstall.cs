@@ -552,7 +552,18 @@ namespace RenvaLin
 
             foreach (string tableName in tableNames)
             {
-                DataTable dataTable = sqlCE.ReadFullTable(tableName);
+                DataTable dataTable;
+                try
+                {
+                    dataTable = sqlCE.ReadFullTable(tableName);
+                }
+                catch (Exception)
+                {
+                    // ReadFullTable has traced the error; an incompletely copied database is not used.
+                    sqlCE.CloseConnection();
+                    sqLite.Dispose();
+                    return EdsInstallationResult.Fail;
+                }
                 foreach (DataRow row in dataTable.Rows)
                 {
                     string strInsertSentence = sqlCE.FormatInsertSentence(tableName, row);

@@ -953,9 +953,9 @@ namespace GalveFen      // action based library for creating and using SQLite db
             SQLiteDataReader rs = sqlCommand.ExecuteReader();
 
             string vendorName = null;
-            // No matching ID returns null. GetString throws if the stored name is null.
+            // No matching ID, or a stored null name, returns null.
             if (rs.Read())
-                vendorName = rs.GetString(0);
+                vendorName = rs.IsDBNull(0) ? null : rs.GetString(0);
             rs.Close();
 
             return vendorName;

@@ -234,8 +234,7 @@ namespace GalveFen      // action based library for creating and using SQLite db
 
             var columnsInEDSInfo = GetColumnsOfTable("EDSInfo");
             // Positional reads elsewhere rely on this count. Twenty columns mean index 19 (SHA256)
-            // exists. GetColumnsOfTable matches table names by substring, so columns of any table
-            // whose name contains "EDSInfo" are counted too.
+            // exists.
             if (columnsInEDSInfo.Count >= 20)
                 return true;
             else
@@ -1917,9 +1916,9 @@ namespace GalveFen      // action based library for creating and using SQLite db
             var columns = sqlConnection.GetSchema("Columns");
             foreach (DataRow row in columns.Rows)
             {
-                // This is a substring match, so "EDSInfo" also collects columns of any table whose
-                // name contains it. Column-count checks elsewhere depend on this total.
-                if (((string)row["TABLE_NAME"]).Contains(tableName))
+                // Only columns of the table with exactly this name are collected; column-count
+                // checks elsewhere depend on this total.
+                if (((string)row["TABLE_NAME"]).Equals(tableName))
                 {
                     string columnName = row["COLUMN_NAME"].ToString();
                     columnsList.Add(columnName);
@@ -1935,7 +1934,7 @@ namespace GalveFen      // action based library for creating and using SQLite db
             if (!isDBFileExist)
                 return false;
 
-            // This uses the same substring table match, then an exact, case-sensitive column name
+            // This uses the same exact table match, then an exact, case-sensitive column name
             // match.
             if (GetColumnsOfTable(tableName).Contains(columnName))
                 return true;

@@ -134,6 +134,18 @@ namespace BRARAREL.Tests.Part024
         }
 
         [Fact]
+        public void DBVersionWithoutProductIsUpdatedAndKeptWithoutProduct()
+        {
+            string db = EdsDb.New(EdsDb.NewDir() + "eds.db");
+            DBAccess dbAccess = new DBAccess(db);
+            Assert.True(dbAccess.CreateTable("Insert Into [EDSDBVersion] (Version,DateTime,Product) Values ('1.0','2020-3-5 7:8:9',null)"));
+            Assert.True(dbAccess.WriteEDSDBVersion(new EDSDBVersion { Version = "2.0", Datetime = new DateTime(2021, 1, 2, 3, 4, 5) }));
+            EDSDBVersion version = dbAccess.GetEDSDBVersion();
+            dbAccess.Dispose();
+            Assert.Equal(new object[] { "2.0", null, new DateTime(2021, 1, 2, 3, 4, 5) }, new object[] { version.Version, version.Product, version.Datetime });
+        }
+
+        [Fact]
         public void StoredHashIsTheBase64Sha256OfTheEdsFile()
         {
             string dir = EdsDb.NewDir();

@@ -146,6 +146,17 @@ namespace BRARAREL.Tests.Part024
         }
 
         [Fact]
+        public void DBAccessGivenTheOldSdfNameOpensTheDbFile()
+        {
+            string dir = EdsDb.NewDir();
+            EdsDb.With(dir + "eds.db", EdsDb.Record(KeyA, 1, 0, "A"));
+            DBAccess dbAccess = new DBAccess(dir + "eds.sdf");
+            Assert.True(dbAccess.GetOpenDBStatus());
+            Assert.True(dbAccess.IsASAKeyExist(KeyA));
+            dbAccess.Dispose();
+        }
+
+        [Fact]
         public void StoredHashIsTheBase64Sha256OfTheEdsFile()
         {
             string dir = EdsDb.NewDir();

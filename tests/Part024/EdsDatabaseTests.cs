@@ -157,6 +157,14 @@ namespace BRARAREL.Tests.Part024
         }
 
         [Fact]
+        public void DBAccessWithoutADatabaseFileHasNoHashColumns()
+        {
+            DBAccess dbAccess = new DBAccess(EdsDb.NewDir() + "missing.db");
+            Assert.False(dbAccess.DoesHashColumnsExist());
+            dbAccess.Dispose();
+        }
+
+        [Fact]
         public void StoredHashIsTheBase64Sha256OfTheEdsFile()
         {
             string dir = EdsDb.NewDir();

@@ -11,7 +11,7 @@ namespace BRARAREL.Common.PopupMessage
 {
     public class WaitingEvents
     {
-        private static readonly Logger logger = Logger.GetLogger(typeof(WaitingEvent));
+        private static readonly Logger logger = Logger.GetLogger(typeof(WaitingEvents));
 
         private readonly ISendMessage m_messageSender;
         private int m_counterIds;

@@ -47,5 +47,20 @@ namespace BRARAREL.Tests.Part013
 
             Assert.Null((await answer).Action);
         }
+
+        // An answer that comes after its session was closed is dropped.
+        [Fact]
+        public async Task ReceiveResponse_AfterCloseSession_ReturnsFalse()
+        {
+            var frontEnd = new FrontEnd();
+            var waitingEvents = new WaitingEvents(frontEnd);
+
+            Task<PopupMessageResponse> answer = waitingEvents.SendRequest(new RequestOk("s3", "title", "info", "info"), "s3");
+            var request = WaitForMessage(frontEnd, 1);
+            waitingEvents.Close("s3");
+            await answer;
+
+            Assert.False(waitingEvents.ReceiveResponse(new PopupMessageResponse(new Dictionary<string, object> { { "RequestId", request["requestId"] }, { "Action", "1" } })));
+        }
     }
 }

@@ -61,6 +61,25 @@ namespace BRARAREL.Tests.Part011
             Assert.Null(module.Element("Communications").Element("ConfigTag"));
         }
 
+        // A drive mode the module's revision does not offer is refused: the configured mode stays.
+        [Fact]
+        public void TransformModuleElementsToL5X_KeepsTheModeWhenTheEditedModeIsNotOffered()
+        {
+            var module = Module();
+            module.Descendants("Data").First().Value = "[1,0,0,0,1,0,0,0,1,500,150]";
+            var plugin = new Plugin5700SingleAxis();
+            plugin.AddModuleElements(ref module);
+            plugin.HideModuleElements(ref module);
+            foreach (var (name, value) in new[] { ("Axis1DriveMode", "Torque"), ("Axis1VelocityLimit", "600") })
+            {
+                module.Descendants("DataValueMember").Single(m => (string)m.Attribute("Name") == name).SetAttributeValue("Value", value);
+            }
+
+            Assert.True(plugin.TransformModuleElementsToL5X(ref module));
+
+            Assert.Equal("[1,0,0,0,1,0,0,0,1,600,150]", module.Element("Communications").Element("ConfigData").Value);
+        }
+
         // Configuration data still holding a placeholder is not in L5X form: the plug-in leaves the module alone.
         [Fact]
         public void AddModuleElements_OnPlaceholderData_ReturnsFalse()

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using MotionKinetixAcmPlugins;
+using MotionKinetixAcmPlugins.PSXmlUtilities;
+using MotionKinetixAcmPlugins.TagUtilities;
 using Xunit;
 
 namespace BRARAREL.Tests.Part011
@@ -78,6 +80,22 @@ namespace BRARAREL.Tests.Part011
             Assert.True(plugin.TransformModuleElementsToL5X(ref module));
 
             Assert.Equal("[1,0,0,0,1,0,0,0,1,600,150]", module.Element("Communications").Element("ConfigData").Value);
+        }
+
+        // A private tag's bytes, in the text form its Values writes, are read back whole, the last byte included.
+        [Fact]
+        public void PrivateTag_ReadsBackTheBytesItsValuesWrites()
+        {
+            XPsXmlDocument psXml = XDocument.Parse(
+                "<AOPModuleTypes><Construction ConfigID=\"100\"><PrivateTag InstanceID=\"7\"><DataType Name=\"SA:Gains\" /></PrivateTag></Construction>" +
+                "<DataType Name=\"SA:Gains\"><Members><Member Name=\"Mode\" DataType=\"USINT\" /><Member Name=\"Gain\" DataType=\"USINT\" /></Members></DataType></AOPModuleTypes>");
+            var privateTag = new XElement("PrivateTag", "<Data>02 7F</Data>");
+
+            var strategy = new PrivateTagMemberGetSetStrategy(psXml.ConstructionNode(100).PrivateTag("7", 2), 2, () => privateTag);
+
+            Assert.Equal((byte)2, strategy.GetValue("Mode"));
+            Assert.Equal((byte)0x7F, strategy.GetValue("Gain"));
+            Assert.Equal("<Data>02 7F</Data>", strategy.Values.Value);
         }
 
         // Configuration data still holding a placeholder is not in L5X form: the plug-in leaves the module alone.

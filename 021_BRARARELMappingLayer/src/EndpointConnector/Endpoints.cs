@@ -48,7 +48,7 @@ namespace BRARAREL.MappingLayer.EndpointConnector
             if (!m_endPointsCache.TryGetValue(endpointId, out endPoint))
             {
                 endPoint = new Endpoint();
-                m_endPointsCache.TryAdd(endpointId, endPoint);
+                endPoint = m_endPointsCache.GetOrAdd(endpointId, endPoint);
             }
             return endPoint;
         }

@@ -49,6 +49,22 @@ namespace BRARAREL.Tests.Part021
         }
 
         [Fact]
+        public async Task HeldBackSetOfTwoEndpoints_ReachesTheHelperOnlyWhenSent()
+        {
+            ISession14 session = m_core.Open();
+            await m_core.Send(session, "get", Endpoint("TST_Counter", Endpoint()));
+            var helper = (TestHelper)session.Startpoints["Test"];
+            await m_core.Send(session, "set", Endpoint("TST_Counter", Endpoint("newValue", new object[] { 9 }),
+                "TST_Channel", Endpoint("channel", new object[] { 1 }, "newValue", new object[] { 3.5 })),
+                new Dictionary<string, object> { { "sendRequest", false } });
+            var held = new object[] { helper.Counter, helper.GetValue(1) };
+            await session.DataExternallyChanged();
+
+            Assert.Equal(new object[] { 7, 2.5 }, held);
+            Assert.Equal(new object[] { 9, 3.5 }, new object[] { helper.Counter, helper.GetValue(1) });
+        }
+
+        [Fact]
         public async Task Event_PushesTheChangedValueOfARequestedEndpoint()
         {
             ISession14 session = m_core.Open();

@@ -1,7 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using BRARAREL.Common.Base;
 using BRARAREL.Common.Interfaces;
+using BRARAREL.Common.Models.DeviceView;
 using BRARAREL.Common.PopupMessage;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -73,6 +77,22 @@ namespace BRARAREL.Tests.Part021
 
             var update = (IDictionary<string, object>)m_core.NextPush(session, "update")["data"];
             Assert.Equal(new object[] { 0 }, ((IDictionary<string, object>)((IDictionary<string, object>)update)["TST_Counter"])["value"]);
+        }
+
+        [Fact]
+        public async Task DeviceImage_WithAnUpperCaseExtensionIsSent()
+        {
+            string profile = Path.Combine(Path.GetTempPath(), "Part021UpperCaseImage");
+            Directory.CreateDirectory(profile);
+            string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Part021", "Profile");
+            File.Copy(Path.Combine(source, "DeviceImage.svg"), Path.Combine(profile, "DeviceImage.SVG"), true);
+            File.WriteAllText(Path.Combine(profile, "TestDevice.DV.xml"),
+                File.ReadAllText(Path.Combine(source, "TestDevice.DV.xml")).Replace("DeviceImage.svg", "DeviceImage.SVG"));
+            var session = (ISession14)m_core.Core.OpenSession(null, new AddonDeviceView(Path.Combine(profile, "TestDevice.DV.xml")), "1", "7", "100", new Startpoint[] { new TestFrame() });
+
+            var response = await m_core.Send(session, "get", Endpoint("WTUDC_DeviceImage", Endpoint()));
+
+            Assert.StartsWith("data:image/svg+xml;base64,", (string)Values(response, "WTUDC_DeviceImage")[0]);
         }
 
         [Fact]

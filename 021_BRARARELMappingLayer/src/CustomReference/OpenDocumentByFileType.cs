@@ -10,7 +10,7 @@ namespace BRARAREL.MappingLayer.CustomReference
     {
         public void Start(string openedDocument)
         {
-            Process.Start(openedDocument);
+            using (Process.Start(openedDocument)) { }
         }
     }
 }

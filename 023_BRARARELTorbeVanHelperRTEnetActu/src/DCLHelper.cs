@@ -150,7 +150,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
                     if (e.HResult == unchecked((int)0x80042204))
                         _ErrorOnLastService = true;
                     else
-                        throw e;
+                        throw;
                 }
                 catch (Exception e)
                 {

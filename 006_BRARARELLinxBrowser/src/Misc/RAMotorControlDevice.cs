@@ -67,7 +67,7 @@ namespace BRARAREL.LinxBrowser.Misc
             }
             catch (System.Exception e)
             {
-                throw e;
+                throw;
             }
             return bReturn;
         }
@@ -88,7 +88,7 @@ namespace BRARAREL.LinxBrowser.Misc
             }
             catch (System.Exception e)
             {
-                throw e;
+                throw;
             }
         }
     }

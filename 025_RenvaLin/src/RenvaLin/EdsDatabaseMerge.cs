@@ -563,7 +563,7 @@ namespace RenvaLin
         {
             if (str == null || str == "")
             {
-                return null;
+                return str == null ? null : new int[0];
             }
             string[] temp = str.Split(new char[] { ',' });
             int[] intArray = new int[temp.Length];

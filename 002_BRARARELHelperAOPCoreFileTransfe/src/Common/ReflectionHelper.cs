@@ -18,7 +18,7 @@ namespace BRARAREL.Helper.AOPCore.FileTransfer.Common
         /// <summary>
         /// Logger
         /// </summary>
-        private static readonly Logger logger = Logger.GetLogger(typeof(FileTransferHelper));
+        private static readonly Logger logger = Logger.GetLogger(typeof(ReflectionHelper));
 
         /// <summary>
         /// Call next extension point method(IFileSink) of DeviceFileHelper or ExtendedPropertyFileHelper, files are 

@@ -169,7 +169,7 @@ namespace MotionDatabaseInterface
                         _LoadType = Convert.ToByte(reader[LOAD_TYPE]);
                         _MotorMaxWindingTemp = Convert.ToSingle(reader[MOTOR_MAX_WINDING_TEMP]);
                     }
-                    catch (InvalidDataException e)
+                    catch (Exception e) when (e is InvalidDataException || e is InvalidCastException || e is FormatException)
                     {
                         throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "AMotor"), e);
                     }
@@ -198,7 +198,7 @@ namespace MotionDatabaseInterface
                         _SILRating = Convert.ToByte(reader[SIL_RATING]);
                         _SafetySingleTurnResolution = Convert.ToUInt32(reader[SAFETY_SINGLE_TURN_RES]);
                     }
-                    catch (InvalidDataException e)
+                    catch (Exception e) when (e is InvalidDataException || e is InvalidCastException || e is FormatException)
                     {
                         throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "AMotor"), e);
                     }
@@ -220,7 +220,7 @@ namespace MotionDatabaseInterface
                     {
                         _MotorFamily = reader[0].ToString();
                     }
-                    catch (InvalidDataException e)
+                    catch (Exception e) when (e is InvalidDataException || e is InvalidCastException || e is FormatException)
                     {
                         throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "AMotor"), e);
                     }
@@ -256,7 +256,7 @@ namespace MotionDatabaseInterface
                         _DampCoefficient = Convert.ToSingle(reader[DAMP_COEFFICIENT]);
                         _Acceleration = Convert.ToSingle(reader[ACCELERATION]);
                     }
-                    catch (InvalidDataException e)
+                    catch (Exception e) when (e is InvalidDataException || e is InvalidCastException || e is FormatException)
                     {
                         throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", MotorTableString), e);
                     }
@@ -398,7 +398,7 @@ namespace MotionDatabaseInterface
                 {
                     motorType = (MotorTypeEnum)Convert.ToUInt16(reader[0]);
                 }
-                catch (InvalidDataException e)
+                catch (Exception e) when (e is InvalidDataException || e is InvalidCastException || e is FormatException)
                 {
                     throw new InvalidOperationException(String.Format("Query results were different from what was expected when executing {0}", "GetMotorType"), e);
                 }
@@ -428,7 +428,7 @@ namespace MotionDatabaseInterface
                     tempMotorType = (MotorTypeEnum)Convert.ToInt16(reader[0]);
                     tempCatalogNumber = Convert.ToString(reader[1]);
                 }
-                catch (InvalidDataException e)
+                catch (Exception e) when (e is InvalidDataException || e is InvalidCastException || e is FormatException)
                 {
                     throw new InvalidOperationException(String.Format("Query results were different from what was expected when executing {0}", "GetMotorTypeAndCatalogNumber"), e);
                 }

@@ -33,7 +33,7 @@ namespace MotionDatabaseInterface
                                     _PolePitch = Convert.ToSingle(reader[POLE_PITCH]);
                                     _MovingMass = Convert.ToSingle(reader[MOVING_MASS]);
                                 }
-                                catch (InvalidDataException invalidDataEx)
+                                catch (Exception invalidDataEx) when (invalidDataEx is InvalidDataException || invalidDataEx is InvalidCastException || invalidDataEx is FormatException)
                                 {
                                     throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "LinearMotorAttributes"), invalidDataEx);
                                 }
@@ -64,7 +64,7 @@ namespace MotionDatabaseInterface
                             {
                                 _IntegralLimitSwitch = Convert.ToBoolean(reader[INT_LIMIT_SWITCH]);
                             }
-                            catch (InvalidDataException invalidDataEx)
+                            catch (Exception invalidDataEx) when (invalidDataEx is InvalidDataException || invalidDataEx is InvalidCastException || invalidDataEx is FormatException)
                             {
                                 throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "LinearMotorAttributes"), invalidDataEx);
                             }
@@ -93,7 +93,7 @@ namespace MotionDatabaseInterface
                                     _CenterOfMassOffset = Convert.ToSingle(reader[CENTER_OF_MASS_OFFSET]);
                                     _TrackMoverLength = Convert.ToSingle(reader[TRACK_MOVER_LENGTH]);
                                 }
-                                catch (InvalidDataException invalidDataEx)
+                                catch (Exception invalidDataEx) when (invalidDataEx is InvalidDataException || invalidDataEx is InvalidCastException || invalidDataEx is FormatException)
                                 {
                                     throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "PMLinearMoverMotorAttributes"), invalidDataEx);
                                 }

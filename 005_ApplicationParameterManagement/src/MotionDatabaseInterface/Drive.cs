@@ -286,7 +286,7 @@ namespace MotionDatabaseInterface
                                                 _BusOvervoltageOperationalLimit = Convert.ToSingle(reader[BUS_OVERVOLTAGE_OPER_LIMIT]);
                                                 _RatedPower = Convert.ToSingle(reader[RATED_POWER]);
                                             }
-                                            catch (InvalidDataException ex)
+                                            catch (Exception ex) when (ex is InvalidDataException || ex is InvalidCastException || ex is FormatException)
                                             {
                                                 throw new ObjectCreationFailedException(
                                                     string.Format("{0} constructor query results were different from what was expected", "Drive"), ex);
@@ -394,7 +394,7 @@ namespace MotionDatabaseInterface
                                                 _BusOvervoltageOperationalLimit = returnObject.BusOvervoltageOperationalLimit;
                                                 _RatedPower = returnObject.RatedPower;
                                             }
-                                            catch (InvalidDataException ex)
+                                            catch (Exception ex) when (ex is InvalidDataException || ex is InvalidCastException || ex is FormatException)
                                             {
                                                 throw new ObjectCreationFailedException(
                                                     string.Format("{0} constructor query results were different from what was expected", "Drive"), ex);

@@ -99,7 +99,7 @@ namespace MotionDatabaseInterface
                         {
                             theValue = Convert.ToUInt32(reader[INTERP_FACTOR]);
                         }
-                        catch (InvalidDataException inEx)
+                        catch (Exception inEx) when (inEx is InvalidDataException || inEx is InvalidCastException || inEx is FormatException)
                         {
                             throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "FeedbackType"), inEx);
                         }
@@ -130,7 +130,7 @@ namespace MotionDatabaseInterface
                         {
                             theValue = Convert.ToUInt32(reader[INTERP_FACTOR]);
                         }
-                        catch (InvalidDataException inEx)
+                        catch (Exception inEx) when (inEx is InvalidDataException || inEx is InvalidCastException || inEx is FormatException)
                         {
                             throw new ObjectCreationFailedException(
                                 string.Format("Query results were different from what was expected when executing {0}",
@@ -175,7 +175,7 @@ namespace MotionDatabaseInterface
                             _CatalogNumber = Convert.ToString(reader[FeedbackTypeName]);
                             _MotorFeedbackType = Convert.ToUInt16(reader[FeedbackID]);
                         }
-                        catch (InvalidDataException invalidDataEx)
+                        catch (Exception invalidDataEx) when (invalidDataEx is InvalidDataException || invalidDataEx is InvalidCastException || invalidDataEx is FormatException)
                         {
                             throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "FeedbackType"), invalidDataEx);
                         }
@@ -212,7 +212,7 @@ namespace MotionDatabaseInterface
                             _SupportsHallEffect = Convert.ToBoolean(reader[HALL_SUPPORT]);
                             _Cycles = Convert.ToUInt32(reader[CYCLES]);
                         }
-                        catch (InvalidDataException invalidDataEx)
+                        catch (Exception invalidDataEx) when (invalidDataEx is InvalidDataException || invalidDataEx is InvalidCastException || invalidDataEx is FormatException)
                         {
                             throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "FeedbackType"), invalidDataEx);
                         }

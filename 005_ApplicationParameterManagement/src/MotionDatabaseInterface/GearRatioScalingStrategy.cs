@@ -55,7 +55,7 @@ namespace MotionDatabaseInterface
                     _TransmissionInputRevs = Convert.ToSingle(reader[TRANSMISSION_IN_REVS]);
                     _TransmissionOutputRevs = Convert.ToSingle(reader[TRANSMISSION_OUT_REVS]);
                 }
-                catch (InvalidDataException e)
+                catch (Exception e) when (e is InvalidDataException || e is InvalidCastException || e is FormatException)
                 {
                     throw new ObjectCreationFailedException(string.Format(ProjectStrings.CTOR_INVALID, "ScalingStrategy"), e);
                 }

@@ -44,7 +44,7 @@ namespace MotionDatabaseInterface
                        _Lead = Convert.ToSingle(reader[LEAD]);
                        _LoadRatio = Convert.ToSingle(reader[LOAD_RATIO]);
                    }
-                  catch (InvalidDataException inner)
+                  catch (Exception inner) when (inner is InvalidDataException || inner is InvalidCastException || inner is FormatException)
                    {
                        throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "Load"),
                                  inner);

@@ -931,7 +931,7 @@ namespace MotionDatabaseInterface
 				{
 					_Name = Convert.ToString(reader[0]);
 				}
-				catch (InvalidDataException e)
+				catch (Exception e) when (e is InvalidDataException || e is InvalidCastException || e is FormatException)
 				{
 					throw new ObjectCreationFailedException(String.Format("{0} constructor query results were different from what was expected", "MotorFamily"), e);
 				}

@@ -1,5 +1,6 @@
 using System;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using MotionDatabaseInterface;
@@ -54,6 +55,25 @@ namespace BRARAREL.Tests.Part005
             Assert.Equal(8, motor.MotorFeedbackType);
             Assert.Equal(4096u, motor.FeedbackCycles);
             Assert.Equal(new[] { "Encoder", "Resolver" }, feedbackTypes.OrderBy(f => f));
+        }
+
+        // A machine whose decimal separator is a comma must still filter motors by rated voltage.
+        [Fact]
+        public void Drive_GetCompatibleMotorsByFamily_ByVoltage_UnderCommaDecimalCulture()
+        {
+            var drive = CreateDrive("T-DRIVE");
+            var culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                drive.GetCompatibleMotorsByFamily("T-Family", 400f, 0, out string[] motors);
+
+                Assert.Equal(new[] { "T-MOTOR-A" }, motors);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

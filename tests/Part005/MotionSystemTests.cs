@@ -76,6 +76,14 @@ namespace BRARAREL.Tests.Part005
             }
         }
 
+        // A motor row whose rotary data lacks its inertia.
+        [Fact]
+        public void CreateCipMotor_WithANullInertia_ThrowsObjectCreationFailed()
+        {
+            var e = Assert.Throws<ObjectCreationFailedException>(() => new MotionSystem().CreateCipMotor("T-MOTOR-N", out IMotor motor));
+            Assert.Contains("RotaryMotorAttributes", e.Message);
+        }
+
         [Fact]
         public void CreateDrive_OfUnknownCatalogNumber_Throws()
         {

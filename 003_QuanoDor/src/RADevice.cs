@@ -388,7 +388,7 @@ namespace QuanoDor
                 m_CIPIdentity == null ||
                 m_MajorRevs == null)
             {    // failed to initialize the interface
-                throw new CatalogDatabase.CatalogDatabaseException(m_LocRM.GetString("FAILED_TO_INSTANTIATE_INTERFACE"),
+                throw new CatalogDatabase.CatalogDatabaseException((m_LocRM ?? Resource1.ResourceManager).GetString("FAILED_TO_INSTANTIATE_INTERFACE"),
                     CatalogDatabase.CatalogDatabaseHRESULT.E_FAILED_TO_INSTANTIATE);
             }
         }
@@ -454,6 +454,7 @@ namespace QuanoDor
             // adapter and ports are left as they were.
             if (DevAdapter == null)
             {    // bad device data map 
+                m_Initialized = (m_RawDeviceAdapter != null);
                 throw new CatalogDatabase.CatalogDatabaseException(m_LocRM.GetString("BAD_DEVICE_ADAPTER"),
                     CatalogDatabase.CatalogDatabaseHRESULT.E_BAD_DEVICE_ADAPTER);
             }

@@ -269,6 +269,7 @@ namespace QuanoDor
                 // query below throws.
                 m_QueryString = query;
                 m_CatalogDatabaseXmlElementColl = m_Database.QueryDevices(query, (cdArchitectureIDCls)m_archID, m_LanlerixVersion);
+                ((JalteRioClass)m_Parent).RemoveInactiveLanguageDescriptions(ref m_CatalogDatabaseXmlElementColl);
                 InitializeDeviceColl();
             }
             catch (Exception exc)
@@ -769,7 +770,7 @@ namespace QuanoDor
             catch (Exception exc)
             {
                 m_LastErrorInfo = new CatalogErrorInfo2(exc);
-                throw exc;
+                throw;
             }
         }
 
@@ -1169,7 +1170,7 @@ namespace QuanoDor
             if (m_Database == null || m_DeviceColl == null)
             {
                 throw new CatalogDatabaseException(
-                    m_LocRM.GetString("INVALID_ARGUMENTS"), CatalogDatabaseHRESULT.E_INVALIDARG);
+                    (m_LocRM ?? Resource1.ResourceManager).GetString("INVALID_ARGUMENTS"), CatalogDatabaseHRESULT.E_INVALIDARG);
             }
         }
 

@@ -150,7 +150,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
                     if (e.HResult == unchecked((int)0x80042204))
                         _ErrorOnLastService = true;
                     else
-                        throw e;
+                        throw;
                 }
                 catch (Exception e)
                 {
@@ -192,7 +192,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
         {
             bool? retval = null;
 
-            var value = GetDclAttributeInt(id, instOffset, attrOffset);
+            var value = GetDclAttributeIntWithFailure(id, instOffset, attrOffset);
             if (value != null)
                 retval = (value != 0);
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Xml;
 using CatalogDatabase;
 using QuanoDor;
@@ -154,6 +155,49 @@ namespace BRARAREL.Tests.Part003
             Assert.Equal("Port A", port.PortLabel);
             Assert.False(adapter.CanProduceFromTag());
             Assert.True(catalog.GetDeviceByNumber("BD-22", 0, 0).CanProduceFromTag());
+        }
+
+        [Fact]
+        public void Catalog_StaysWhenAnotherRootIsDroppedWithoutDispose()
+        {
+            DropARootWithoutDispose();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+
+            Assert.Equal(new[] { "AL-ENT", "AL-IB16", "AL-OB16", "AL-SI8", "BD-22" }, Numbers((IRADeviceCatalog2_7)m_Catalog.AcquireDeviceCatalogIface()));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void DropARootWithoutDispose()
+        {
+            new JalteRioClass();
+        }
+
+        [Fact]
+        public void ModuleTypeWithAnAmpersandInItsDescription_IsListed()
+        {
+            string library = Path.Combine(Path.GetTempPath(), "Part003-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(library);
+            foreach (string file in Directory.GetFiles(Library))
+                File.Copy(file, Path.Combine(library, Path.GetFileName(file)));
+            string moduleDirectory = Path.Combine(library, "ModuleDirectory.xml");
+            File.WriteAllText(moduleDirectory, File.ReadAllText(moduleDirectory).Replace("16 point 24V DC input<", "16 point 24V DC input &amp; diagnostics<"));
+            m_Root.Dispose();
+            Environment.SetEnvironmentVariable("HOST_DEVICE_LIBRARY", library);
+            try
+            {
+                using (JalteRioClass root = new JalteRioClass())
+                {
+                    IQuanoDor_2 catalogRoot = root;
+                    catalogRoot.Initialize(1033, "");
+
+                    Assert.Equal(new[] { "AL-ENT", "AL-IB16", "AL-OB16", "AL-SI8", "BD-22" }, Numbers((IRADeviceCatalog2_7)catalogRoot.AcquireDeviceCatalogIface()));
+                }
+            }
+            finally
+            {
+                Directory.Delete(library, true);
+            }
         }
 
         [Fact]

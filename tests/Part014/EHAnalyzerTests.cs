@@ -54,6 +54,25 @@ namespace BRARAREL.Tests.Part014
             Assert.Equal(new object[] { 8.25f, 2.5f }, Values(got, "REG_Value"));
         }
         [Fact]
+        public async Task Regulator_RefusesAnXpOfZeroAndATextThatIsNoNumber()
+        {
+            ModuleSession device = Open("{Regulator}");
+            await Send(device, "set", "REG_Value", Endpoint("attributeId", new object[] { 6 }, "newValue", new object[] { "0" }));
+            Task<IDictionary<string, object>> zero = Send(device, "action", "REG_Set", Endpoint("attributeId", new object[] { 6 }));
+            string zeroPopup = await AnswerPopup(device);
+            await Send(device, "set", "REG_Value", Endpoint("attributeId", new object[] { 5 }, "newValue", new object[] { "abc" }));
+            Task<IDictionary<string, object>> text = Send(device, "action", "REG_Set", Endpoint("attributeId", new object[] { 5 }));
+            string textPopup = await AnswerPopup(device);
+            var got = await Send(device, "get", "REG_Value", Endpoint("attributeId", new object[] { 5, 6 }));
+
+            Assert.Equal(new object[] { false }, Values(await zero, "REG_Set"));
+            Assert.Contains("Xp range minimum=0.000001  maximum = 9999.0", zeroPopup);
+            Assert.Equal(new object[] { false }, Values(await text, "REG_Set"));
+            Assert.Contains("Tn Tv Setpoint range minimum=0.0  maximum = 9999.0", textPopup);
+            Assert.Equal(new object[] { 7.5f, 2.5f }, Values(got, "REG_Value"));
+        }
+
+        [Fact]
         public async Task RemoteControl_RequestsModeManualActionAndAbort()
         {
             ModuleSession device = Open("{RemoteControl}");
@@ -88,6 +107,16 @@ namespace BRARAREL.Tests.Part014
         }
 
         [Fact]
+        public async Task AnalyserInformation_ShowsAnActivityTimeAbove21()
+        {
+            ModuleSession device = new ModuleSession(m_core, "EHAnalyzerModule.json", "{AnalyserInformation}",
+                data => data.Cip.Attributes["787/1/16"].Value = 300);
+            var got = await Send(device, "get", "AI_Value", Endpoint("attributeId", new object[] { 16 }));
+
+            Assert.Equal(new object[] { 300 }, Values(got, "AI_Value"));
+        }
+
+        [Fact]
         public async Task Measurement_WritesTheSettingsAndRefusesTooManyRetries()
         {
             ModuleSession device = Open("{AnalyserMeasurement}");
@@ -108,6 +137,20 @@ namespace BRARAREL.Tests.Part014
             Assert.Equal(new object[] { 1.25f }, Values(got, "AM_CalFactor"));
             Assert.Equal(new object[] { 2f }, Values(got, "AM_CalRetries"));
             Assert.Equal(new object[] { "2024-03-05 06:00 4.12 mg/l", "2024-03-05 05:00 4.07 mg/l" }, Values(got, "AM_ListEntry"));
+        }
+
+        [Fact]
+        public async Task Measurement_RefusesZeroRetries()
+        {
+            ModuleSession device = Open("{AnalyserMeasurement}");
+            await Send(device, "set", "AM_CalRetries", Endpoint("newValue", new object[] { 0 }));
+            Task<IDictionary<string, object>> refused = Send(device, "action", "AM_Apply", Endpoint());
+            string popup = await AnswerPopup(device);
+            var got = await Send(device, "get", "AM_CalRetries", Endpoint());
+
+            Assert.Equal(new object[] { false }, Values(await refused, "AM_Apply"));
+            Assert.Contains("min = 1  max = 3", popup);
+            Assert.Equal(new object[] { 2f }, Values(got, "AM_CalRetries"));
         }
 
         [Fact]
@@ -162,6 +205,26 @@ namespace BRARAREL.Tests.Part014
             Assert.Equal(new object[] { "2024-03-05 06:30:15" }, Values(got, "SMP_LastSampling"));
             Assert.Equal(new object[] { false }, Values(await warned, "SMP_Apply"));
             Assert.Contains("Sample volume range  minimum = 20 mL", popup);
+        }
+
+        [Fact]
+        public async Task Sampler_KeepsTheVolumeWhenATooSmallOneIsRefused()
+        {
+            ModuleSession device = Open("{Sampler}");
+            await Send(device, "set", "SMP_Volume", Endpoint("newValue", new object[] { "150" }));
+            var applied = await Send(device, "action", "SMP_Apply", Endpoint("attributeName", new object[] { "ManSamplingVolumePersist" },
+                "attributeId", new object[] { 20 }));
+            await Send(device, "set", "SMP_Volume", Endpoint("newValue", new object[] { "10" }));
+            Task<IDictionary<string, object>> warned = Send(device, "action", "SMP_Apply", Endpoint("attributeName", new object[] { "ManSamplingVolumePersist" },
+                "attributeId", new object[] { 20 }));
+            string popup = await AnswerPopup(device);
+            var refused = await warned;
+            var got = await Send(device, "get", "SMP_Volume", Endpoint());
+
+            Assert.Equal(new object[] { true }, Values(applied, "SMP_Apply"));
+            Assert.Equal(new object[] { false }, Values(refused, "SMP_Apply"));
+            Assert.Contains("Sample volume range  minimum = 20 mL", popup);
+            Assert.Equal(new object[] { 150 }, Values(got, "SMP_Volume"));
         }
 
         [Fact]

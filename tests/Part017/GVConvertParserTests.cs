@@ -67,6 +67,38 @@ namespace BRARAREL.Tests.Part017
             Assert.Equal("Blink", (string)complexView["contextMenus"]["PortMenu"][2]["children"][0]["label"]);
         }
 
+        // Nested containers with the same Disabled condition give the control one OR of both.
+        [Fact]
+        public void ParseGeneratedViewFile_NestedContainersSharingADisabledCondition()
+        {
+            var json = JObject.Parse(new GVConvertParser().ParseGeneratedViewFile(DataFile("GV_NestedDisabled.xml")));
+
+            Assert.Equal("LinkDown", (string)json["model"]["LinkDown"]["value"]);
+            Assert.Equal("PortName", (string)json["schema"]["props"].Single()["name"]);
+        }
+
+        // A comment before the sub-columns of a static table's header column keeps them sub-columns.
+        [Fact]
+        public void ParseGeneratedViewFile_StaticTableHeaderColumnWithACommentBeforeItsSubColumns()
+        {
+            var json = JObject.Parse(new GVConvertParser().ParseGeneratedViewFile(DataFile("GV_StaticTable.xml")));
+
+            var header = json["viewDefinition"]["tableLayout"]["Counters_StaticTableLayout"]["header"].Single();
+            Assert.Equal("Port", (string)header["title"]);
+            Assert.Equal(new[] { "Received", "Sent" }, header["subHeaders"].Select(column => (string)column["title"]));
+        }
+
+        // The same in a table: the grouping column's sub-columns follow a comment.
+        [Fact]
+        public void ParseGeneratedViewFile_TableColumnWithACommentBeforeItsSubColumns()
+        {
+            var json = JObject.Parse(new GVConvertParser().ParseGeneratedViewFile(DataFile("GV_TableGroupedColumns.xml")));
+
+            var layout = json["viewDefinition"]["tableLayout"]["AlarmList_TableLayout"];
+            Assert.Equal(new[] { "Name", "Limit" }, layout["header"].Single()["subHeaders"].Select(column => (string)column["title"]));
+            Assert.Equal(new[] { "AlarmName", "AlarmLimit" }, layout["body"].Select(cell => (string)cell["params"]["displayText"]));
+        }
+
         [Fact]
         public void ParseGeneratedComplexViewFile_IncludeNotInSearchPaths_Throws()
         {

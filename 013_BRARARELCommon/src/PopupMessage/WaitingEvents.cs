@@ -11,7 +11,7 @@ namespace BRARAREL.Common.PopupMessage
 {
     public class WaitingEvents
     {
-        private static readonly Logger logger = Logger.GetLogger(typeof(WaitingEvent));
+        private static readonly Logger logger = Logger.GetLogger(typeof(WaitingEvents));
 
         private readonly ISendMessage m_messageSender;
         private int m_counterIds;
@@ -107,7 +107,10 @@ namespace BRARAREL.Common.PopupMessage
             bool result = true;
             if ( response != null )
             {
-                m_sessionIDs.TryGetValue( response.RequestId, out sessionId );
+                if ( !m_sessionIDs.TryGetValue( response.RequestId, out sessionId ) )
+                {
+                    return false;
+                }
                 result = GetWaitingEvent( sessionId ).ReceiveResponse( response );
             }
             else

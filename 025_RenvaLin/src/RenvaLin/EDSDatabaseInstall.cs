@@ -177,7 +177,7 @@ namespace RenvaLin
                 }
                 else
                 {
-                    return EdsInstallationResult.Success;
+                    return result == EdsDatabaseMergeResult.Success ? EdsInstallationResult.Success : EdsInstallationResult.Fail;
                 }
             }
             else
@@ -198,7 +198,7 @@ namespace RenvaLin
                 }
                 else
                 {
-                    return EdsInstallationResult.Success;
+                    return result == EdsDatabaseMergeResult.Success ? EdsInstallationResult.Success : EdsInstallationResult.Fail;
                 }
             }
         }
@@ -281,10 +281,12 @@ namespace RenvaLin
             string strTemplateEDSDBFilePath = installedEDSFilePath + "template2.db";
             File.Copy(templateDBFile, strTemplateEDSDBFilePath, true);
 
+            EDSInfoCreatorFromRegistry edsInfoCreatorFromRegestry = null;
             try
             {
-                EDSInfoCreatorFromRegistry edsInfoCreatorFromRegestry = new EDSInfoCreatorFromRegistry(installedEDSFilePath, strTemplateEDSDBFilePath);
-                if (edsInfoCreatorFromRegestry.CreateEDSInfos() == EdsDatabaseMergeResult.DBFilesNotExisted)
+                edsInfoCreatorFromRegestry = new EDSInfoCreatorFromRegistry(installedEDSFilePath, strTemplateEDSDBFilePath);
+                EdsDatabaseMergeResult createResult = edsInfoCreatorFromRegestry.CreateEDSInfos();
+                if (createResult == EdsDatabaseMergeResult.DBFilesNotExisted)
                 {
                     // Dispose before returning so the template copy is not left open.
                     edsInfoCreatorFromRegestry.Dispose();
@@ -292,14 +294,19 @@ namespace RenvaLin
                 }
                 edsInfoCreatorFromRegestry.GetEDSInforCount();
                 edsInfoCreatorFromRegestry.Dispose();
-                // The registry is cleaned only after a successful fill and dispose; an
-                // SQLiteException skips the cleanup, and the merge still runs with whatever the
-                // template holds.
-                edsInfoCreatorFromRegestry.CleanRegistry();
+                // The registry is cleaned only after a successful fill and dispose; a failed
+                // write or an SQLiteException skips the cleanup, and the merge still runs with
+                // whatever the template holds.
+                if (createResult == EdsDatabaseMergeResult.Success)
+                    edsInfoCreatorFromRegestry.CleanRegistry();
             }
             catch (SQLiteException e)
             {
                 System.Diagnostics.Trace.WriteLine(String.Format("Meet exception when generate eds infor from registry : {0} ", e.Message));
+                if (edsInfoCreatorFromRegestry != null)
+                {
+                    edsInfoCreatorFromRegestry.Dispose();
+                }
             }
 
             EdsDatabaseMerge merge = new EdsDatabaseMerge(backgroundWorker, willBeInstalledDBFile, strTemplateEDSDBFilePath, installedEDSFilePath);
@@ -545,7 +552,18 @@ namespace RenvaLin
 
             foreach (string tableName in tableNames)
             {
-                DataTable dataTable = sqlCE.ReadFullTable(tableName);
+                DataTable dataTable;
+                try
+                {
+                    dataTable = sqlCE.ReadFullTable(tableName);
+                }
+                catch (Exception)
+                {
+                    // ReadFullTable has traced the error; an incompletely copied database is not used.
+                    sqlCE.CloseConnection();
+                    sqLite.Dispose();
+                    return EdsInstallationResult.Fail;
+                }
                 foreach (DataRow row in dataTable.Rows)
                 {
                     string strInsertSentence = sqlCE.FormatInsertSentence(tableName, row);

@@ -932,7 +932,7 @@ namespace CatalogDatabase
                 IASAKeys Rev_List;
                 edsManager.QueryProductRevisions(ref asaKey, out Rev_List);
 
-                //CORP #17183 - Do not include minor revisions for EIP devices
+                // Do not include minor revisions for EIP devices
                 if (asaKey.vendorID == 0xFFFC)
                 {
                     uint temp = 0;
@@ -973,14 +973,14 @@ namespace CatalogDatabase
                         {
                             if (asaKey.vendorID != 0xFFFC && RevKey.revision.minor != 0)
                             {
-                                continue; //CORP#20444 CORP#20450
+                                continue;
                             }
 
                             int ports_count = 0;
                             edsManager.GetPortCount(RevKey, out ports_count);
                             if (ports_count > 1)
                             {
-                                continue; //CORP#20444 CORP#20450
+                                continue;
                             }
                         }
                                                                                    
@@ -1045,13 +1045,13 @@ namespace CatalogDatabase
                             {
                                 if (RevKey.revision.minor != 0)
                                 {
-                                    continue; //CORP#20444 CORP#20450
+                                    continue;
                                 }
                                 int ports_count = 0;
                                 edsManager.GetPortCount(RevKey, out ports_count);
                                 if (ports_count > 1)
                                 {
-                                    continue; //CORP#20444 CORP#20450
+                                    continue;
                                 }
                             }
                         }
@@ -1523,7 +1523,6 @@ namespace CatalogDatabase
             IntPtr curPtr = new  IntPtr();
             try
             {
-                // CORP-13165 Poor catalogdb.dll performance with EDS modules
                 // If the process is low on virtual memory do garbage collection before calling 
                 // edsManager->GetEDSObjectEx().
                 Process proc = Process.GetCurrentProcess();
@@ -1689,7 +1688,7 @@ namespace CatalogDatabase
             }
         }
 
-        //Get EDS Property  -- CORP 17350 -- Strip off any NULL's and whitespace / set to "" if error;
+        //Get EDS Property  -- Strip off any NULL's and whitespace / set to "" if error;
         //Need to terminate as C# does not enforce NULL termination.
         public static string GetEDSProperty(ref IEDSManager7 edsManager,
                                             ref ASAKEY asaKey,
@@ -1875,7 +1874,7 @@ namespace CatalogDatabase
 
             CacheInfo.ElectronicKeyMinRevAdjustment = er_minor_rev_adjust;
 
-            // Support CORP#20050, multiple Major Revs per Module node
+            // Support multiple Major Revs per Module node
             XmlNodeList mj_rev_nodes = Node.SelectNodes("Identity/CIPKey/Revs/MajorRev");
             foreach (XmlElement mj_rev_node in mj_rev_nodes)
             {

@@ -349,12 +349,12 @@ internal class EDSAdapter : IRADataAdapter
                     // profile identity, or after the probe for 255. E.g. if revisions 0 and
                     // 1 throw and revision 2 has a profile, the adapter for revision 2 is
                     // returned.
-                    byte minorRev = 0;
+                    byte majorRev = 0;
                     while (true)
                     {
                         try
                         {
-                            asaKey.revision.major = minorRev;
+                            asaKey.revision.major = majorRev;
                             byte majRev, minRev, revStatus;
                             m_EDSManager.GetRevisionStatus(ref asaKey, out majRev, out minRev, out revStatus); // we want to thrown an exception if there is no record
                             deviceAdapter = new RAEDSDeviceAdapter(m_EDSManager, asaKey, m_CIPIdentityAdapter, m_LocRM, m_LocaleID, moduleCacheInfo.GetFirstPortType(m_LocRM), m_TestSetup); 
@@ -365,16 +365,16 @@ internal class EDSAdapter : IRADataAdapter
                         }
                         catch  // do nothing for error handling
                         {
-                            if (minorRev == Byte.MaxValue) // byte max
+                            if (majorRev == Byte.MaxValue) // byte max
                             {
                                 break;
                             }
                         }
-                        if (minorRev == Byte.MaxValue) // byte max
+                        if (majorRev == Byte.MaxValue) // byte max
                         {
                             break;
                         }
-                        minorRev += 1;
+                        majorRev += 1;
                     }
                 }
             }

@@ -943,8 +943,8 @@ namespace CatalogDatabase
                         for (int CNT = 0; CNT < Convert.ToInt32(temp); CNT++)
                         {
                             ASAKEY asaKeyCopy;
-                            uint foo;
-                            Rev_List.Next(1, out asaKeyCopy, out foo);
+                            uint fetched;
+                            Rev_List.Next(1, out asaKeyCopy, out fetched);
                             if (asaKeyCopy.revision.minor != asaKey.revision.minor)
                             {
                                 Rev_List.Remove(ref asaKeyCopy);
@@ -961,8 +961,8 @@ namespace CatalogDatabase
                     for (int CNT = 0; CNT < Convert.ToInt32(Count); CNT++)
                     {
                         ASAKEY RevKey;
-                        uint foo;
-                        Rev_List.Next(1, out RevKey, out foo);
+                        uint fetched;
+                        Rev_List.Next(1, out RevKey, out fetched);
                         
       
 
@@ -1035,8 +1035,8 @@ namespace CatalogDatabase
                     for (int CNT = 0; CNT < Convert.ToInt32(Count); CNT++)
                     {
                         ASAKEY RevKey;
-                        uint foo;
-                        Rev_List.Next(1, out RevKey, out foo);
+                        uint fetched;
+                        Rev_List.Next(1, out RevKey, out fetched);
                         int iMaj = (int)RevKey.revision.major;
 
                         if (!bAllRegistered)

@@ -587,7 +587,6 @@ namespace CatalogDatabase
                 AdjustSpecialChars(ref sPrivateVendorName);
                 AdjustSpecialChars(ref sIOLinkVendorName);
 
-                sCatalogNumber = new String(' ', 255);
                 sCatalogNumber = GetCatalogNumber(asaKey, edsManager);              
 
                 // Identity Element Members indicated below - XML generated to OMM order but written in the order FLeaf expects to read it.

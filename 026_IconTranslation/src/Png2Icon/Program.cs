@@ -14,8 +14,7 @@ namespace Png2Icon
 
 
                 Bitmap image = new Bitmap(args[0]);
-                int size;
-                size = int.Parse(args[2]);
+                int size = int.Parse(args[2]);
                 Icon icon = IconTranslation.HelperIcon.PngIconFromImage(image, size);
                 FileStream stream = new FileStream(args[1], FileMode.Create);
                 //　要素をファイルに保存

@@ -29,9 +29,9 @@ namespace MotionDatabaseInterface
                             _Poles = Convert.ToUInt32(reader[POLES_PER_REV]);
                             _Inertia = Convert.ToSingle(reader[INERTIA]);
                         }
-                        catch (Exception invalidDataEx)
+                        catch (Exception e)
                         {
-                            throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "RotaryMotorAttributes"), invalidDataEx);
+                            throw new ObjectCreationFailedException(string.Format("{0} constructor query results were different from what was expected", "RotaryMotorAttributes"), e);
                         }
                     });
 

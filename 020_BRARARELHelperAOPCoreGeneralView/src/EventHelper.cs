@@ -264,7 +264,6 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
 
         public virtual string TriggerPatternStateTransitionForced(string tagName, int eventNumber)
         {
-            bool independentConditionTrigger = false;
             string[] stateTransitionList = Tag(tagName).get_EnumStrings(tagName);
 
             return string.Format(CultureInfo.CurrentCulture, m_ForcedMessage, stateTransitionList[GetTagIntValue(true, tagName)]);

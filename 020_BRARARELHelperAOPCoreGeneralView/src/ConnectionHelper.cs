@@ -960,12 +960,12 @@ namespace BRARAREL.Helper.AOPCore.GeneralView
 
     public int GetConnectionScheduledSelected(int index)
     {
-      int cast = -1;
+      int scheduled = -1;
       if(!DisposedValue && ScheduleOverControlNetVisible)
       {
-        cast = m_connections[index].ControlNetScheduled ? 1 : 0;
+        scheduled = m_connections[index].ControlNetScheduled ? 1 : 0;
       }
-      return cast;
+      return scheduled;
     }
 
     public void SetConnectionScheduledSelected( int index, int value )

@@ -47,7 +47,7 @@ namespace BRARAREL.AOPBridge.Services
             string initialPath;
             // Stays empty unless the dialog is confirmed, so a CANCEL response carries an empty
             // address.
-            var ix = string.Empty;
+            var networkAddress = string.Empty;
             HostCapabilityResponse response = null;
             try
             {
@@ -104,12 +104,12 @@ namespace BRARAREL.AOPBridge.Services
                 {
                     // The chosen address is read back from the data model's NetworkPathInfo after
                     // the dialog has closed.
-                    ix = m_browserWindowDataModel.NetworkPathInfo.NetworkAddress;
-                    response = new HostCapabilityResponse(hostCapabilityRequest.RequestId, hostCapabilityRequest.Capability, "SUCCESS", null, ix);
+                    networkAddress = m_browserWindowDataModel.NetworkPathInfo.NetworkAddress;
+                    response = new HostCapabilityResponse(hostCapabilityRequest.RequestId, hostCapabilityRequest.Capability, "SUCCESS", null, networkAddress);
                 }
                 else
                 {
-                    response = new HostCapabilityResponse(hostCapabilityRequest.RequestId, hostCapabilityRequest.Capability, "CANCEL", null, ix);
+                    response = new HostCapabilityResponse(hostCapabilityRequest.RequestId, hostCapabilityRequest.Capability, "CANCEL", null, networkAddress);
                 }
             }
             catch (Exception e)

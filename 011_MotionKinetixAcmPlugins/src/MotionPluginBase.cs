@@ -130,7 +130,7 @@ namespace MotionKinetixAcmPlugins
 
             foreach (var member in supportedMembers)
             {
-                var memberName = (string)member.MemberName;
+                var memberName = member.MemberName;
 
                 if (memberSetters.ContainsKey(memberName))
                 {
@@ -173,7 +173,7 @@ namespace MotionKinetixAcmPlugins
         protected void AddMemberAdderFunction(string memberName, Func<XElement, IEnumerable<XElement>> adderFunction)
         {
             Protect.Against.IfNullOrEmpty(memberName, nameof(memberName));
-            Protect.Against.IfNull(adderFunction, $"{(string)memberName} {nameof(adderFunction)}");
+            Protect.Against.IfNull(adderFunction, $"{memberName} {nameof(adderFunction)}");
 
             memberAdders.Add(memberName, adderFunction);
         }
@@ -181,7 +181,7 @@ namespace MotionKinetixAcmPlugins
         protected void AddMemberSetterFunction(string memberName, Action<XElement, IEnumerable<AcmModuleXmlConfigMember>> setterFunction)
         {
             Protect.Against.IfNullOrEmpty(memberName, nameof(memberName));
-            Protect.Against.IfNull(setterFunction, $"{(string)memberName} {nameof(setterFunction)}");
+            Protect.Against.IfNull(setterFunction, $"{memberName} {nameof(setterFunction)}");
 
             memberSetters.Add(memberName, setterFunction);
         }

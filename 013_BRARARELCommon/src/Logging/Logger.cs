@@ -61,7 +61,6 @@ namespace BRARAREL.Common.Logging
         {
             if ( logData != null )
             {
-                _ = logData.StartTime;
                 TimeSpan ts = new TimeSpan( DateTime.UtcNow.Ticks - logData.StartTime.Ticks );
                 logger?.Info( $"Inside: {logger.m_assemblyModule}.{logData.MethodName} method ({message}) - {ts.TotalMilliseconds:N2} millisec." );           
             }
@@ -75,7 +74,6 @@ namespace BRARAREL.Common.Logging
         {
             if ( logData != null )
             {
-                _ = logData.StartTime;
                 var timeSpan = new TimeSpan( DateTime.UtcNow.Ticks - logData.StartTime.Ticks );
                 logger?.Info( $"Leaving: {logger.m_assemblyModule}.{logData.MethodName} method - {timeSpan.TotalMilliseconds:N2} millisec." );                
             }

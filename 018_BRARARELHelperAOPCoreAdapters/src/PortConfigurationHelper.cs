@@ -486,8 +486,8 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                 if (online && !CommonInformationHelper.IsNewModule)
                 {
                     m_moduleStatus = CommonInformationHelper.ModuleMismatchStatus();
-                    if (m_moduleStatus == ModuleStatus.Match ||//PRIVADOR-6647/PRIVADOR-6675
-                        m_moduleStatus == ModuleStatus.Mismatch)//PRIVADOR-6486-SJ
+                    if (m_moduleStatus == ModuleStatus.Match ||
+                        m_moduleStatus == ModuleStatus.Mismatch)
                     {
                         if (IsSinglePortDevice())// refresh all port attributes
                         {
@@ -518,7 +518,6 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                             Session2?.SetDirtyAtDirtyGroup("raUdcPortConfigurationRollup", false);
                         }
 
-                        // UIUDC-6217
                         m_currentNFCStatus = PerformGetNFCStatusService();
                         m_nfcDirty = false;
 
@@ -548,7 +547,7 @@ namespace BRARAREL.Helper.AOPCore.Adapters
             bool result = true;
             try
             {
-                // UIUDC-6200: workaround for disabled Set button.
+                // Workaround for disabled Set button.
                 // Set button should ne updated when delay is at least 15ms.
                 await Task.Delay(20).ConfigureAwait(true);
 
@@ -572,7 +571,6 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                 {
                     SetValues();
 
-                    // UIUDC-6217
                     if (!await TrySetNFCService().ConfigureAwait(true))
                         return false;
 
@@ -847,7 +845,7 @@ namespace BRARAREL.Helper.AOPCore.Adapters
             bool outchanged = false;
             for (int i = 0, iSize = GetPortsCount(); i < iSize; ++i)
             {
-                //PRIVADOR-12202 Only for enabled ports, proceed with Speed and Duplex setting
+                // Only for enabled ports, proceed with Speed and Duplex setting
                 if (m_shadowEnable[i])
                 {
                     outchanged = m_updateSpeedOrDuplex;
@@ -894,7 +892,7 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                                              || exception is COMException
                                              || exception is InvalidCastException)
             {
-                // PRIVADOR-12891,PRIVADOR-5553 Exception is thrown as connection to module is lost.
+                // Exception is thrown as connection to module is lost.
                 if (exception.HResult != DeviceNotFoundHResult)
                 {
                     logger.Error(exception.Message, exception);
@@ -1036,7 +1034,7 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                     // For single port module do not set port admin state
                     if (!IsSinglePortDevice())
                     {
-                        // Force refresh as workaround to avoid "Invalid Instance ID = 0x29"; (PRIVADOR-9263)
+                        // Force refresh as workaround to avoid "Invalid Instance ID = 0x29"
                         port.GetAttributeValue("Admin_State", null);
 
                         port.SetAttributeValue("Admin_State", adminState);
@@ -1047,17 +1045,17 @@ namespace BRARAREL.Helper.AOPCore.Adapters
                     {
                         bool newAutonegotiate = m_shadowAutoNegotiate[i];
 
-                        // Force refresh as workaround to avoid "Invalid Instance ID = 0x29"; (PRIVADOR-9263)
+                        // Force refresh as workaround to avoid "Invalid Instance ID = 0x29"
                         port.GetAttributeValue("AutoNegotiate", null);
 
                         port.SetAttributeValue("AutoNegotiate", newAutonegotiate);
                         if (!newAutonegotiate)
                         {
-                            // Force refresh as workaround to avoid "Invalid Instance ID = 0x29"; (PRIVADOR-9263)
+                            // Force refresh as workaround to avoid "Invalid Instance ID = 0x29"
                             port.GetAttributeValue("Forced_Iface_Speed", null);
                             port.SetAttributeValue("Forced_Iface_Speed", m_shadowSelectedSpeed[i]);
 
-                            // Force refresh as workaround to avoid "Invalid Instance ID = 0x29"; (PRIVADOR-9263)
+                            // Force refresh as workaround to avoid "Invalid Instance ID = 0x29"
                             port.GetAttributeValue("Forced_Duplex_Mode", null);
                             port.SetAttributeValue("Forced_Duplex_Mode", m_shadowSelectedDuplex[i]);
                         }

@@ -141,22 +141,22 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             return false;
         }
 
-        public virtual void SetSACValue(int m_Instance, string Falg)
+        public virtual void SetSACValue(int m_Instance, string device)
         {
             try
             {
                 if (setanle[0])
                 {
                     object[] sacArgs = new object[] { m_Instance, 41, StringSACI };
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         chassisSizeDeviceInformationMdlExtCA80Ptr.SetValue("SetAttributeSingleSwitch", sacArgs);
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         chassisSizeDeviceInformationMdlExtCM44Ptr.SetValue("SetAttributeSingleSwitch", sacArgs);
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         cSFClass.SetValue("SetAttributeSingleSwitch", sacArgs);
                     }
@@ -165,15 +165,15 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 if (setanle[1])
                 {
                     object[] nitrateArgs = new object[] { m_Instance, 42, StringSensorNitrate };
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         chassisSizeDeviceInformationMdlExtCA80Ptr.SetValue("SetAttributeSingleSwitch", nitrateArgs);
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         chassisSizeDeviceInformationMdlExtCM44Ptr.SetValue("SetAttributeSingleSwitch", nitrateArgs);
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         cSFClass.SetValue("SetAttributeSingleSwitch", nitrateArgs);
                     }
@@ -182,15 +182,15 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 if (setanle[2])
                 {
                     object[] turbidArgs = new object[] { m_Instance, 43, StringTurbidI };
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         chassisSizeDeviceInformationMdlExtCA80Ptr.SetValue("SetAttributeSingleSwitch", turbidArgs);
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         chassisSizeDeviceInformationMdlExtCM44Ptr.SetValue("SetAttributeSingleSwitch", turbidArgs);
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         cSFClass.SetValue("SetAttributeSingleSwitch", turbidArgs);
                     }
@@ -228,22 +228,22 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             }
         }
 
-        public int SACInt(int m_Instance, string Falg)
+        public int SACInt(int m_Instance, string device)
         {
             if (IsControllerOnline)
             {
                 try
                 {
                     object[] path = new object[] { m_classId, m_Instance, 41 };
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         return chassisSizeDeviceInformationMdlExtCA80Ptr.GetStatusValue(m_SensorSac, path, 0, 1);
                     }
-                    if (Falg == "CM44")
+                    if (device == "CM44")
                     {
                         return chassisSizeDeviceInformationMdlExtCM44Ptr.GetStatusValue(m_SensorSac, path, 0, 1);
                     }
-                    if (Falg == "CSF")
+                    if (device == "CSF")
                     {
                         return cSFClass.GetStatusValue(m_SensorSac, path, 0, 1);
                     }
@@ -268,22 +268,22 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             }
         }
 
-        public int TurbidInt(int m_Instance, string Falg)
+        public int TurbidInt(int m_Instance, string device)
         {
             if (IsControllerOnline)
             {
                 try
                 {
                     object[] path = new object[] { m_classId, m_Instance, 43 };
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         return chassisSizeDeviceInformationMdlExtCA80Ptr.GetStatusValue(m_SensorTurbid, path, 0, 1);
                     }
-                    if (Falg == "CM44")
+                    if (device == "CM44")
                     {
                         return chassisSizeDeviceInformationMdlExtCM44Ptr.GetStatusValue(m_SensorTurbid, path, 0, 1);
                     }
-                    if (Falg == "CSF")
+                    if (device == "CSF")
                     {
                         return cSFClass.GetStatusValue(m_SensorTurbid, path, 0, 1);
                     }
@@ -308,22 +308,22 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             }
         }
 
-        public int SensorNitrateInt(int m_Instance, string Falg)
+        public int SensorNitrateInt(int m_Instance, string device)
         {
             if (IsControllerOnline)
             {
                 try
                 {
                     object[] path = new object[] { m_classId, m_Instance, 42 };
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         return chassisSizeDeviceInformationMdlExtCA80Ptr.GetStatusValue(m_SensorNitrate, path, 0, 1);
                     }
-                    if (Falg == "CM44")
+                    if (device == "CM44")
                     {
                         return chassisSizeDeviceInformationMdlExtCM44Ptr.GetStatusValue(m_SensorNitrate, path, 0, 1);
                     }
-                    if (Falg == "CSF")
+                    if (device == "CSF")
                     {
                         return cSFClass.GetStatusValue(m_SensorNitrate, path, 0, 1);
                     }
@@ -336,7 +336,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             return -1;
         }
 
-        public string SensorInitOpDateText(int m_Instance, string Falg)
+        public string SensorInitOpDateText(int m_Instance, string device)
         {
             string result = string.Empty;
             if (IsControllerOnline)
@@ -345,19 +345,19 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 {
                     object[] path = new object[] { m_classId, m_Instance, 11 };
                     DateTime baseDate = new DateTime(1972, 1, 1, 0, 0, 0, 0, DateTimeKind.Utc);
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         int days = chassisSizeDeviceInformationMdlExtCA80Ptr.GetStatusValue(m_SensorInitOpDate, path, 0, 2);
                         DateTime date = baseDate.AddDays(days);
                         return string.Format("{0:D4}-{1:D2}-{2:D2}", date.Year, date.Month, date.Day);
                     }
-                    if (Falg == "CM44")
+                    if (device == "CM44")
                     {
                         int days = chassisSizeDeviceInformationMdlExtCM44Ptr.GetStatusValue(m_SensorInitOpDate, path, 0, 2);
                         DateTime date = baseDate.AddDays(days);
                         return string.Format("{0:D4}-{1:D2}-{2:D2}", date.Year, date.Month, date.Day);
                     }
-                    if (Falg == "CSF")
+                    if (device == "CSF")
                     {
                         int days = cSFClass.GetStatusValue(m_SensorInitOpDate, path, 0, 2);
                         DateTime date = baseDate.AddDays(days);
@@ -372,7 +372,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             return result;
         }
 
-        public string SensorOpTimeBelowSpecText(int m_Instance, string Falg)
+        public string SensorOpTimeBelowSpecText(int m_Instance, string device)
         {
             string result = string.Empty;
             if (IsControllerOnline)
@@ -380,15 +380,15 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 try
                 {
                     object[] path = new object[] { m_classId, m_Instance, 33 };
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         result = Convert.ToString(chassisSizeDeviceInformationMdlExtCA80Ptr.GetStatusValue(m_SensorOpTimeBelowSpec, path, 0, 4));
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         result = Convert.ToString(chassisSizeDeviceInformationMdlExtCM44Ptr.GetStatusValue(m_SensorOpTimeBelowSpec, path, 0, 4));
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         result = Convert.ToString(cSFClass.GetStatusValue(m_SensorOpTimeBelowSpec, path, 0, 4));
                     }
@@ -401,7 +401,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             return result;
         }
 
-        public string SensorOpTimeAboveSpecText(int m_Instance, string Falg)
+        public string SensorOpTimeAboveSpecText(int m_Instance, string device)
         {
             string result = string.Empty;
             if (IsControllerOnline)
@@ -409,15 +409,15 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 try
                 {
                     object[] path = new object[] { m_classId, m_Instance, 32 };
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         result = Convert.ToString(chassisSizeDeviceInformationMdlExtCA80Ptr.GetStatusValue(m_SensorOpTimeAboveSpec, path, 0, 4));
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         result = Convert.ToString(chassisSizeDeviceInformationMdlExtCM44Ptr.GetStatusValue(m_SensorOpTimeAboveSpec, path, 0, 4));
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         result = Convert.ToString(cSFClass.GetStatusValue(m_SensorOpTimeAboveSpec, path, 0, 4));
                     }
@@ -430,7 +430,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             return result;
         }
 
-        public string SensorOpTimeTotalText(int m_Instance, string Falg)
+        public string SensorOpTimeTotalText(int m_Instance, string device)
         {
             string result = string.Empty;
             if (IsControllerOnline)
@@ -438,15 +438,15 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 try
                 {
                     object[] path = new object[] { m_classId, m_Instance, 31 };
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         result = Convert.ToString(chassisSizeDeviceInformationMdlExtCA80Ptr.GetStatusValue(m_SensorOpTime, path, 0, 4));
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         result = Convert.ToString(chassisSizeDeviceInformationMdlExtCM44Ptr.GetStatusValue(m_SensorOpTime, path, 0, 4));
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         result = Convert.ToString(cSFClass.GetStatusValue(m_SensorOpTime, path, 0, 4));
                     }
@@ -459,7 +459,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             return result;
         }
 
-        public string ActiveTypeText(int m_Instance, string Falg)
+        public string ActiveTypeText(int m_Instance, string device)
         {
             string result = string.Empty;
             if (IsControllerOnline)
@@ -468,15 +468,15 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 {
                     object[] path = new object[] { m_classId, m_Instance, 2 };
                     int typeIndex = -1;
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         typeIndex = chassisSizeDeviceInformationMdlExtCA80Ptr.GetStatusValue(m_ActiveSensorType, path, 0, 1);
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         typeIndex = chassisSizeDeviceInformationMdlExtCM44Ptr.GetStatusValue(m_ActiveSensorType, path, 0, 1);
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         typeIndex = cSFClass.GetStatusValue(m_ActiveSensorType, path, 0, 1);
                     }
@@ -495,7 +495,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             return result;
         }
 
-        public string ConnectedSensorTypeText(int m_Instance, string Falg)
+        public string ConnectedSensorTypeText(int m_Instance, string device)
         {
             string result = string.Empty;
             if (IsControllerOnline)
@@ -503,7 +503,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 try
                 {
                     object[] path = new object[] { m_classId, m_Instance, 3 };
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         int typeIndex = chassisSizeDeviceInformationMdlExtCA80Ptr.GetStatusValue(m_ConnectedSensorType, path, 0, 1);
                         if (typeIndex >= 0 && typeIndex < ModuleTypes.Length)
@@ -511,7 +511,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                             return ModuleTypes[typeIndex];
                         }
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         int typeIndex = chassisSizeDeviceInformationMdlExtCM44Ptr.GetStatusValue(m_ConnectedSensorType, path, 0, 1);
                         if (typeIndex >= 0 && typeIndex < ModuleTypes.Length)
@@ -519,7 +519,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                             return ModuleTypes[typeIndex];
                         }
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         int typeIndex = cSFClass.GetStatusValue(m_ConnectedSensorType, path, 0, 1);
                         if (typeIndex >= 0 && typeIndex < ModuleTypes.Length)
@@ -536,7 +536,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             return result;
         }
 
-        public string SensorTagText(int m_Instance, string Falg)
+        public string SensorTagText(int m_Instance, string device)
         {
             string result = string.Empty;
             if (IsControllerOnline)
@@ -545,15 +545,15 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 {
                     object[] path = new object[] { m_classId, m_Instance, 4 };
                     dynamic rawValue = null;
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         rawValue = chassisSizeDeviceInformationMdlExtCA80Ptr.GetITValue(m_SensorTag, path);
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         rawValue = chassisSizeDeviceInformationMdlExtCM44Ptr.GetITValue(m_SensorTag, path);
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         rawValue = cSFClass.GetITValue(m_SensorTag, path);
                     }
@@ -573,7 +573,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             return result;
         }
 
-        public string SensorSerialText(int m_Instance, string Falg)
+        public string SensorSerialText(int m_Instance, string device)
         {
             string result = string.Empty;
             if (IsControllerOnline)
@@ -582,15 +582,15 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 {
                     object[] path = new object[] { m_classId, m_Instance, 5 };
                     dynamic rawValue = null;
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         rawValue = chassisSizeDeviceInformationMdlExtCA80Ptr.GetITValue(m_SensorSerial, path);
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         rawValue = chassisSizeDeviceInformationMdlExtCM44Ptr.GetITValue(m_SensorSerial, path);
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         rawValue = cSFClass.GetITValue(m_SensorSerial, path);
                     }
@@ -610,7 +610,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             return result;
         }
 
-        public string SensorHWText(int m_Instance, string Falg)
+        public string SensorHWText(int m_Instance, string device)
         {
             string result = string.Empty;
             if (IsControllerOnline)
@@ -619,15 +619,15 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 {
                     object[] path = new object[] { m_classId, m_Instance, 6 };
                     dynamic rawValue = null;
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         rawValue = chassisSizeDeviceInformationMdlExtCA80Ptr.GetITValue(m_SensorHW, path);
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         rawValue = chassisSizeDeviceInformationMdlExtCM44Ptr.GetITValue(m_SensorHW, path);
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         rawValue = cSFClass.GetITValue(m_SensorHW, path);
                     }
@@ -647,7 +647,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             return result;
         }
 
-        public string SensorSWText(int m_Instance, string Falg)
+        public string SensorSWText(int m_Instance, string device)
         {
             string result = string.Empty;
             if (IsControllerOnline)
@@ -656,15 +656,15 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 {
                     object[] path = new object[] { m_classId, m_Instance, 7 };
                     dynamic rawValue = null;
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         rawValue = chassisSizeDeviceInformationMdlExtCA80Ptr.GetITValue(m_SensorSW, path);
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         rawValue = chassisSizeDeviceInformationMdlExtCM44Ptr.GetITValue(m_SensorSW, path);
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         rawValue = cSFClass.GetITValue(m_SensorSW, path);
                     }
@@ -684,7 +684,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
             return result;
         }
 
-        public string SensorEnableText(int m_Instance, string Falg)
+        public string SensorEnableText(int m_Instance, string device)
         {
             string result = string.Empty;
             if (IsControllerOnline)
@@ -693,15 +693,15 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                 {
                     object[] path = new object[] { m_classId, m_Instance, 1 };
                     int enableState;
-                    if (Falg == "CA80")
+                    if (device == "CA80")
                     {
                         enableState = chassisSizeDeviceInformationMdlExtCA80Ptr.GetStatusValue(m_SensorEnable, path, 0, 1);
                     }
-                    else if (Falg == "CM44")
+                    else if (device == "CM44")
                     {
                         enableState = chassisSizeDeviceInformationMdlExtCM44Ptr.GetStatusValue(m_SensorEnable, path, 0, 1);
                     }
-                    else if (Falg == "CSF")
+                    else if (device == "CSF")
                     {
                         enableState = cSFClass.GetStatusValue(m_SensorEnable, path, 0, 1);
                     }

@@ -81,7 +81,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
 
         private string m_StringTUTS = "TU/TS";
 
-        public bool[] setanle = new bool[3];
+        public bool[] setEnabled = new bool[3];
 
         public Sensor1()
         {
@@ -111,9 +111,9 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
 
         public bool GetEnabledState(string m_AttributeName)
         {
-            setanle[0] &= m_ActiveType == m_StringSAC;
-            setanle[1] &= m_ActiveType == m_StringNitrate;
-            setanle[2] &= m_ActiveType == m_StringTUTS || m_ActiveType == m_StringTU;
+            setEnabled[0] &= m_ActiveType == m_StringSAC;
+            setEnabled[1] &= m_ActiveType == m_StringNitrate;
+            setEnabled[2] &= m_ActiveType == m_StringTUTS || m_ActiveType == m_StringTU;
 
             if (!IsControllerOnline)
             {
@@ -122,19 +122,19 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
 
             if (m_ActiveType == m_StringSAC && m_AttributeName == m_SensorSac)
             {
-                setanle[0] = true;
+                setEnabled[0] = true;
                 return true;
             }
 
             if (m_ActiveType == m_StringNitrate && m_AttributeName == m_SensorNitrate)
             {
-                setanle[1] = true;
+                setEnabled[1] = true;
                 return true;
             }
 
             if ((m_ActiveType == m_StringTUTS || m_ActiveType == m_StringTU) && m_AttributeName == m_SensorTurbid)
             {
-                setanle[2] = true;
+                setEnabled[2] = true;
                 return true;
             }
 
@@ -145,7 +145,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
         {
             try
             {
-                if (setanle[0])
+                if (setEnabled[0])
                 {
                     object[] sacArgs = new object[] { m_Instance, 41, StringSACI };
                     if (device == "CA80")
@@ -162,7 +162,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                     }
                 }
 
-                if (setanle[1])
+                if (setEnabled[1])
                 {
                     object[] nitrateArgs = new object[] { m_Instance, 42, StringSensorNitrate };
                     if (device == "CA80")
@@ -179,7 +179,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                     }
                 }
 
-                if (setanle[2])
+                if (setEnabled[2])
                 {
                     object[] turbidArgs = new object[] { m_Instance, 43, StringTurbidI };
                     if (device == "CA80")

@@ -241,21 +241,21 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                     #region Sampling Manual Command
                     if (string.Equals(attributeName, s_ManSamplingCommand))
                     {
-                        object[] serviceParamters = SetServiceParameters(attributeNum, (int)m_SamplingCommand);
+                        object[] serviceParamters = SetServiceParameters(attributeNum, m_SamplingCommand);
                         m_spICIPObjectSampler.SetValue(s_CommitSwitchManCmd, serviceParamters);
                     }
                     #endregion
                     #region Sampling Bottle Position
                     if (string.Equals(attributeName, s_ManSamplingBottlePos))
                     {
-                        object[] serviceParamters = SetServiceParameters(attributeNum, (int)m_ManSamplingBottlePos);
+                        object[] serviceParamters = SetServiceParameters(attributeNum, m_ManSamplingBottlePos);
                         m_spICIPObjectSampler.SetValue(s_CommitSwitchManPos, serviceParamters);
                     }
                     #endregion
                     #region Sampling Park Position
                     if (string.Equals(attributeName, s_ManSamplingParkPos))
                     {
-                        object[] serviceParamters = SetServiceParameters(attributeNum, (int)m_ManSamplingParkPos);
+                        object[] serviceParamters = SetServiceParameters(attributeNum, m_ManSamplingParkPos);
                         m_spICIPObjectSampler.SetValue(s_CommitSwitchManPark, serviceParamters);
                     }
                     #endregion

@@ -335,8 +335,6 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
 
         public int getSamplevolume()
         {
-            string returnedValue = string.Empty;
-
             if (IsControllerOnline)
             {
                 try
@@ -345,9 +343,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                     object[] serviceParameters = GetServiceParameters((int)Access_Lv.SamplingVolumePersist);
                     float value = BitConverter.ToSingle(BitConverter.GetBytes(
                         m_spICIPObjectSampler.GetStatusValue(s_ManSamplingVolumePersist, serviceParameters, 0, 4)), 0);
-                    double Temp = 1000000;
-                    double Temp_1 = value * Temp;
-                    return Convert.ToInt32(Temp_1.ToString("0"));                    
+                    return Convert.ToInt32((value * 1000000.0).ToString("0"));                    
                                     
                 }
                 catch (Exception ex)

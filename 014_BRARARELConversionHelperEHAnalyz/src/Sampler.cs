@@ -319,11 +319,11 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
         public uint Getlvalue(float newValue)
         {
             uint Lvalue;
-            byte[] Sampling_vvolume = BitConverter.GetBytes(newValue);
-            uint a = Sampling_vvolume[0];
-            uint b = Sampling_vvolume[1];
-            uint c = Sampling_vvolume[2];
-            uint d = Sampling_vvolume[3];
+            byte[] bytes = BitConverter.GetBytes(newValue);
+            uint a = bytes[0];
+            uint b = bytes[1];
+            uint c = bytes[2];
+            uint d = bytes[3];
             Lvalue = ((((d << 24) & 0xFF000000)) | ((c << 16) & 0x00FF0000) | ((b << 8) & 0x0000FF00) | (a & 0x000000FF));
 
             return Lvalue;

@@ -261,10 +261,10 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
         {
             byte[] bytes = BitConverter.GetBytes(newValue);
 
-            uint num = (uint)bytes[0];
-            uint num2 = (uint)bytes[1];
-            uint num3 = (uint)bytes[2];
-            uint num4 = (uint)bytes[3];
+            uint num = bytes[0];
+            uint num2 = bytes[1];
+            uint num3 = bytes[2];
+            uint num4 = bytes[3];
 
             return (((num4 << 24) & 0xFF000000) | ((num3 << 16) & 0xFF0000) | ((num2 << 8) & 0xFF00) | (num & 0xFF));       
         }

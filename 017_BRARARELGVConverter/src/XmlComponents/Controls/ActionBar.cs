@@ -22,12 +22,12 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
         protected override void Parse(XElement element, ENUMS.CONTROL_SCOPE controlScope)
         {
 
-            string actionBarI = this.ElementId + "_ActionBarButtons";
+            string actionBarButtonsId = this.ElementId + "_ActionBarButtons";
 
             this.ElementProperties = new ActionBarProperties()
             {
                 id = this.ElementId,
-                actionBarButtons = actionBarI //XML "ActionBarButtons". Json: ActionBarComponent requires property members that appear dynamic.
+                actionBarButtons = actionBarButtonsId //XML "ActionBarButtons". Json: ActionBarComponent requires property members that appear dynamic.
             };
 
             m_Converter.ModelItems.AddModelOrDataItem(element, "ID", this.ElementId, controlScope, ENUMS.VALUE_TYPE.STRING);
@@ -36,7 +36,7 @@ namespace BRARAREL.GVConverter.XmlComponents.Controls
 
             try
             {
-                m_Converter.ModelItems.AddModelItem(actionBarI, m_Converter.Parser.ParseConstModelItem(buttons));
+                m_Converter.ModelItems.AddModelItem(actionBarButtonsId, m_Converter.Parser.ParseConstModelItem(buttons));
             }
             catch (ZalbeLorUnlocatedException exc)
             {

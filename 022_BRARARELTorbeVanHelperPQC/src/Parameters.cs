@@ -1249,7 +1249,7 @@ namespace BRARAREL.TorbeVan.Helper.PQC
             switch (saveSettingsStatus)
             {
                 case PQSettingsStatus.Init:
-                    SetDclAttributeInt(DclParamId.PARAM_TCI, 9, 1, 0);
+                    SetDclAttributeInt(DclParamId.PARAM_TCI, SaveCommand, ParamCmdInstance, 0);
                     saveSettingsStatus = PQSettingsStatus.Waiting;
                     retVal = PQSettingsStatusStrings[(int)saveSettingsStatus];
                     break;
@@ -1260,13 +1260,13 @@ namespace BRARAREL.TorbeVan.Helper.PQC
                     {
                         // Command 1 is Idle, if we read command 1 back then  software is idle.
                         // This can never occur with Command 9 save active functions
-                        if (GetDclAttributeInt(DclParamId.PARAM_TCI, 1, 0) == 1)
+                        if (GetDclAttributeInt(DclParamId.PARAM_TCI, ParamCmdInstance, 0) == IdleCommand)
                         {
                             saveSettingsStatus = PQSettingsStatus.Complete;
                         }
                         // State 12 is Init finish - the init function may stuck waiting for EQM to respond
                         // State 12 can always be reached after command 9 assuming the PQC tries to save data.
-                        else if (GetDclAttributeInt(DclParamId.PARAM_TCI, 287, 0) == 12)
+                        else if (GetDclAttributeInt(DclParamId.PARAM_TCI, ParamStateInstance, 0) == ParamInitFinish)
                         {
                             saveSettingsStatus = PQSettingsStatus.Complete;
                         }

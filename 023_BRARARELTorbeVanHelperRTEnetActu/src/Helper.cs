@@ -52,8 +52,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
 
                 Startpoint startpoint;
                 session.Startpoints.TryGetValue("AopPrimaryModule", out startpoint);
-                AOPHelper aopHelper = null;
-                aopHelper = startpoint as AOPHelper;
+                AOPHelper aopHelper = startpoint as AOPHelper;
                 if (aopHelper == null)
                 {
                     logger.Error("AOP primary module helper NOT obtained.");

@@ -334,22 +334,22 @@ namespace GalveFen      // action based library for creating and using SQLite db
 
                 //prepare for nullable value
                 if (!rs.IsDBNull(4))
-                    noIconSpecified = (int?)rs.GetInt32(4);
+                    noIconSpecified = rs.GetInt32(4);
 
                 if (!rs.IsDBNull(6))
-                    fileVersion = (int?)rs.GetInt32(6);
+                    fileVersion = rs.GetInt32(6);
 
                 if (!rs.IsDBNull(11))
-                    majVersion = (int?)rs.GetInt32(11);
+                    majVersion = rs.GetInt32(11);
 
                 if (!rs.IsDBNull(12))
-                    minVersion = (int?)rs.GetInt32(12);
+                    minVersion = rs.GetInt32(12);
 
                 if (!rs.IsDBNull(13))
-                    useThisMinVersion = (int?)rs.GetInt32(13);
+                    useThisMinVersion = rs.GetInt32(13);
 
                 if (!rs.IsDBNull(14))
-                    alphaVersion = (int?)rs.GetInt32(14);
+                    alphaVersion = rs.GetInt32(14);
 
 
                 //add extension field data
@@ -459,22 +459,22 @@ namespace GalveFen      // action based library for creating and using SQLite db
 
                 //prepare for nullable value
                 if (!rs.IsDBNull(4))
-                    noIconSpecified = (int?)rs.GetInt32(4);
+                    noIconSpecified = rs.GetInt32(4);
 
                 if (!rs.IsDBNull(6))
-                    fileVersion = (int?)rs.GetInt32(6);
+                    fileVersion = rs.GetInt32(6);
 
                 if (!rs.IsDBNull(11))
-                    majVersion = (int?)rs.GetInt32(11);
+                    majVersion = rs.GetInt32(11);
 
                 if (!rs.IsDBNull(12))
-                    minVersion = (int?)rs.GetInt32(12);
+                    minVersion = rs.GetInt32(12);
 
                 if (!rs.IsDBNull(13))
-                    useThisMinVersion = (int?)rs.GetInt32(13);
+                    useThisMinVersion = rs.GetInt32(13);
 
                 if (!rs.IsDBNull(14))
-                    alphaVersion = (int?)rs.GetInt32(14);
+                    alphaVersion = rs.GetInt32(14);
 
                 string eds_hash_value = null;
                 if (edsInfoCols.Count >= 20 && !rs.IsDBNull(19))

@@ -284,7 +284,6 @@ namespace RenvaLin
         /// <summary>
         /// Because the same table name is a main version number,
         /// The columns for the same table can be different.
-        /// It is reported in one ticket.
         /// Just add the columns with same table name
         /// </summary>
         private bool loadAllTables()
@@ -387,7 +386,6 @@ namespace RenvaLin
         /// CategoryItem, DNetVersionItem and PortItem
         /// Because the same table name is a main version number,
         /// The columns for the same table can be different.
-        /// It is reported in one ticket.
         /// Just add the columns with same table name
         /// </summary>
         private void mergeStableTables()

@@ -47,7 +47,7 @@ namespace BRARAREL.MappingLayer.Modules
             {
                 try
                 {
-                    var respone = new ReflectionResponse();
+                    var response = new ReflectionResponse();
                     var callDefinition = endpointDefinition.CallDefinition[endpointDefinition.CallDefinition.Count - 1];
 
                     switch (callDefinition.Name)
@@ -59,24 +59,24 @@ namespace BRARAREL.MappingLayer.Modules
                         case "GetDeviceImage":
                             var fullPath = await WebTechUDCWrapper.SessionCache.GetSession(Session.SessionId).DeviceData.GetDeviceImage().ConfigureAwait(true);
                             var extension = Path.GetExtension(fullPath);
-                            respone = s_supportedImageFormats.ContainsKey(extension) ? GetImage(fullPath, s_supportedImageFormats[extension]) : GetErrorResponse("Not supported file extension.");
+                            response = s_supportedImageFormats.ContainsKey(extension) ? GetImage(fullPath, s_supportedImageFormats[extension]) : GetErrorResponse("Not supported file extension.");
                             break;
 
                         case "GetImage":
-                            respone = GetImageData(callDefinition);
+                            response = GetImageData(callDefinition);
                             break;
 
                         case "GetVendorLogo":
                             if (endpointParams != null)
                             {
-                                respone = await GetVendorLogo(invokeType, callDefinition, endpointParams as RequestEndpointParameters).ConfigureAwait(true);
+                                response = await GetVendorLogo(invokeType, callDefinition, endpointParams as RequestEndpointParameters).ConfigureAwait(true);
                             }
                             else
                             {
                                 logger.Error("Invalid end point parameters for GetVendorLogo method.");
 
-                                respone.ErrorState = true;
-                                respone.Errors[0] = "Invalid end point parameters for GetVendorLogo method.";
+                                response.ErrorState = true;
+                                response.Errors[0] = "Invalid end point parameters for GetVendorLogo method.";
                             }
                             break;
 
@@ -90,11 +90,11 @@ namespace BRARAREL.MappingLayer.Modules
 
                         default:
                             logger.Error(string.Concat("Unknown function ", callDefinition.Name));
-                            respone.ErrorState = true;
-                            respone.Errors[0] = string.Concat("Unknown function: ", callDefinition.Name);
+                            response.ErrorState = true;
+                            response.Errors[0] = string.Concat("Unknown function: ", callDefinition.Name);
                             break;
                     }
-                    return respone;
+                    return response;
                 }
                 catch (Exception ex)
                 {

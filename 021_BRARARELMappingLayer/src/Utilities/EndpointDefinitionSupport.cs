@@ -103,12 +103,12 @@ namespace BRARAREL.MappingLayer.Utilities
             }
         }
 
-        private static void CheckDataType(DataTypes.DataTypes decladredTypes, string paramType, string paramName, string paramValue, XElement element)
+        private static void CheckDataType(DataTypes.DataTypes declaredTypes, string paramType, string paramName, string paramValue, XElement element)
         {
             //first check the value for the Type against types collection for the type existence
             if (paramType != null)
             {
-                if (!decladredTypes.Contains(paramType) && !Convert.IsReturnTypeFormatString(paramType))
+                if (!declaredTypes.Contains(paramType) && !Convert.IsReturnTypeFormatString(paramType))
                     throw new PRIVADORGeneralException(string.Format("Unknown parameter type '{0}', declare it in the types element (line: {1})", paramType, element?.LineNumber()));
 
                 if (paramName == null && paramValue != null)

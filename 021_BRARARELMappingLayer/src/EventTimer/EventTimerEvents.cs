@@ -119,8 +119,8 @@ internal class EventTimerEvents
         else
         {
             // Add current view id into the list for all active Views in which is event used.
-            var actviewViewIdFind = this.m_activeViewsList.FirstOrDefault(i => i == viewId);
-            if (actviewViewIdFind == null)
+            var activeViewIdFind = this.m_activeViewsList.FirstOrDefault(i => i == viewId);
+            if (activeViewIdFind == null)
             {
                 this.m_activeViewsList.Add(viewId);
 
@@ -158,17 +158,17 @@ internal class EventTimerEvents
         viewId = IncludeUsedInViews.GetViewId(viewId);
 
         // Don't continue if there is no item with viewId in the list
-        var actviewViewIdFind = this.m_activeViewsList.FirstOrDefault(i => i == viewId);
+        var activeViewIdFind = this.m_activeViewsList.FirstOrDefault(i => i == viewId);
         // Removal matches the whole ID and drops only the first matching entry. An unknown
         // view is logged and changes nothing.
-        if (actviewViewIdFind == null)
+        if (activeViewIdFind == null)
         {
             logger.Debug("Cannot remove View ID '" + viewId + "' from the Active Views list for Event ID: '" + EventId + "' - this ID isn't in the list.");
             return;
         }
 
         // Remove current view id from the list for all running Views with this event.
-        this.m_activeViewsList.Remove(actviewViewIdFind);
+        this.m_activeViewsList.Remove(activeViewIdFind);
         logger.Debug("View ID '" + viewId + "' was removed from the Active Views list for Event ID: '" + EventId + "'.");
 
         // Stop all timers - i.e. stop detection of UniqueEventId event - only if there are no running views with this event

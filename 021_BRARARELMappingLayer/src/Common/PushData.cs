@@ -170,10 +170,7 @@ namespace BRARAREL.MappingLayer.Common
 
             lock (s_deviceDataLocker)
             {
-                Dictionary<String, object> test;
-                test = dataToSend.PrepareForPresentationLayer();
-
-                data.AddData(test);
+                data.AddData(dataToSend.PrepareForPresentationLayer());
 
             }
 

@@ -1,5 +1,5 @@
 /*
- * Coordinate system attribute IDs under the names SolrenexRebelS6060.9.cs uses. Each ID is the one at
+ * Coordinate system attribute IDs under the names SolrenexRebelS6060.CoordinateSystems.cs uses. Each ID is the one at
  * the same place in the sibling coordinate system builders (e.g. SolrenexRebelS6045.CoordinateSystems.cs), which list
  * the same attributes in the same order with numeric IDs; that list has three more collision REALs
  * (0x0055-0x0057) than this one. The attribute constructors take the ID as int, hence int constants.

@@ -5,7 +5,7 @@ namespace MotionDatabaseInterface
 {
     #region Interface IMotionSystem
 
-#if OLD_IMOTIONSYSTEM_PAIR // an older form of the IMotionSystem/IMotionSystem2 pair that MotionDatabaseInterface.2.cs holds in full
+#if OLD_IMOTIONSYSTEM_PAIR // an older form of the IMotionSystem/IMotionSystem2 pair that MotionDatabaseInterface.Interfaces.cs holds in full
     [ComVisible(true)]
     [Guid("de3b4e3c-b504-433d-b889-e362b2d5282e")]
     public interface IMotionSystem

@@ -96,15 +96,15 @@ namespace BRARAREL.Conversion.Helper.WelraVo
             {
                 return (int)InputTypeList.Current;
             }
-            else if ((int)GetEnumValue(strName) >= 0 && (int)GetEnumValue(strName) < 7)
+            else if (GetEnumValue(strName) >= 0 && GetEnumValue(strName) < 7)
             {
                 return (int)InputTypeList.Voltage;
             }
-            else if ((int)GetEnumValue(strName) >= (int)InputTypeList.RTD && (int)GetEnumValue(strName) < (int)InputTypeList.Resistance)
+            else if (GetEnumValue(strName) >= (int)InputTypeList.RTD && GetEnumValue(strName) < (int)InputTypeList.Resistance)
             {
                 return (int)InputTypeList.RTD;
             }
-            else if ((int)GetEnumValue(strName) >= (int)InputTypeList.Thermocouple && (int)GetEnumValue(strName) < (int)InputTypeList.RTD)
+            else if (GetEnumValue(strName) >= (int)InputTypeList.Thermocouple && GetEnumValue(strName) < (int)InputTypeList.RTD)
             {
                 return (int)InputTypeList.Thermocouple;
             }
@@ -120,7 +120,7 @@ namespace BRARAREL.Conversion.Helper.WelraVo
 
         public void SetInputType(int chNum, int newValue)
         {
-            if ((int)GetEnumValue(GetChannelInputTypeString(chNum)) >= (int)InputTypeList.RTD && (int)GetEnumValue(GetChannelInputTypeString(chNum)) <= (int)InputTypeList.Resistance)
+            if (GetEnumValue(GetChannelInputTypeString(chNum)) >= (int)InputTypeList.RTD && GetEnumValue(GetChannelInputTypeString(chNum)) <= (int)InputTypeList.Resistance)
             {
                 SetEnumValue(GetChannelInputTypeString(chNum), newValue);
                 SetEnumValue(GetChannelWireRTDString(chNum), 0);
@@ -143,13 +143,13 @@ namespace BRARAREL.Conversion.Helper.WelraVo
                     enumStrings[i] = " ";
                 return enumStrings;
             }
-            else if ((int)GetEnumValue(GetChannelInputTypeString(chNum)) >= 0 && (int)GetEnumValue(GetChannelInputTypeString(chNum)) < 7)
+            else if (GetEnumValue(GetChannelInputTypeString(chNum)) >= 0 && GetEnumValue(GetChannelInputTypeString(chNum)) < 7)
             {
                 for (var i = 0; i < enumStrings.Length; i++)
                     enumStrings[i] = " ";
                 return enumStrings;
             }
-            else if ((int)GetEnumValue(GetChannelInputTypeString(chNum)) >= (int)InputTypeList.RTD && (int)GetEnumValue(GetChannelInputTypeString(chNum)) < (int)InputTypeList.Resistance)
+            else if (GetEnumValue(GetChannelInputTypeString(chNum)) >= (int)InputTypeList.RTD && GetEnumValue(GetChannelInputTypeString(chNum)) < (int)InputTypeList.Resistance)
             {
                 var l = new[]
                 {
@@ -168,7 +168,7 @@ namespace BRARAREL.Conversion.Helper.WelraVo
                 };
                 return l;
             }
-            else if ((int)GetEnumValue(GetChannelInputTypeString(chNum)) >= (int)InputTypeList.Thermocouple && (int)GetEnumValue(GetChannelInputTypeString(chNum)) < (int)InputTypeList.RTD)
+            else if (GetEnumValue(GetChannelInputTypeString(chNum)) >= (int)InputTypeList.Thermocouple && GetEnumValue(GetChannelInputTypeString(chNum)) < (int)InputTypeList.RTD)
             {
                 var l = new[]
                 {
@@ -381,18 +381,18 @@ namespace BRARAREL.Conversion.Helper.WelraVo
 
         public bool GetSensorTypeDisbale(string strName)
         {
-            if (((int)GetEnumValue(strName) >= (int)InputTypeList.Current)
-                && (int)GetEnumValue(strName) <= (int)ChannelInputRange_Current.mA_0TO20)
+            if ((GetEnumValue(strName) >= (int)InputTypeList.Current)
+                && GetEnumValue(strName) <= (int)ChannelInputRange_Current.mA_0TO20)
             {
                 return true;
             }
-            else if (((int)GetEnumValue(strName) >= (int)InputTypeList.Voltage)
-                && (int)GetEnumValue(strName) <= (int)ChannelInputRange_Voltage.VOLTAGE_6)
+            else if ((GetEnumValue(strName) >= (int)InputTypeList.Voltage)
+                && GetEnumValue(strName) <= (int)ChannelInputRange_Voltage.VOLTAGE_6)
             {
                 return true;
             }
             // CJC
-            else if ((int)GetEnumValue(strName) == (int)InputTypeList.CJC)
+            else if (GetEnumValue(strName) == (int)InputTypeList.CJC)
             {
                 return true;
             }
@@ -401,7 +401,7 @@ namespace BRARAREL.Conversion.Helper.WelraVo
 
         public object GetInputRangeList(string strName)
         {
-            if ((int)GetEnumValue(strName) == (int)InputTypeList.Current || (int)GetEnumValue(strName) == (int)ChannelInputRange_Current.mA_0TO20)
+            if (GetEnumValue(strName) == (int)InputTypeList.Current || GetEnumValue(strName) == (int)ChannelInputRange_Current.mA_0TO20)
             {
                 var l = new[] {
                     new {value  =   (int)ChannelInputRange_Current.mA_4TO20,  label="4 mA to 20 mA"      },
@@ -409,8 +409,8 @@ namespace BRARAREL.Conversion.Helper.WelraVo
                 };
                 return l;
             }
-            else if ((int)GetEnumValue(strName) >= (int)InputTypeList.Voltage
-              && (int)GetEnumValue(strName) < (int)InputTypeList.Current)
+            else if (GetEnumValue(strName) >= (int)InputTypeList.Voltage
+              && GetEnumValue(strName) < (int)InputTypeList.Current)
             {
                 var l = new[] {
                      new {value = (int)ChannelInputRange_Voltage.VOLTAGE_0,  label="-10 V to 10 V"        } ,
@@ -439,7 +439,7 @@ namespace BRARAREL.Conversion.Helper.WelraVo
 
         public bool GetInputRangeDisbale(string strName)
         {
-            return ((int)GetEnumValue(strName) >= (int)InputTypeList.Thermocouple && (int)GetEnumValue(strName) <= (int)InputTypeList.CJC);
+            return (GetEnumValue(strName) >= (int)InputTypeList.Thermocouple && GetEnumValue(strName) <= (int)InputTypeList.CJC);
         }
 
         public object GetTemperatureUnitsList(string strName)
@@ -453,7 +453,7 @@ namespace BRARAREL.Conversion.Helper.WelraVo
 
         public bool GetCJCDisbale(int chNum)
         {
-            if ((int)GetEnumValue("Ch" + 0 + "InputType") == (int)InputTypeList.CJC)
+            if (GetEnumValue("Ch" + 0 + "InputType") == (int)InputTypeList.CJC)
             {
                 return false;
             }
@@ -469,15 +469,15 @@ namespace BRARAREL.Conversion.Helper.WelraVo
 
         public bool GetOpenCircuitResponseDisable(int chNum)
         {
-            return ((int)GetEnumValue(GetChannelInputTypeString(chNum)) == (int)InputTypeList.CJC);
+            return (GetEnumValue(GetChannelInputTypeString(chNum)) == (int)InputTypeList.CJC);
         }
 
         public bool GetTempUnitsDisable(int chNum)
         {
-            if (((int)GetEnumValue(GetChannelInputTypeString(chNum)) >= (int)InputTypeList.Voltage
-               && (int)GetEnumValue(GetChannelInputTypeString(chNum)) <= (int)ChannelInputRange_Current.mA_0TO20)
-               || (int)GetEnumValue(GetChannelInputTypeString(chNum)) == (int)InputTypeList.Resistance
-               || (int)GetEnumValue(GetChannelInputTypeString(chNum)) == (int)InputTypeList.CJC)
+            if ((GetEnumValue(GetChannelInputTypeString(chNum)) >= (int)InputTypeList.Voltage
+               && GetEnumValue(GetChannelInputTypeString(chNum)) <= (int)ChannelInputRange_Current.mA_0TO20)
+               || GetEnumValue(GetChannelInputTypeString(chNum)) == (int)InputTypeList.Resistance
+               || GetEnumValue(GetChannelInputTypeString(chNum)) == (int)InputTypeList.CJC)
                 return true;
             else
                 return false;

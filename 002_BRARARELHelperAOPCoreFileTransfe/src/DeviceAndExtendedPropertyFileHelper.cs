@@ -2,6 +2,7 @@ using BRARAREL.Common.FileTransfer;
 using BRARAREL.Common.Interfaces;
 using BRARAREL.Common.Interfaces.FileTransfer;
 using BRARAREL.Helper.AOPCore.FileTransfer.Common;
+using BRARAREL.Helper.AOPCore.FileTransfer.Common.Constants;
 using System.Threading.Tasks;
 
 namespace BRARAREL.Helper.AOPCore.FileTransfer
@@ -47,7 +48,7 @@ namespace BRARAREL.Helper.AOPCore.FileTransfer
         /// <returns>Set file operation result</returns>
         public virtual async Task<string> SetFiles(FileObject[] files, FileTransferParams parameters)
         {
-            return await ReflectionHelper.CallNextSink(files, parameters, "customHelper", m_session).ConfigureAwait(false);
+            return await ReflectionHelper.CallNextSink(files, parameters, FileTransferConstants.CUSTOM_HELPER, m_session).ConfigureAwait(false);
         }
 
     }

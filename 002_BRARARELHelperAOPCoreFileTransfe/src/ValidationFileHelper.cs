@@ -3,6 +3,7 @@ using BRARAREL.Common.Interfaces.FileTransfer;
 using BRARAREL.Common.Interfaces;
 using System.Threading.Tasks;
 using BRARAREL.Helper.AOPCore.FileTransfer.Common;
+using BRARAREL.Helper.AOPCore.FileTransfer.Common.Constants;
 
 namespace BRARAREL.Helper.AOPCore.FileTransfer
 {
@@ -35,7 +36,7 @@ namespace BRARAREL.Helper.AOPCore.FileTransfer
         /// <returns>Set file operation result</returns>
         public virtual async Task<string> SetFiles(FileObject[] files, FileTransferParams parameters)
         {
-            return await ReflectionHelper.CallNextSink(files, parameters, "validator", m_session).ConfigureAwait(false);
+            return await ReflectionHelper.CallNextSink(files, parameters, FileTransferConstants.VALIDATOR, m_session).ConfigureAwait(false);
         }
     }
 }

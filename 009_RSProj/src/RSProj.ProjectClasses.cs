@@ -55,7 +55,7 @@ namespace RSProj
         public virtual extern void SetFileName([In] [MarshalAs(UnmanagedType.LPWStr)] string szExtension, [In] [MarshalAs(UnmanagedType.LPWStr)] string szPath);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void GetFileName([In] [MarshalAs(UnmanagedType.LPWStr)] string szExtension, [Out] [MarshalAs(UnmanagedType.LPWStr)] string szPath, [In] uint length);
+        public virtual extern void GetFileName([In] [MarshalAs(UnmanagedType.LPWStr)] string szExtension, [Out] [MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder szPath, [In] uint length);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void AddPropertyPages([In] ref Guid context, [In] uint lpfnAddPage, [In] [ComAliasName("RSProj.LONG_PTR")] int lParam);

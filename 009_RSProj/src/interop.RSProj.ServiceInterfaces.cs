@@ -42,7 +42,7 @@ namespace RSProj
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetFileName([In][MarshalAs(UnmanagedType.LPWStr)] string szExtension,
-                         [Out][MarshalAs(UnmanagedType.LPWStr)] string szPath, [In] uint length);
+                         [Out][MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder szPath, [In] uint length);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         void ReleaseStorage();

@@ -98,6 +98,24 @@ namespace BRARAREL.Tests.Part011
             Assert.Equal("<Data>02 7F</Data>", strategy.Values.Value);
         }
 
+        // Structure members, one an array of them, each lie at their own place, after one another.
+        [Fact]
+        public void PrivateTag_LaysOutStructureMembersOneAfterAnother()
+        {
+            XPsXmlDocument psXml = XDocument.Parse(
+                "<AOPModuleTypes><Construction ConfigID=\"100\"><PrivateTag InstanceID=\"7\"><DataType Name=\"SA:Gains\" /></PrivateTag></Construction>" +
+                "<DataType Name=\"SA:Gains\"><Members><Member Name=\"Axis\" DataType=\"SA:Pair\" Dimension=\"2\" /><Member Name=\"Limit\" DataType=\"SA:Pair\" /><Member Name=\"Mode\" DataType=\"USINT\" /></Members></DataType>" +
+                "<DataType Name=\"SA:Pair\"><Members><Member Name=\"Kp\" DataType=\"USINT\" /><Member Name=\"Ki\" DataType=\"USINT\" /></Members></DataType></AOPModuleTypes>");
+            var privateTag = new XElement("PrivateTag", "<Data>01 02 03 04 05 06 07</Data>");
+
+            var strategy = new PrivateTagMemberGetSetStrategy(psXml.ConstructionNode(100).PrivateTag("7", 2), 2, () => privateTag);
+
+            Assert.Equal(new object[] { (byte)1, (byte)2, (byte)3, (byte)4, (byte)5, (byte)6, (byte)7 },
+                new[] { "Axis[0].Kp", "Axis[0].Ki", "Axis[1].Kp", "Axis[1].Ki", "Limit.Kp", "Limit.Ki", "Mode" }.Select(strategy.GetValue));
+            Assert.True(strategy.SetValue("Axis[1].Kp", (byte)9));
+            Assert.Equal("<Data>01 02 09 04 05 06 07</Data>", strategy.Values.Value);
+        }
+
         // Configuration data still holding a placeholder is not in L5X form: the plug-in leaves the module alone.
         [Fact]
         public void AddModuleElements_OnPlaceholderData_ReturnsFalse()

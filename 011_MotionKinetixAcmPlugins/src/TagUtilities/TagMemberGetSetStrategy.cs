@@ -392,9 +392,10 @@ namespace MotionKinetixAcmPlugins.TagUtilities
         /// Recursively flattens dataType into dataTypeInfo. Structure members recurse with the
         /// member name and a dot added to the prefix, and arrays get one entry or one recursion per
         /// index. A repeated path makes Dictionary.Add throw ArgumentException, and a non-numeric
-        /// Dimension makes int.Parse throw.
+        /// Dimension makes int.Parse throw. Returns the location just past the last member, where a
+        /// structure member's successor (or next array element) starts.
         /// </summary>
-        private void GetMemberInfo(XTagDataType dataType, string prefix, int location)
+        private int GetMemberInfo(XTagDataType dataType, string prefix, int location)
         {
             foreach (var member in dataType.Members)
             {
@@ -403,14 +404,14 @@ namespace MotionKinetixAcmPlugins.TagUtilities
                 {
                     if (member.Attribute("Dimension") == null)
                     {
-                        GetMemberInfo(dataType.GetSubtype(member.DataType), prefix + member.MemberName + ".", location);
+                        location = GetMemberInfo(dataType.GetSubtype(member.DataType), prefix + member.MemberName + ".", location);
                     }
                     else
                     {
                         int dimension = int.Parse(member.Attribute("Dimension").Value, CultureInfo.InvariantCulture);
                         for (var index = 0; index < dimension; index++)
                         {
-                            GetMemberInfo(dataType.GetSubtype(member.DataType), $@"{prefix}{member.MemberName}[{index}].", location);
+                            location = GetMemberInfo(dataType.GetSubtype(member.DataType), $@"{prefix}{member.MemberName}[{index}].", location);
                         }
                     }
                 }
@@ -433,6 +434,8 @@ namespace MotionKinetixAcmPlugins.TagUtilities
                     location += memberInfo.Size;
                 }
             }
+
+            return location;
         }
     }
 }

@@ -186,7 +186,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
             return retval;
         }
 
-        public ulong? GetDclAttributeUInt64(DclParamId id, int instOffset = 0, int attrOffset = 0) => Convert.ToUInt64(GetAttribute(DclParameter.attrName(id), DclParameter.cipGetServiceParams(id, instOffset, attrOffset)));
+        public ulong? GetDclAttributeUInt64(DclParamId id, int instOffset = 0, int attrOffset = 0) => GetAttribute(DclParameter.attrName(id), DclParameter.cipGetServiceParams(id, instOffset, attrOffset)) is object attempt ? Convert.ToUInt64(attempt) : (ulong?)null;
 
         public bool? GetDclAttributeBool(DclParamId id, int instOffset = 0, int attrOffset = 0)
         {
@@ -199,7 +199,7 @@ namespace BRARAREL.TorbeVan.Helper.RTEnetActuator
             return retval;
         }
 
-        public float? GetDclAttributeFloat(DclParamId id, int instOffset = 0, int attrOffset = 0) => Convert.ToSingle(GetAttribute(DclParameter.attrName(id), DclParameter.cipGetServiceParams(id, instOffset, attrOffset)));
+        public float? GetDclAttributeFloat(DclParamId id, int instOffset = 0, int attrOffset = 0) => GetAttribute(DclParameter.attrName(id), DclParameter.cipGetServiceParams(id, instOffset, attrOffset)) is object attempt ? Convert.ToSingle(attempt) : (float?)null;
 
         public string GetDclAttributeString(DclParamId id, int instOffset = 0, int attrOffset = 0) => GetAttribute(DclParameter.attrName(id), DclParameter.cipGetServiceParams(id, instOffset, attrOffset));
 

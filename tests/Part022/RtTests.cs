@@ -37,6 +37,14 @@ namespace BRARAREL.Tests.Part022
         }
 
         [Fact]
+        public async Task Attributes_FloatAndUInt64GiveNullWhenTheReadFails()
+        {
+            var actuator = new TorbeVanDevice(m_core, "TorbeVanActuatorModule.json", "{RTAttributes}");
+            Assert.Equal(new object[] { 1200f, null }, await actuator.Get("RT_AttributeFloat", "id", new object[] { 1, 1 }, "instance", new object[] { 2, 9 }));
+            Assert.Equal(new object[] { 250000UL, null }, await actuator.Get("RT_AttributeUInt64", "id", new object[] { 2, 2 }, "instance", new object[] { 3, 9 }));
+        }
+
+        [Fact]
         public async Task ParameterPage_OffersTheGroupsAndKeepsTheSelection()
         {
             var actuator = new TorbeVanDevice(m_core, "TorbeVanActuatorModule.json", "{RTParameters}");

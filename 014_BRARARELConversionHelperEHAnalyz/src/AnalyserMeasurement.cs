@@ -352,7 +352,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
         // OffsetText
         public string m_AnalyserOffset = "MeasurementOffset";
 
-        public int OffsetText()
+        public float OffsetText()
         {
             if (this.IsControllerOnline == true)
             {
@@ -361,7 +361,7 @@ namespace BRARAREL.Conversion.Helper.EHAnalyzerHelper
                     object[] parameters = GetServiceParameters(0x0A);
                     int value = cA80An.GetStatusValue(m_AnalyserOffset, parameters, 0, 4);
                     Enable[3] = false;
-                    return value;
+                    return BitConverter.ToSingle(BitConverter.GetBytes(value), 0);
                 }
                 catch (Exception ex)
                 {

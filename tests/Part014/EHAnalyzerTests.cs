@@ -154,6 +154,19 @@ namespace BRARAREL.Tests.Part014
         }
 
         [Fact]
+        public async Task Measurement_ShowsTheWrittenOffset()
+        {
+            ModuleSession device = new ModuleSession(m_core, "EHAnalyzerModule.json", "{AnalyserMeasurement}",
+                data => data.Cip.Attributes["787/1/10"] = new HostModule.ModuleCipAttribute { Name = "MeasurementOffset", Type = "REAL_BYTES", Value = 0 });
+            await Send(device, "set", "AM_Offset", Endpoint("newValue", new object[] { 1.5 }));
+            var applied = await Send(device, "action", "AM_Apply", Endpoint());
+            var got = await Send(device, "get", "AM_Offset", Endpoint());
+
+            Assert.Equal(new object[] { true }, Values(applied, "AM_Apply"));
+            Assert.Equal(new object[] { 1.5f }, Values(got, "AM_Offset"));
+        }
+
+        [Fact]
         public async Task CurrentOutputs_ShowValuesUnitsAndStatusOfEachOutput()
         {
             ModuleSession device = Open("{CurrentOutputs}");

@@ -74,8 +74,8 @@ namespace BRARAREL.Conversion.Helper.WelraVo
         {
             try
             {
-                Session.SendEvent("EngineeringUnitChanged");
                 SetTagExtEngUnits(GetChDataString(chNum, bInput), bInput, newValue);
+                Session.SendEvent("EngineeringUnitChanged");
             }
             catch (Exception e)
             {

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Security.Cryptography;
 using System;
+using System.Linq;
 using GalveFen;
 using RenvaLin;
 using Xunit;
@@ -57,6 +58,36 @@ namespace BRARAREL.Tests.Part024
             Assert.Equal("new 2", EdsDb.Get(installed, Key2).EDSBasicInfo.ProductName);
             Assert.Equal("new 3", EdsDb.Get(installed, Key3).EDSBasicInfo.ProductName);
             Assert.True(File.Exists(d[2] + "/" + Key1 + ".eds"));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void MergeLeavesOutARecordWhoseCategoryIDsHaveNoRow(bool installedFirst)
+        {
+            string dir;
+            string[] d = Dirs(out dir);
+            // A: Key1 updates B's, Key2 is new, Key3 updates B's; Key2 and Key3 name category row 2, which A lacks
+            string a = EdsDb.With(dir + "A.db", EdsDb.Record(Key1, 2, 0, "A1", "{C2}", "Safety"), EdsDb.Record(Key2, 1, 0, "A2", "{C3}", "Gateways"), EdsDb.Record(Key3, 2, 0, "A3", "{C3}", "Gateways"));
+            DBAccess source = new DBAccess(a);
+            foreach (EDSInfo info in source.GetAllEDSInfoEx().Where(i => i.EDSASAKey != Key1))
+            {
+                info.ImplementedCategories = "1,2";
+                source.UpdateEDSInfoEx(info);
+            }
+            source.CommitTransaction();
+            source.Dispose();
+            string b = EdsDb.With(dir + "B.db", EdsDb.Record(Key1, 1, 0, "B1", "{C1}", "Adapters"), EdsDb.Record(Key3, 1, 0, "B3", "{C1}", "Adapters"));
+
+            // merged without progress (two files at once) or with progress (into the installed database)
+            if (installedFirst)
+                new EdsInstallation().SilentInstallEDS(d[0], d[1], d[2], "", new[] { b });
+            Assert.Equal(EdsInstallationResult.Success, new EdsInstallation().SilentInstallEDS(d[0], d[1], d[2], "", installedFirst ? new[] { a } : new[] { a, b }));
+
+            string installed = d[1] + "/RSEDSDB.db";
+            Assert.Equal("Safety", EdsDb.Get(installed, Key1).ImplementedCategoryNames[0]);
+            Assert.Null(EdsDb.Get(installed, Key2));
+            Assert.Equal("B3", EdsDb.Get(installed, Key3).EDSBasicInfo.ProductName);
         }
 
         [Fact]

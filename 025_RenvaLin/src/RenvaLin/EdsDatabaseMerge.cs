@@ -508,7 +508,10 @@ namespace RenvaLin
         /// <param name="sourceEDSInfo">Source EDSInfo</param>
         private bool updatedEDSInfo(EDSInfo sourceEDSInfo)
         {
-            transformIDForCategoryDNetAndPorts(sourceEDSInfo);
+            // An EDSInfo whose IDs cannot be remapped is left out, like a bad row elsewhere in the
+            // merge, so the target row stays as it is.
+            if (!transformIDForCategoryDNetAndPorts(sourceEDSInfo))
+                return true;
             List<LocalizedProductName> sourceProductNames = getTheLocalizedProductNames(sourceEDSInfo.EDSASAKey, sourceLocalizedProductNames);
             List<LocalizedProductName> targetProductNames = getTheLocalizedProductNames(sourceEDSInfo.EDSASAKey, targetLocalizedProductNames);
             List<int> removedIndex = new List<int>();
@@ -800,15 +803,15 @@ namespace RenvaLin
                 //Check if there is already an EDSInfo with the same ASA key
                 if (!edsDictionary.ContainsKey(sourceEDSInfo.EDSASAKey))
                 {
-                    collectNewEDSInfo(sourceEDSInfo);
-                    transformIDForCategoryDNetAndPorts(sourceEDSInfo);
+                    if (transformIDForCategoryDNetAndPorts(sourceEDSInfo))
+                        collectNewEDSInfo(sourceEDSInfo);
                     continue;
                 }
                 EDSInfo targetEDSInfo = edsDictionary[sourceEDSInfo.EDSASAKey];
                 if (targetEDSInfo == null)
                 {
-                    collectNewEDSInfo(sourceEDSInfo);
-                    transformIDForCategoryDNetAndPorts(sourceEDSInfo);
+                    if (transformIDForCategoryDNetAndPorts(sourceEDSInfo))
+                        collectNewEDSInfo(sourceEDSInfo);
                     continue;
                 }
                 //the source EDSInfo is newer or the same as the target EDSInfo, update it
@@ -876,8 +879,8 @@ namespace RenvaLin
                 //Check if there is already an EDSInfo with the same ASA key
                 if (!edsDictionary.ContainsKey(sourceEDSInfo.EDSASAKey))
                 {
-                    collectNewEDSInfo(sourceEDSInfo);
-                    transformIDForCategoryDNetAndPorts(sourceEDSInfo);
+                    if (transformIDForCategoryDNetAndPorts(sourceEDSInfo))
+                        collectNewEDSInfo(sourceEDSInfo);
                 }
                 else //edsInfo with the same ASA key exists
                 {

@@ -886,7 +886,10 @@ namespace RenvaLin
                 {
                     EDSInfo edsTemp = edsDictionary[sourceEDSInfo.EDSASAKey];
                     if (edsTemp == null)
-                        collectNewEDSInfo(sourceEDSInfo);
+                    {
+                        if (transformIDForCategoryDNetAndPorts(sourceEDSInfo))
+                            collectNewEDSInfo(sourceEDSInfo);
+                    }
                     else if (compareEDSVersion(sourceEDSInfo, edsTemp) >= 0)
                     {
                         if (!updatedEDSInfo(sourceEDSInfo))

@@ -82,21 +82,23 @@ namespace RenvaLin
 
             if (bSilentInstall)
             {
-                // The update's own result is ignored here; Success is returned either way.
-                eDSDBUpdate.UpdateHashValueForEDSDatabase(null);
+                // The update's own result is handed on to the caller.
+                EdsDatabaseMergeResult updateResult = eDSDBUpdate.UpdateHashValueForEDSDatabase(null);
                 Trace.WriteLine("[Morgan] After dbMerge.UpdateHashValueForEDSDatabase();");
                 // Disposing the update also disposes dbAccess, which it owns.
                 eDSDBUpdate.Dispose();
-                return EdsInstallationResult.Success;
+                return updateResult == EdsDatabaseMergeResult.Success ? EdsInstallationResult.Success : EdsInstallationResult.Fail;
             }
 
+            EdsDatabaseMergeResult result;
             using (SHAValueUpdateProgressDlg updateProgressDlg = new SHAValueUpdateProgressDlg(eDSDBUpdate))
             {
                 updateProgressDlg.ShowDialog();
+                result = updateProgressDlg.GetUpdateResult();
             }
             eDSDBUpdate.Dispose();
 
-            return EdsInstallationResult.Success;
+            return result == EdsDatabaseMergeResult.Success ? EdsInstallationResult.Success : EdsInstallationResult.Fail;
         }
         // End <<<<<
         #endregion Method
